@@ -1,0 +1,12 @@
+using UnityEngine;
+
+public class Bottom_MainMenu_GameObject : MonoBehaviour {
+
+	void Start () {
+		
+	}
+	
+	void Update () {
+	
+	}
+}

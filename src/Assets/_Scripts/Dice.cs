@@ -1,0 +1,14 @@
+using UnityEngine;
+
+public class Dice : MonoBehaviour
+{
+    void Start()
+    {
+        
+    }
+
+    void Update()
+    {
+        
+    }
+}

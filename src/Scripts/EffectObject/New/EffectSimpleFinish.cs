@@ -1,0 +1,14 @@
+using UnityEngine;
+
+public class EffectSimpleFinish : MonoBehaviour
+{
+	public void EffectFinish()
+	{
+		Destroy(gameObject);
+	}
+
+	public void EffectPoolFinish()
+	{
+		gameObject.SetActive(false);
+	}
+}
