@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 
-public static class EndContent
+public static partial class EndContent
 {
 	public const int PVP_TICKET_MAX															= 5;
 	public const int ROUND_TICKET_MAX														= 5;

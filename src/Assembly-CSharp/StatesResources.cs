@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 
-public static class StatesResources
+public static partial class StatesResources
 {
 	public static ulong CASH_FOR_DEBUG										= (ulong)0;
 	public static GPresto.Protector.Variables.GPULong GOLD					= (GPresto.Protector.Variables.GPULong) 5000;

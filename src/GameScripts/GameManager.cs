@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class Condition
+public partial class Condition
 {
     public int index;                   //인덱스
     public int count;                   //발동 횟수

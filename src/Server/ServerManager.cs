@@ -540,6 +540,7 @@ public partial class ServerManager : Singleton<ServerManager>
             ShowErrorPopup(3100);
             return;
         }
+        StartCoroutine(Co_API_TRAINING_SLOT_VS_MONSTER_SETTING_OFF(slot_number));
     }
 
     // #### 트레이닝 시작 ==> 정신력 ####

@@ -1,7 +1,7 @@
 using UnityEngine;
 using System.IO;
 
-public static class LanguageData
+public static partial class LanguageData
 {
     // monster_count 
     public const int MONSTER_COUNT_TOTAL = 69;

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 
-public static class Shop
+public static partial class Shop
 {
     //인 앱 리스트/////////////////////////////////////////////////////////////////
     public const int DIC_COOL_INDEX_RUBY = 0;

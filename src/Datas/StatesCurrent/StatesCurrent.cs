@@ -4,7 +4,7 @@ using UnityEngine;
 using GPresto.Protector.Variables;
 using UnityEngine.UI;
 
-public static class StatesCurrent
+public static partial class StatesCurrent
 {
     public static DateTime SERVER_START_TIME;
     public static DateTime SERVER_END_TIME;

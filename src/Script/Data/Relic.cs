@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using UnityEngine;
 
-public static class Relic
+public static partial class Relic
 {
 	public const int INDEX_UNKNOWN = -1;
 	public const int MAX_SLOT = 150;

@@ -884,6 +884,7 @@ public partial class ServerManager : Singleton<ServerManager>
             ShowErrorPopup(3100);
             return;
         }
+        StartCoroutine(Co_API_SETTING_SERVER_CHANGE(server_name));
     }
 
     public void Start_Co_API_MONSTER_REINFORCE(string slot_number, string reinforce_level_points, string updated_save_value)

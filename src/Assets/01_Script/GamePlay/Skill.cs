@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using UnityEngine;
 
 
-public static class Skill
+public static partial class Skill
 {
 	public enum SKILL
 	{

@@ -1192,7 +1192,7 @@ public class Manager_StagePlay : Singleton<Manager_StagePlay> {
     {
         ulong soul_obtainable = Formula.GetSoulReborn((int)StatesCurrent.MAIN_STAGE, Stage.STAGE_INFO[CurrentStagenInfoIndex].REBORN_BONUS);
         if (StatesBuff.ENABLE_SOUL && StatesBuff.SOUL_GRADE != 0) {
-            soul_obtainable += (ulong)(soul_obtainable * (StatesBuff.SOUL_GRADE / 100));
+            soul_obtainable += (ulong)(soul_obtainable * (ulong)(StatesBuff.SOUL_GRADE / 100));
         }
         soul_obtainable += (ulong)(soul_obtainable * 0f);
         if (2500 < Relic.GET_SOUL_PLAYER + Skill.GET_SOUL_PLAYER) {

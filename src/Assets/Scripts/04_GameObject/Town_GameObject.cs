@@ -1,7 +1,7 @@
 using UnityEngine;
 using UnityEngine.UI;
 
-public class Town_GameObject : MonoBehaviour {
+public partial class Town_GameObject : MonoBehaviour {
     public GameObject TapMainButton;
     public GameObject TapDungeonButton;
     public GameObject TapSkillAcademyButton;

@@ -1474,7 +1474,7 @@ public class CharacterBase : MonoBehaviour
             {
                 // 타겟 찾아서 발사체 생성
                 List<int> tempList = new List<int>();
-                tempList = Manager_StagePlay.Instance.FindTargetListByRandom(IS_PLAYER, transform, 1);
+                tempList = Manager_StagePlay.Instance.FindTargetListByRandom(IS_PLAYER, transform, 1, false);
                 if(tempList.Count > 0)
                 {
                     if(IS_PLAYER)

@@ -62,7 +62,7 @@ public class PopupSmithyUpgrade : MonoBehaviour
 
     public void UI_Init()
     {
-        Equipment.SetEquipmentIndex();
+        Equipment.SetEquipmentIndex(-1);
 
         Equipment.SELECT_EQUIPMENT_LIST_INDEX_LEFT = -1;
         Equipment.SELECT_EQUIPMENT_LIST_INDEX_RIGHT = -1;

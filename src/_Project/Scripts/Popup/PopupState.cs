@@ -1,7 +1,7 @@
 using UnityEngine;
 using UnityEngine.UI;
 
-public class PopupState : MonoBehaviour
+public partial class PopupState : MonoBehaviour
 {
     public Text Explain;
     public Text Price;

@@ -2,7 +2,7 @@ using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 
-public class Manager_Popup : Singleton<Manager_Popup> {
+public partial class Manager_Popup : Singleton<Manager_Popup> {
 
     //---------------------------------------------------------------------------------------------
     private const int EXCEPTION_MAX_COUNT = 100;
@@ -1129,7 +1129,7 @@ public class Manager_Popup : Singleton<Manager_Popup> {
                     for (int i = 0; i < StatesCurrent.TRAINING_LIST.Count; i++)
                     {
                         if (StatesCurrent.TRAINING_LIST[i].GetTrainingStae() == 2)
-                            finishRuby += StatesCurrent.TRAINING_LIST[i].GetCompletRuby();
+                            finishRuby += (ulong)StatesCurrent.TRAINING_LIST[i].GetCompletRuby();
                     }
                     PopTypeA.GetComponent<PopupState>().SetPrice(finishRuby, 1);
                 }

@@ -114,7 +114,7 @@ public partial class ServerManager : Singleton<ServerManager>
     #region URL
 
     // epicmonster_server
-    static string HOME_URL = "https://game-api.example/epm_srv/";
+    static string HOME_URL = System.Environment.GetEnvironmentVariable("EPM_SERVER_URL") ?? "https://game-api.example/epm_srv/";
 
     #endregion
 }

@@ -80,10 +80,10 @@ public class Contents_GameObject : MonoBehaviour
 
     private void Start()
     {
-        BtContentDante.SetActive(active: true);
-        BtContentRound.SetActive(active: true);
-        BtContentCurse.SetActive(active: true);
-        BtContentStage.SetActive(active: true);
+        BtContentDante.SetActive(isActive: true);
+        BtContentRound.SetActive(isActive: true);
+        BtContentCurse.SetActive(isActive: true);
+        BtContentStage.SetActive(isActive: true);
 
         CursedExp.SetActive(false);
         StageExp.SetActive(false);

@@ -114,7 +114,7 @@ public static class DevilAltar
     
 }
 
-public static class Equipment
+public static partial class Equipment
 {
     public enum STATE
     {

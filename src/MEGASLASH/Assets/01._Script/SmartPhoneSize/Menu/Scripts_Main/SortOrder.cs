@@ -1,0 +1,13 @@
+// 유물 속성 정렬 순서 (큰 값이 먼저)
+public enum SortOrder
+{
+    RELICS_MANACHARGE = 1,
+    RELICS_REDUCE_DAMAGE,
+    RELICS_CRITICAL_DAMAGE,
+    RELICS_CRITICAL_RATE,
+    RELICS_SOUL,
+    RELICS_GOLD,
+    RELICS_MAGIC,
+    RELICS_HP,
+    RELICS_ATK,
+}

@@ -1,0 +1,4 @@
+// DigitDraw (흰색 숫자) 오브젝트 풀 (Manager_StagePlay.Start 에서 Create)
+public class PoolDigitDrawWhite : SingletonForSimplePool<PoolDigitDrawWhite>
+{
+}

@@ -1,0 +1,4 @@
+// DigitDraw (노랑 숫자) 오브젝트 풀 (Manager_StagePlay.Start 에서 Create)
+public class PoolDigitDrawYellow : SingletonForSimplePool<PoolDigitDrawYellow>
+{
+}

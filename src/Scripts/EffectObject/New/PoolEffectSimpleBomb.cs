@@ -1,0 +1,4 @@
+// EffectSimpleBomb 오브젝트 풀 (Manager_StagePlay.Start 에서 Create)
+public class PoolEffectSimpleBomb : SingletonForSimplePool<PoolEffectSimpleBomb>
+{
+}

@@ -1,0 +1,209 @@
+// The start: builds the game's scene from the real classes (the scene files can't be had), runs the title and
+// login flow against the game server, then the main game on the Unity stand-in's player loop, and carries out
+// the player's commands (call, type, show, wait).
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Text;
+using UnityEngine;
+using UnityEngine.UI;
+
+public class GameScene
+{
+    // the managers of the main scene, in the order the scene holds them
+    public static readonly Type[] Managers =
+    {
+        typeof(ServerManager), typeof(DataManager), typeof(LocalManager), typeof(DummyServerDataForDebug), typeof(TimerManager),
+        typeof(SpriteManager), typeof(SoundManager), typeof(LangsManagerOne), typeof(Manager_Menu), typeof(Manager_Popup),
+        typeof(Manager_StagePlay), typeof(Manager_Shop), typeof(PurchasingManager), typeof(AdsMananger), typeof(Manager_Click),
+        typeof(FcmManager), typeof(GpgsManager), typeof(AppsflyerManager), typeof(Door),
+    };
+
+    public readonly List<GameObject> Roots = new List<GameObject>();
+    public TextWriter Out = Console.Out;
+
+    public void Build()
+    {
+        EngineLoop.Loading = true;
+        RegisterResources(FindFolder("src/Resources"));
+        SceneParts.Define();
+        foreach (Type t in Managers)
+        {
+            var go = new GameObject(t.Name);
+            Roots.Add(go);
+            SceneWiring.Register(go.AddComponent(t));
+        }
+        foreach (GameObject go in Roots.ToArray())
+            foreach (Component c in go.GetComponents<MonoBehaviour>())
+                SceneWiring.Wire(c);
+        SceneParts.Prefabs();
+        EngineLoop.EndLoading();
+        EngineLoop.Step();
+    }
+
+    // text assets under src/Resources, registered under their path without the extension
+    static void RegisterResources(string root)
+    {
+        if (root == null) return;
+        foreach (string file in Directory.GetFiles(root, "*.txt", SearchOption.AllDirectories))
+        {
+            string path = Path.ChangeExtension(Path.GetRelativePath(root, file), null).Replace('\\', '/');
+            Resources.Register(path, new TextAsset(File.ReadAllText(file)) { name = Path.GetFileName(path) });
+        }
+    }
+
+    public static string FindFolder(string relative)
+    {
+        for (var dir = new DirectoryInfo(AppContext.BaseDirectory); dir != null; dir = dir.Parent)
+            if (Directory.Exists(Path.Combine(dir.FullName, relative))) return Path.Combine(dir.FullName, relative);
+        return null;
+    }
+
+    // The title scene's flow: server check, game version, existing user or a new account, then the main game.
+    public bool Login()
+    {
+        string check = null, version = null;
+        int exist = 0;
+        bool created = false, createDone = false;
+        Singleton<ServerManager>.Instance.Start_Co_API_SERVER_CHECK(r => check = r ?? "");
+        RunUntil(() => check != null, 30);
+        Singleton<ServerManager>.Instance.Start_Co_API_GAME_VERSION(r => version = r ?? "");
+        RunUntil(() => version != null, 30);
+        if (Singleton<ServerManager>.Instance.CheckServerSessionAndChecking(check, version)) return false;
+        Singleton<ServerManager>.Instance.Start_Co_API_EXIST_USER(r => exist = r);
+        RunUntil(() => exist != 0, 30);
+        if (exist == 2)
+        {
+            Singleton<ServerManager>.Instance.Start_Co_API_MEMBER_CREATE(ok => { created = ok; createDone = true; });
+            RunUntil(() => createDone, 30);
+            if (!created) return false;
+        }
+        else if (exist != 1) return false;
+        StartMainGame();
+        return true;
+    }
+
+    void StartMainGame()
+    {
+        Singleton<DataManager>.Instance.StartMainGame();
+        EngineLoop.Step();
+    }
+
+    public void RunUntil(Func<bool> done, float seconds)
+    {
+        for (float t = 0; t < seconds && !done(); t += EngineLoop.FrameTime) EngineLoop.Step();
+    }
+
+    // ---- the player's commands ----
+
+    public bool Command(string line)
+    {
+        string[] w = line.Trim().Split(' ', 3, StringSplitOptions.RemoveEmptyEntries);
+        if (w.Length == 0) return true;
+        try
+        {
+            switch (w[0])
+            {
+                case "quit": return false;
+                case "wait": EngineLoop.Run(w.Length > 1 ? float.Parse(w[1]) : 1f); break;
+                case "show": Out.Write(Show(w.Length > 1 ? string.Join(" ", w.Skip(1)) : null)); break;
+                case "call": Call(w[1], w[2].Split(' ', 2)[0], w[2].Split(' ', 2).Length > 1 ? w[2].Split(' ', 2)[1] : null); break;
+                case "type": Type(w[1], w.Length > 2 ? w[2] : ""); break;
+                default: Out.WriteLine("unknown command: " + w[0]); break;
+            }
+        }
+        catch (Exception e) when (!(e is OutOfMemoryException))
+        {
+            Out.WriteLine("error: " + (e is TargetInvocationException && e.InnerException != null ? e.InnerException.Message : e.Message));
+        }
+        return !Application.isQuitRequested;
+    }
+
+    public GameObject Find(string name)
+    {
+        GameObject go = null;
+        foreach (GameObject root in Roots)
+        {
+            if (root.name == name) return root;
+            Transform t = root.transform.Find(name);
+            if (t != null && t.gameObject.activeInHierarchy) return t.gameObject;
+            go = go ?? FindActive(root.transform, name);
+        }
+        return go ?? GameObject.Find(name);
+    }
+
+    static GameObject FindActive(Transform t, string name)
+    {
+        foreach (Transform c in t)
+        {
+            if (!c.gameObject.activeSelf) continue;
+            if (c.name == name) return c.gameObject;
+            GameObject g = FindActive(c, name);
+            if (g != null) return g;
+        }
+        return null;
+    }
+
+    public void Call(string obj, string method, string arg)
+    {
+        GameObject go = Find(obj);
+        if (go == null) { Out.WriteLine("no such object: " + obj); return; }
+        foreach (MonoBehaviour c in go.GetComponents<MonoBehaviour>())
+        {
+            foreach (MethodInfo m in c.GetType().GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))
+            {
+                ParameterInfo[] ps = m.GetParameters();
+                if (m.Name != method || ps.Length != (arg == null ? 0 : 1) && !(ps.Length == 1 && ps[0].IsOptional)) continue;
+                object[] args = ps.Length == 0 ? new object[0] : new[] { arg == null ? ps[0].DefaultValue : Convert(arg, ps[0].ParameterType) };
+                object r = m.Invoke(c, args);
+                if (r is System.Collections.IEnumerator e) c.StartCoroutine(e);
+                EngineLoop.Step();
+                return;
+            }
+        }
+        Out.WriteLine("no such method: " + obj + " " + method);
+    }
+
+    static object Convert(string arg, Type t)
+    {
+        if (t == typeof(string)) return arg;
+        if (t.IsEnum) return Enum.Parse(t, arg, true);
+        if (t == typeof(GameObject)) return null;
+        return System.Convert.ChangeType(arg, t, System.Globalization.CultureInfo.InvariantCulture);
+    }
+
+    public void Type(string obj, string text)
+    {
+        GameObject go = Find(obj);
+        InputField f = go != null ? go.GetComponentInChildren<InputField>() : null;
+        if (f == null) { Out.WriteLine("no such input field: " + obj); return; }
+        f.text = text;
+        EngineLoop.Step();
+    }
+
+    // what the screen shows: the texts of the active Text components under the object
+    public string Show(string obj = null)
+    {
+        var sb = new StringBuilder();
+        if (obj == null) foreach (GameObject r in Roots) ShowTexts(r.transform, sb, "");
+        else
+        {
+            GameObject go = Find(obj);
+            if (go == null) return "no such object: " + obj + "\n";
+            ShowTexts(go.transform, sb, "");
+        }
+        return sb.ToString();
+    }
+
+    static void ShowTexts(Transform t, StringBuilder sb, string path)
+    {
+        if (!t.gameObject.activeSelf) return;
+        path = path.Length == 0 ? t.name : path + "/" + t.name;
+        Text text = t.GetComponent<Text>();
+        if (text != null && text.enabled && !string.IsNullOrEmpty(text.text))
+            sb.Append(path).Append(": ").Append(text.text.Replace("\n", " ")).Append('\n');
+        foreach (Transform c in t) ShowTexts(c, sb, path);
+    }
+}

@@ -1,0 +1,26 @@
+// The start: builds the scene, logs the player in through the game server, runs the main game and reads the
+// player's commands on standard input (see README.md).
+using System;
+
+public static class Program
+{
+    public static int Main(string[] args)
+    {
+        var scene = new GameScene();
+        scene.Build();
+        if (!scene.Login())
+        {
+            Console.WriteLine("login failed: is the game server running at " + Environment.GetEnvironmentVariable("EPM_SERVER_URL") + " ?");
+            Console.Write(scene.Show());
+            return 1;
+        }
+        Console.WriteLine("logged in: player " + StatesCurrent.PLAYER_GAMECODE);
+        Console.Write(scene.Show("Top_GameObject"));
+        string line;
+        while ((line = Console.ReadLine()) != null)
+        {
+            if (!scene.Command(line)) break;
+        }
+        return 0;
+    }
+}

@@ -1,0 +1,129 @@
+// Stand-in for Unity IAP (UnityEngine.Purchasing): a local store that knows the configured products and answers unpaid.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+
+namespace UnityEngine.Purchasing
+{
+    public enum ProductType { Consumable, Subscription }
+    public enum InitializationFailureReason { PurchasingUnavailable }
+    public enum PurchaseFailureReason { ProductUnavailable, PaymentDeclined }
+    public enum PurchaseProcessingResult { Complete }
+
+    // The switch of the stand-in store: false = every purchase is declined. Only a test's own call sets it.
+    public static class StoreStandIn { public static bool Paid; }
+
+    public class StandardPurchasingModule
+    {
+        public static StandardPurchasingModule Instance() => new StandardPurchasingModule();
+    }
+
+    public class ConfigurationBuilder
+    {
+        internal readonly List<ProductDefinition> products = new List<ProductDefinition>();
+        public static ConfigurationBuilder Instance(StandardPurchasingModule module) => new ConfigurationBuilder();
+        public ConfigurationBuilder AddProduct(string id, ProductType type)
+        {
+            products.Add(new ProductDefinition { id = id, storeSpecificId = id, type = type });
+            return this;
+        }
+    }
+
+    public class ProductDefinition
+    {
+        public string id { get; internal set; }
+        public string storeSpecificId { get; internal set; }
+        public ProductType type { get; internal set; }
+    }
+
+    // The stand-in store has no price list: every product is shown at no price.
+    public class ProductMetadata
+    {
+        public string localizedPriceString => "₩0";
+        public decimal localizedPrice => 0m;
+        public string isoCurrencyCode => "KRW";
+    }
+
+    public class Product
+    {
+        public ProductDefinition definition { get; internal set; }
+        public ProductMetadata metadata { get; } = new ProductMetadata();
+        public string receipt { get; internal set; }
+    }
+
+    public class ProductCollection
+    {
+        public Product[] all { get; internal set; }
+    }
+
+    public class PurchaseEventArgs
+    {
+        public Product purchasedProduct { get; internal set; }
+    }
+
+    public interface IStoreListener
+    {
+        void OnInitialized(IStoreController controller, IExtensionProvider extensions);
+        void OnInitializeFailed(InitializationFailureReason error);
+        PurchaseProcessingResult ProcessPurchase(PurchaseEventArgs e);
+        void OnPurchaseFailed(Product i, PurchaseFailureReason p);
+    }
+
+    public interface IStoreController
+    {
+        ProductCollection products { get; }
+        void InitiatePurchase(string productId);
+    }
+
+    public interface IStoreExtension { }
+    public interface IGooglePlayStoreExtensions : IStoreExtension
+    {
+        Dictionary<string, string> GetProductJSONDictionary();
+    }
+    public interface IExtensionProvider
+    {
+        T GetExtension<T>() where T : IStoreExtension;
+    }
+
+    public static class UnityPurchasing
+    {
+        public static void Initialize(IStoreListener listener, ConfigurationBuilder builder)
+        {
+            var store = new LocalStore(listener, builder.products.Select(d => new Product { definition = d }).ToArray());
+            listener.OnInitialized(store, store);
+        }
+    }
+
+    class LocalStore : IStoreController, IExtensionProvider, IGooglePlayStoreExtensions
+    {
+        static int transactions;
+        readonly IStoreListener listener;
+        public ProductCollection products { get; }
+        public LocalStore(IStoreListener listener, Product[] all) { this.listener = listener; products = new ProductCollection { all = all }; }
+
+        public void InitiatePurchase(string productId)
+        {
+            var product = products.all.FirstOrDefault(p => p.definition.id == productId);
+            if (product == null) { listener.OnPurchaseFailed(null, PurchaseFailureReason.ProductUnavailable); return; }
+            if (!StoreStandIn.Paid) { listener.OnPurchaseFailed(product, PurchaseFailureReason.PaymentDeclined); return; }
+            product.receipt = "{\"Store\":\"StandIn\",\"TransactionID\":\"standin." + (++transactions) + "\",\"Payload\":\"" + productId + "\"}";
+            listener.ProcessPurchase(new PurchaseEventArgs { purchasedProduct = product });
+        }
+
+        public T GetExtension<T>() where T : IStoreExtension => this is T t ? t : default;
+        // No Google receipts here: the stand-in store is not Google Play.
+        public Dictionary<string, string> GetProductJSONDictionary() => new Dictionary<string, string>();
+    }
+
+    public class SubscriptionInfo
+    {
+        // The stand-in store sells no subscription time: not subscribed.
+        public TimeSpan getRemainingTime() => TimeSpan.Zero;
+    }
+
+    public class SubscriptionManager
+    {
+        public SubscriptionManager(Product product, string intro_json) { }
+        public SubscriptionInfo getSubscriptionInfo() => new SubscriptionInfo();
+    }
+}
