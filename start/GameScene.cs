@@ -16,7 +16,7 @@ public class GameScene
     public static readonly Type[] Managers =
     {
         typeof(ServerManager), typeof(DataManager), typeof(LocalManager), typeof(DummyServerDataForDebug), typeof(TimerManager),
-        typeof(SpriteManager), typeof(SoundManager), typeof(LangsManagerOne), typeof(Manager_Menu), typeof(Manager_Popup),
+        typeof(SpriteManager), typeof(SoundManager), typeof(LangsManager1), typeof(LangsManager2), typeof(Manager_Menu), typeof(Manager_Popup),
         typeof(Manager_StagePlay), typeof(Manager_Shop), typeof(PurchasingManager), typeof(AdsMananger), typeof(Manager_Click),
         typeof(FcmManager), typeof(GpgsManager), typeof(AppsflyerManager), typeof(Door),
     };
@@ -56,14 +56,25 @@ public class GameScene
 
     public static string FindFolder(string relative)
     {
-        for (var dir = new DirectoryInfo(AppContext.BaseDirectory); dir != null; dir = dir.Parent)
-            if (Directory.Exists(Path.Combine(dir.FullName, relative))) return Path.Combine(dir.FullName, relative);
+        foreach (string start in new[] { Directory.GetCurrentDirectory(), AppContext.BaseDirectory })
+            for (var dir = new DirectoryInfo(start); dir != null; dir = dir.Parent)
+                if (Directory.Exists(Path.Combine(dir.FullName, relative))) return Path.Combine(dir.FullName, relative);
         return null;
     }
 
     // The title scene's flow: server check, game version, existing user or a new account, then the main game.
     public bool Login()
     {
+        Singleton<LocalManager>.Instance.LoadStaticData();
+        Singleton<LocalManager>.Instance.LoadLocalData();
+        LanguageData.LoadLanguageData(StatesCurrent.OPT_LANGUAGE);
+        if (StatesCurrent.LOGIN_TYPE == "android") Singleton<GpgsManager>.Instance.LogIn(ok => { });
+        else
+        {
+            StatesCurrent.LOGIN_TYPE = "guest";
+            StatesCurrent.OS_KIND = "android";
+            StatesCurrent.PLAYER_ID = SystemInfo.deviceUniqueIdentifier;
+        }
         string check = null, version = null;
         int exist = 0;
         bool created = false, createDone = false;
@@ -85,9 +96,11 @@ public class GameScene
         return true;
     }
 
+    // the main scene after the title: the stage starts
     void StartMainGame()
     {
-        Singleton<DataManager>.Instance.StartMainGame();
+        StatesCurrent.IS_GAME_START_AND_LOGIN = true;
+        Manager_StagePlay.Instance.LoadStage();
         EngineLoop.Step();
     }
 

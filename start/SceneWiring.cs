@@ -11,6 +11,7 @@ public static class SceneWiring
     const BindingFlags Fields = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
     const int MaxDepth = 6;
 
+    // keys are "Class.field" or "field"
     // array fields whose length the scene would give; others get DefaultArrayLength
     public static readonly Dictionary<string, int> ArrayLength = new Dictionary<string, int>();
     public static int DefaultArrayLength = 6;
@@ -38,19 +39,20 @@ public static class SceneWiring
                     if (arr == null || arr.Length == 0)
                     {
                         int n;
-                        if (!ArrayLength.TryGetValue(f.Name, out n)) n = arr == null ? DefaultArrayLength : 0;
+                        if (!ArrayLength.TryGetValue(t.Name + "." + f.Name, out n) && !ArrayLength.TryGetValue(f.Name, out n))
+                            n = arr == null ? DefaultArrayLength : 0;
                         arr = Array.CreateInstance(ft.GetElementType(), n);
                         f.SetValue(owner, arr);
                     }
                     for (int i = 0; i < arr.Length; i++)
                         if (arr.GetValue(i) == null || (arr.GetValue(i) is UnityEngine.Object o && !o))
-                            arr.SetValue(Make(owner, f.Name + "_" + i, f.Name, ft.GetElementType(), depth), i);
+                            arr.SetValue(Make(owner, f.Name + "_" + i, t.Name + "." + f.Name, ft.GetElementType(), depth), i);
                 }
                 else if (IsSceneType(ft))
                 {
                     object v = f.GetValue(owner);
                     if (v == null || (v is UnityEngine.Object o && !o))
-                        f.SetValue(owner, Make(owner, f.Name, f.Name, ft, depth));
+                        f.SetValue(owner, Make(owner, f.Name, t.Name + "." + f.Name, ft, depth));
                 }
                 else if (ft.IsClass && !ft.IsAbstract && ft.Assembly == typeof(GameObject).Assembly && f.GetValue(owner) == null
                          && !typeof(Delegate).IsAssignableFrom(ft) && ft.GetConstructor(Type.EmptyTypes) != null)
@@ -69,7 +71,7 @@ public static class SceneWiring
 
     static bool IsSceneType(Type t) => t == typeof(GameObject) || typeof(Component).IsAssignableFrom(t);
 
-    static object Make(Component owner, string name, string fieldName, Type type, int depth)
+    static object Make(Component owner, string name, string key, Type type, int depth)
     {
         Component existing;
         if (type != typeof(GameObject) && typeof(MonoBehaviour).IsAssignableFrom(type)
@@ -79,7 +81,7 @@ public static class SceneWiring
         var go = new GameObject(name);
         go.transform.SetParent(owner.transform);
         Type[] parts;
-        if (Parts.TryGetValue(fieldName, out parts))
+        if (Parts.TryGetValue(key, out parts) || Parts.TryGetValue(key.Substring(key.IndexOf('.') + 1), out parts))
             foreach (Type p in parts) Add(go, p, depth);
         if (type == typeof(GameObject)) return go;
         if (type == typeof(Transform)) return go.transform;

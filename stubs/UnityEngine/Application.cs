@@ -11,7 +11,7 @@ namespace UnityEngine
         public static string version => Environment.GetEnvironmentVariable("EPM_APP_VERSION") is string v && v != "" ? v : "1.0.0";
         public static NetworkReachability internetReachability => NetworkReachability.ReachableViaLocalAreaNetwork;
         public static int targetFrameRate { get; set; } = -1;
-        public static bool isQuitRequested { get; private set; }
+        public static bool isQuitRequested { get; internal set; }
 
         public static void OpenURL(string url) => Console.WriteLine("[open url] " + url);
         public static void Quit() => isQuitRequested = true;

@@ -20,5 +20,6 @@ namespace UnityEngine
     {
         public static string deviceModel => "Headless";
         public static string operatingSystem => RuntimeInformation.OSDescription;
+        public static string deviceUniqueIdentifier => System.Environment.GetEnvironmentVariable("EPM_DEVICE_ID") ?? "local_device";
     }
 }

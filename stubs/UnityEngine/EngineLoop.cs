@@ -69,7 +69,8 @@ namespace UnityEngine
             objects.Clear(); queue.Clear(); coroutines.Clear(); invokes.Clear(); destroys.Clear(); endOfFrame.Clear(); touching.Clear();
             Loading = false;
             Time.Reset();
-            Resources.registry.Clear();
+            Resources.Clear();
+            Application.isQuitRequested = false;
         }
 
         static bool Live(MonoBehaviour m) => !m.destroyed && m.enabled && m.go.activeInHierarchy;

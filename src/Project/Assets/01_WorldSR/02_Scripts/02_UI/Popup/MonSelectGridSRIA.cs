@@ -7,7 +7,7 @@ using UnityEngine.UI;
 namespace MonsterSelectGrids {
 	/// <summary>
 	/// 몬스터 선택 팝업의 목록 : 탭 0 은 전투 몬스터(MONSTER_LIST), 탭 1 은 보관소(GARAGE_LIST)
-	/// 셀을 고르면 팝업을 연 쪽(StatesMain.POPUP_STATE)의 SelectMonster 로 서버 인덱스를 넘긴다.
+	/// 셀을 고르면 팝업을 연 쪽(StatesMain.POPUP_STATE)에 따라 광산 배치, 보관소 이동, 또는 그쪽 SelectMonster 로 서버 인덱스를 넘긴다.
 	/// </summary>
 	public class MonSelectGridSRIA : GridAdapter<MonSelectGridSRIA.Params, MonSelectGridSRIA.ViewsHolder>
 	{
@@ -37,14 +37,20 @@ namespace MonsterSelectGrids {
 			StartCoroutine(FetchItemsFromDataSourceAndUpdate());
 		}
 
+		// 0 : 전투 몬스터, 1 : 보관소 (광산 배치와 보관소 이동은 전투 몬스터만)
+		int ListType()
+		{
+			return (Monster.CURRENT_SELECT_TAP == 1 && StatesMain.POPUP_STATE != 1002 && StatesMain.POPUP_STATE != 1030) ? 1 : 0;
+		}
+
 		List<MonsterUser> CurrentList()
 		{
-			return (Monster.CURRENT_SELECT_TAP == 1) ? StatesCurrent.GARAGE_LIST : StatesCurrent.MONSTER_LIST;
+			return (ListType() == 1) ? StatesCurrent.GARAGE_LIST : StatesCurrent.MONSTER_LIST;
 		}
 
 		protected override void UpdateCellViewsHolder(ViewsHolder newOrRecycled)
 		{
-			newOrRecycled.monsterIcon.UI_UpdateMonsterIconByListType(_Params.Data[newOrRecycled.ItemIndex], (Monster.CURRENT_SELECT_TAP == 1) ? 1 : 0);
+			newOrRecycled.monsterIcon.UI_UpdateMonsterIconByListType(_Params.Data[newOrRecycled.ItemIndex], ListType());
 		}
 
 		public void ResetData()
@@ -66,6 +72,23 @@ namespace MonsterSelectGrids {
 			int serverIndex = CurrentList()[_Params.Data[itemIndex]].GetServerIndex();
 			Manager_Popup popup = Singleton<Manager_Popup>.Instance;
 
+			switch (StatesMain.POPUP_STATE)
+			{
+				// 광산 슬롯에 몬스터 배치
+				case 1002:
+					StatesCurrent.MINE_LIST[Mine.SELECT_MINE_INDEX].SetMonsterIndex(Mine.SELECT_MONSTER_INDEX, serverIndex);
+					Manager_Menu.Instance.RefreshOptiMine();
+					Manager_Menu.Instance.UpdateMiddleState();
+					popup.PopupClose(popup.PopMonsterSelect);
+					return;
+
+				// 전투 몬스터를 보관소로 옮기기
+				case 1030:
+					MoveToGarage(serverIndex);
+					popup.PopupClose(popup.PopMonsterSelect);
+					return;
+			}
+
 			if (StatesMain.POPUP_STATE == (int)Manager_Popup.TYPE.POPUP_SELECT_MONSTER_ALL)
 			{
 				popup.PopTrainingMonster5.GetComponent<PopupMonsterUpgrade>().SelectMonster(serverIndex);
@@ -82,6 +105,37 @@ namespace MonsterSelectGrids {
 			popup.PopupClose(popup.PopMonsterSelectAll);
 		}
 
+		void MoveToGarage(int serverIndex)
+		{
+			int[] addServerIndex = new int[1] { -1 };
+			StatesCurrent.GetServerIndexForAddGarage(ref addServerIndex);
+			if (addServerIndex[0] == -1 || StatesCurrent.GARAGE_LIST.Count >= StatesCurrent.GetMaxGarageList())
+			{
+				return;
+			}
+
+			Singleton<ServerManager>.Instance.Start_Co_API_MONSTER_MOVE(serverIndex.ToString(), addServerIndex[0].ToString(), (bool done) =>
+			{
+				if (!done)
+				{
+					Singleton<ServerManager>.Instance.ShowErrorPopup(200);
+					return;
+				}
+
+				StatesCurrent.MoveSlot(addServerIndex[0], serverIndex, 1, 0, 0);
+				for (int i = 0; i < StatesCurrent.DUNGEON_LIST.Count; i++)
+				{
+					StatesCurrent.DUNGEON_LIST[i].UpdateEmptyMonster();
+				}
+				Manager_Menu.Instance.ResetOptiMonster();
+				Manager_Menu.Instance.ResetOptiGarage();
+				Manager_Menu.Instance.RefreshOptiMine();
+				Manager_Menu.Instance.RefreshOptiDungeon();
+				Manager_Menu.Instance.RefreshOptiTraining();
+				Manager_Menu.Instance.UpdateMiddleState();
+			});
+		}
+
 		IEnumerator FetchItemsFromDataSourceAndUpdate()
 		{
 			yield return new WaitForEndOfFrame();
@@ -91,8 +145,14 @@ namespace MonsterSelectGrids {
 		private void DataLoad()
 		{
 			_Params.Data.Clear();
-			for (int i = 0; i < CurrentList().Count; i++)
+			List<MonsterUser> list = CurrentList();
+			for (int i = 0; i < list.Count; i++)
+			{
+				// 광산 배치 : 이미 광산에 있는 몬스터는 빼고
+				if (StatesMain.POPUP_STATE == 1002 && list[i].GetBelongMineIndex() != -1)
+					continue;
 				_Params.Data.Add(i);
+			}
 			ResetItems(_Params.Data.Count);
 			IS_START = true;
 		}
