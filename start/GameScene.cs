@@ -28,17 +28,21 @@ public class GameScene
     {
         EngineLoop.Loading = true;
         RegisterResources(FindFolder("src/Resources"));
+        GameData.Load();
         SceneParts.Define();
+        SceneBattle.Define();
         foreach (Type t in Managers)
         {
             var go = new GameObject(t.Name);
             Roots.Add(go);
             SceneWiring.Register(go.AddComponent(t));
         }
+        Singleton<LocalManager>.Instance.LoadStaticData();
         foreach (GameObject go in Roots.ToArray())
             foreach (Component c in go.GetComponents<MonoBehaviour>())
                 SceneWiring.Wire(c);
         SceneParts.Prefabs();
+        SceneBattle.Prefabs(Manager_StagePlay.Instance);
         EngineLoop.EndLoading();
         EngineLoop.Step();
     }
@@ -65,7 +69,6 @@ public class GameScene
     // The title scene's flow: server check, game version, existing user or a new account, then the main game.
     public bool Login()
     {
-        Singleton<LocalManager>.Instance.LoadStaticData();
         Singleton<LocalManager>.Instance.LoadLocalData();
         LanguageData.LoadLanguageData(StatesCurrent.OPT_LANGUAGE);
         if (StatesCurrent.LOGIN_TYPE == "android") Singleton<GpgsManager>.Instance.LogIn(ok => { });
@@ -100,7 +103,8 @@ public class GameScene
     void StartMainGame()
     {
         StatesCurrent.IS_GAME_START_AND_LOGIN = true;
-        Manager_StagePlay.Instance.LoadStage();
+        try { Manager_StagePlay.Instance.LoadStage(); }
+        catch (Exception e) { Console.Error.WriteLine("Exception in Manager_StagePlay.LoadStage: " + e); }
         EngineLoop.Step();
     }
 

@@ -19,6 +19,9 @@ public static class SceneWiring
     // field name -> components of the prefab or object the scene holds there (beside the field's own type)
     public static readonly Dictionary<string, Type[]> Parts = new Dictionary<string, Type[]>();
 
+    // fields that the start fills itself (prefabs built by hand)
+    public static readonly HashSet<string> Skip = new HashSet<string>();
+
     // the one scene instance of each singleton-like game component
     static readonly Dictionary<Type, Component> unique = new Dictionary<Type, Component>();
 
@@ -31,7 +34,7 @@ public static class SceneWiring
         {
             foreach (FieldInfo f in t.GetFields(Fields | BindingFlags.DeclaredOnly))
             {
-                if (f.IsStatic || f.IsInitOnly || !IsInspectorField(f)) continue;
+                if (f.IsStatic || f.IsInitOnly || !IsInspectorField(f) || Skip.Contains(t.Name + "." + f.Name)) continue;
                 Type ft = f.FieldType;
                 if (ft.IsArray && IsSceneType(ft.GetElementType()))
                 {
@@ -57,7 +60,9 @@ public static class SceneWiring
                 else if (ft.IsClass && !ft.IsAbstract && ft.Assembly == typeof(GameObject).Assembly && f.GetValue(owner) == null
                          && !typeof(Delegate).IsAssignableFrom(ft) && ft.GetConstructor(Type.EmptyTypes) != null)
                 {
-                    f.SetValue(owner, Activator.CreateInstance(ft)); // assets such as AnimationReferenceAsset
+                    var asset = Activator.CreateInstance(ft); // assets such as AnimationReferenceAsset, named after the field
+                    if (asset is UnityEngine.Object a) a.name = f.Name;
+                    f.SetValue(owner, asset);
                 }
             }
         }
