@@ -17,28 +17,31 @@ public static class SceneBattle
         SceneWiring.Skip.Add("CharacterBase.SkillCast");
         SceneWiring.Skip.Add("CharacterBase.Body");
         var parts = SceneWiring.Parts;
-        parts["Manager_StagePlay.Effect_Transformation"] = new[] { typeof(SpriteRenderer) };
-        parts["Manager_StagePlay.Effect_Miss"] = new[] { typeof(EffectMiss) };
-        parts["Manager_StagePlay.Effect_Coin"] = new[] { typeof(EffectCoin) };
-        parts["Manager_StagePlay.Effect_Dead"] = new[] { typeof(EffectDead) };
-        parts["Manager_StagePlay.Effect_Critical"] = new[] { typeof(Effect_Critical) };
-        parts["Manager_StagePlay.Effect_Heal"] = new[] { typeof(EffectHeal) };
-        parts["Manager_StagePlay.Effect_HealMana"] = new[] { typeof(EffectHealMana) };
-        parts["Manager_StagePlay.Effect_CreatePlayer"] = new[] { typeof(EffectCreatePlayer) };
-        parts["Manager_StagePlay.Effect_CreateEnemy"] = new[] { typeof(EffectCreateEnemy) };
-        parts["Manager_StagePlay.Effect_Hit"] = new[] { typeof(EffectHit) };
-        parts["Manager_StagePlay.Effect_Comment"] = new[] { typeof(HeroMent) };
-        parts["Manager_StagePlay.Effect_DeadSoul"] = new[] { typeof(EffectDeadSoul) };
-        parts["Manager_StagePlay.Effect_SimpleBomb"] = new[] { typeof(EffectSimpleBomb) };
-        parts["Manager_StagePlay.Digit_DrawWhite"] = new[] { typeof(DigitDraw) };
-        parts["Manager_StagePlay.Digit_DrawYellow"] = new[] { typeof(DigitDraw) };
-        parts["Manager_StagePlay.Digit_DrawRed"] = new[] { typeof(DigitDraw) };
-        parts["Manager_StagePlay.PrefMimic"] = new[] { typeof(MimicBase) };
+        parts["Manager_StagePlay.Effect_Transformation"] = new[] { typeof(SpriteRenderer), typeof(Animator) };
+        parts["Manager_StagePlay.Effect_Dead_Boss"] = new[] { typeof(SpriteRenderer), typeof(Animator) };
+        parts["Manager_StagePlay.Effect_Miss"] = new[] { typeof(EffectMiss), typeof(SpriteRenderer), typeof(Animator) };
+        parts["Manager_StagePlay.Effect_Coin"] = new[] { typeof(EffectCoin), typeof(SpriteRenderer), typeof(Animator) };
+        parts["Manager_StagePlay.Effect_Dead"] = new[] { typeof(EffectDead), typeof(SpriteRenderer), typeof(Animator) };
+        parts["Manager_StagePlay.Effect_Critical"] = new[] { typeof(Effect_Critical), typeof(SpriteRenderer), typeof(Animator) };
+        parts["Manager_StagePlay.Effect_Heal"] = new[] { typeof(EffectHeal), typeof(SpriteRenderer), typeof(Animator) };
+        parts["Manager_StagePlay.Effect_HealMana"] = new[] { typeof(EffectHealMana), typeof(SpriteRenderer), typeof(Animator) };
+        parts["Manager_StagePlay.Effect_CreatePlayer"] = new[] { typeof(EffectCreatePlayer), typeof(SpriteRenderer), typeof(Animator) };
+        parts["Manager_StagePlay.Effect_CreateEnemy"] = new[] { typeof(EffectCreateEnemy), typeof(SpriteRenderer), typeof(Animator) };
+        parts["Manager_StagePlay.Effect_Hit"] = new[] { typeof(EffectHit), typeof(SpriteRenderer), typeof(Animator) };
+        parts["Manager_StagePlay.Effect_Comment"] = new[] { typeof(HeroMent), typeof(SpriteRenderer), typeof(Animator) };
+        parts["Manager_StagePlay.Effect_DeadSoul"] = new[] { typeof(EffectDeadSoul), typeof(SpriteRenderer), typeof(Animator) };
+        parts["Manager_StagePlay.Effect_SimpleBomb"] = new[] { typeof(EffectSimpleBomb), typeof(SpriteRenderer), typeof(Animator) };
+        parts["Manager_StagePlay.Digit_DrawWhite"] = new[] { typeof(DigitDraw), typeof(SpriteRenderer), typeof(Animator) };
+        parts["Manager_StagePlay.Digit_DrawYellow"] = new[] { typeof(DigitDraw), typeof(SpriteRenderer), typeof(Animator) };
+        parts["Manager_StagePlay.Digit_DrawRed"] = new[] { typeof(DigitDraw), typeof(SpriteRenderer), typeof(Animator) };
+        parts["Manager_StagePlay.PrefMimic"] = new[] { typeof(MimicBase), typeof(SpriteRenderer), typeof(Animator) };
         parts["Manager_StagePlay.PrefSkillCast"] = new[] { typeof(SpriteRenderer) };
         parts["Manager_StagePlay.mainCam"] = new[] { typeof(Camera) };
         parts["CharacterBase._Spine"] = new[] { typeof(MeshRenderer), typeof(ColliderBody), typeof(BoxCollider2D), typeof(Rigidbody2D) };
         parts["CharacterBase.Arms"] = new[] { typeof(ColliderArms), typeof(BoxCollider2D), typeof(Rigidbody2D) };
         parts["CharacterBase.HpBar"] = new[] { typeof(SpriteRenderer) };
+        parts["CharacterBase.HpBaseBar"] = new[] { typeof(HpBar) };
+        parts["BulletBaseVampire.Bat1"] = parts["BulletBaseVampire.Bat2"] = new[] { typeof(SpriteRenderer), typeof(BoxCollider2D), typeof(Rigidbody2D) };
         SceneWiring.ArrayLength["Manager_StagePlay.PrefSkillBullet"] = 25;
         SceneWiring.ArrayLength["Manager_StagePlay.PrefSkillCast"] = 2;
     }
@@ -83,7 +86,7 @@ public static class SceneBattle
         go.AddComponent<SpriteRenderer>();
         go.AddComponent<BoxCollider2D>();
         go.AddComponent<Rigidbody2D>();
-        go.AddComponent(index == 0 ? typeof(BulletBaseVampire) : index == 38 ? typeof(BulletBaseCatsith) : typeof(ColliderBullet));
+        SceneWiring.Wire(go.AddComponent(index == 0 ? typeof(BulletBaseVampire) : index == 38 ? typeof(BulletBaseCatsith) : typeof(ColliderBullet)));
         Resources.Register("Prefabs/Bullet/" + index, go);
     }
 }

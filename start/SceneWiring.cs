@@ -22,6 +22,9 @@ public static class SceneWiring
     // fields that the start fills itself (prefabs built by hand)
     public static readonly HashSet<string> Skip = new HashSet<string>();
 
+    // game component types the scene holds several of (list items, icons): each field gets its own, never a shared one
+    public static readonly HashSet<Type> Many = new HashSet<Type>();
+
     // the one scene instance of each singleton-like game component
     static readonly Dictionary<Type, Component> unique = new Dictionary<Type, Component>();
 
@@ -57,6 +60,10 @@ public static class SceneWiring
                     if (v == null || (v is UnityEngine.Object o && !o))
                         f.SetValue(owner, Make(owner, f.Name, t.Name + "." + f.Name, ft, depth));
                 }
+                else if (ft.IsGenericType && ft.GetGenericTypeDefinition() == typeof(List<>) && f.GetValue(owner) == null)
+                {
+                    f.SetValue(owner, Activator.CreateInstance(ft)); // Unity gives a serialized list an empty list
+                }
                 else if (ft.IsClass && !ft.IsAbstract && ft.Assembly == typeof(GameObject).Assembly && f.GetValue(owner) == null
                          && !typeof(Delegate).IsAssignableFrom(ft) && ft.GetConstructor(Type.EmptyTypes) != null)
                 {
@@ -79,7 +86,7 @@ public static class SceneWiring
     static object Make(Component owner, string name, string key, Type type, int depth)
     {
         Component existing;
-        if (type != typeof(GameObject) && typeof(MonoBehaviour).IsAssignableFrom(type)
+        if (type != typeof(GameObject) && typeof(MonoBehaviour).IsAssignableFrom(type) && !Many.Contains(type)
             && type.Assembly != typeof(GameObject).Assembly && unique.TryGetValue(type, out existing) && existing)
             return existing;
 

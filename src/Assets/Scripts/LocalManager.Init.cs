@@ -11,6 +11,12 @@ public partial class LocalManager : Singleton<LocalManager>
         LoadAchievments();
         LoadMailboxReward();
         LoadContentInfo();
+
+        // 라운드 팀 슬롯
+        for (int i = 0; i < StatesCurrent.ROUND_LIST.Length; i++)
+        {
+            StatesCurrent.ROUND_LIST[i] = new MonsterSimple();
+        }
     }
 
     public void LoadLocalData()
