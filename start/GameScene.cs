@@ -103,7 +103,7 @@ public class GameScene
     void StartMainGame()
     {
         StatesCurrent.IS_GAME_START_AND_LOGIN = true;
-        try { Manager_StagePlay.Instance.LoadStage(); }
+        try { Manager_StagePlay.Instance.LoadStage(); Manager_Menu.Instance.MainMenu_Buttom_Tap(0); }
         catch (Exception e) { Console.Error.WriteLine("Exception in Manager_StagePlay.LoadStage: " + e); }
         EngineLoop.Step();
     }

@@ -75,8 +75,10 @@ public class Manager_Menu : Singleton<Manager_Menu>
         OverSmithy.SetActive(false);
         FadeRebirth.gameObject.SetActive(false);
         UpdateNewTown();
-        // 리스트는 데이터를 받은 뒤 탭을 열 때 처음 읽도록 숨겨 둠
+        // 리스트는 데이터를 받은 뒤 탭이나 팝업을 열 때 처음 읽도록 숨겨 둠
         ShowMiddlePanel(StatesMain.MAIN_TAP_INDEX, false);
+        SmithUpgrade_List.gameObject.SetActive(false);
+        EquipmentSelect_List.gameObject.SetActive(false);
         SetGameQualitySettings();
     }
 
@@ -97,6 +99,7 @@ public class Manager_Menu : Singleton<Manager_Menu>
         MiddleBottom_Mine_List.gameObject.SetActive(showList && index == MAIN_TAP_INDEX_MINE);
         MiddleBottom_Relics_List.gameObject.SetActive(showList && index == MAIN_TAP_INDEX_RELICS);
         MiddleBottom_Dungeon_List.gameObject.SetActive(showList && index == MAIN_TAP_INDEX_TOWN_INSIDE);
+        SmithMain_List.gameObject.SetActive(false);
     }
 
     static bool IsOn(Component panel)
@@ -239,10 +242,18 @@ public class Manager_Menu : Singleton<Manager_Menu>
     public void RefreshOptiMonsterSelect() { MonsterSelect_List.ResetData(); }
     public void ResetOptiMonsterSelect() { MonsterSelect_List.ResetData(); }
     public void RefreshOptiSmithMain() { SmithMain_List.RefreshList(); }
-    public void ResetOptiSmithMain() { SmithMain_List.ResetData(); }
     public void RefreshOptiSmithUpgrade() { SmithUpgrade_List.RefreshList(); }
-    public void ResetOptiSmithUpgrade() { SmithUpgrade_List.ResetData(); }
-    public void ResetOptiEquipmentSelect() { EquipmentSelect_List.ResetData(); }
+
+    // 대장간/장비 선택 리스트: 열릴 때 보이게 한 뒤 다시 읽음
+    public void ResetOptiSmithMain() { ShowAndReset(SmithMain_List); }
+    public void ResetOptiSmithUpgrade() { ShowAndReset(SmithUpgrade_List); }
+    public void ResetOptiEquipmentSelect() { ShowAndReset(EquipmentSelect_List); }
+
+    static void ShowAndReset(ItemSelectGridSRIA list)
+    {
+        list.gameObject.SetActive(true);
+        list.ResetData();
+    }
 
     // 훈련소: 완료 알림과 슬롯 사용 수 갱신
     public void RefreshOptiTraining()
