@@ -43,6 +43,7 @@ public class GameScene
                 SceneWiring.Wire(c);
         SceneParts.Prefabs();
         SceneBattle.Prefabs(Manager_StagePlay.Instance);
+        SceneAccount.Prefabs();
         EngineLoop.EndLoading();
         EngineLoop.Step();
     }
@@ -95,6 +96,12 @@ public class GameScene
             if (!created) return false;
         }
         else if (exist != 1) return false;
+        if (StatesCurrent.IS_LOG_OUT_USER) // signed in again (new install, server change, logout): the title saves the chosen server
+        {
+            StatesCurrent.SetServerIndex(StatesCurrent.GetServerIndex());
+            StatesCurrent.IS_LOG_OUT_USER = false;
+            Singleton<LocalManager>.Instance.SaveLogOutUser();
+        }
         StartMainGame();
         return true;
     }
@@ -103,7 +110,16 @@ public class GameScene
     void StartMainGame()
     {
         StatesCurrent.IS_GAME_START_AND_LOGIN = true;
-        try { Manager_StagePlay.Instance.LoadStage(); Manager_Menu.Instance.MainMenu_Buttom_Tap(0); }
+        // the labels that the main scene's file holds in the player's language (LangsManager1/2 set them again on a language change)
+        foreach (int i in new[] { 1, 2 })
+            try { if (i == 1) Singleton<LangsManager1>.Instance.Text_Value_Setting_For_LM1(); else Singleton<LangsManager2>.Instance.Text_Value_Setting_For_LM2(); }
+            catch (Exception e) { Console.Error.WriteLine("Exception in LangsManager" + i + ": " + e); }
+        // the tail of PurchasingManager.OnInitialized, which runs in the main scene after the login: subscriptions, buff icons, daily gift mail
+        SingletonShop<PurchasingManager>.InstancePurchasing.UpdateSubscriptionInfo();
+        Manager_Menu.Instance.SendMassageSubDaily();
+        Singleton<TimerManager>.Instance.AllTimerStart(); // the game's clocks: buffs, cool-downs, mine, training, tickets (one tick a second)
+        StatesCurrent.MAIN_PLAY_MODE = 0; // the title scene leaves the stage in mode 99 (loading); the main game plays the normal stage
+        try { Manager_StagePlay.Instance.LoadStage(); Manager_Menu.Instance.MainMenu_Buttom_Tap(0); IdleReward.GiveReward(); }
         catch (Exception e) { Console.Error.WriteLine("Exception in Manager_StagePlay.LoadStage: " + e); }
         EngineLoop.Step();
     }
@@ -140,6 +156,11 @@ public class GameScene
 
     public GameObject Find(string name)
     {
+        // NAME#N: the N-th (from 0) active object of that name, as list items (clones) share one name
+        int hash = name.LastIndexOf('#'), n;
+        if (hash > 0 && int.TryParse(name.Substring(hash + 1), out n))
+            return Roots.SelectMany(r => r.GetComponentsInChildren<Transform>()).Where(t => t.name == name.Substring(0, hash))
+                .Select(t => t.gameObject).Skip(n).FirstOrDefault();
         GameObject go = null;
         foreach (GameObject root in Roots)
         {
@@ -150,6 +171,10 @@ public class GameScene
         }
         return go ?? GameObject.Find(name);
     }
+
+    // an object that a button hands over (a popup to open), shown or not
+    GameObject FindAny(string name) => Find(name) ?? Roots.SelectMany(r => r.GetComponentsInChildren<Transform>(true))
+        .Where(t => t.name == name).Select(t => t.gameObject).FirstOrDefault();
 
     static GameObject FindActive(Transform t, string name)
     {
@@ -173,7 +198,8 @@ public class GameScene
             {
                 ParameterInfo[] ps = m.GetParameters();
                 if (m.Name != method || ps.Length != (arg == null ? 0 : 1) && !(ps.Length == 1 && ps[0].IsOptional)) continue;
-                object[] args = ps.Length == 0 ? new object[0] : new[] { arg == null ? ps[0].DefaultValue : Convert(arg, ps[0].ParameterType) };
+                if (arg != null && ps[0].ParameterType == typeof(GameObject) && FindAny(arg) == null) continue; // an overload by number: PopupOpen 2
+                object[] args = ps.Length == 0 ? new object[0] : new[] { arg == null ? ps[0].DefaultValue : ps[0].ParameterType == typeof(GameObject) ? FindAny(arg) : Convert(arg, ps[0].ParameterType) };
                 object r = m.Invoke(c, args);
                 if (r is System.Collections.IEnumerator e) c.StartCoroutine(e);
                 EngineLoop.Step();
@@ -183,11 +209,11 @@ public class GameScene
         Out.WriteLine("no such method: " + obj + " " + method);
     }
 
-    static object Convert(string arg, Type t)
+    object Convert(string arg, Type t)
     {
         if (t == typeof(string)) return arg;
         if (t.IsEnum) return Enum.Parse(t, arg, true);
-        if (t == typeof(GameObject)) return null;
+        if (t == typeof(GameObject)) return FindAny(arg);
         return System.Convert.ChangeType(arg, t, System.Globalization.CultureInfo.InvariantCulture);
     }
 
@@ -204,7 +230,7 @@ public class GameScene
     public string Show(string obj = null)
     {
         var sb = new StringBuilder();
-        if (obj == null) foreach (GameObject r in Roots) ShowTexts(r.transform, sb, "");
+        if (obj == null) foreach (GameObject r in EngineLoop.RootObjects()) ShowTexts(r.transform, sb, "");
         else
         {
             GameObject go = Find(obj);

@@ -93,7 +93,7 @@ public static class SceneParts
                  "BG_CurrentFar", "BG_AfterFar" })
             L("Manager_StagePlay." + f, 11);                // 8 stage backgrounds, BG_PVP 8, BG_CURSE 9, BG_DANTE 10
         foreach (string f in new[] { "BasePlay", "BaseNonPlay", "Clear", "Play", "BossPlay", "BossNonPlay" })
-            L("DungeonProgressUI." + f, 4);                 // waves 1..4, BossPlay[3]; looped together
+            L("DungeonProgressUI." + f, f.StartsWith("Base") ? 9 : f == "Clear" ? 3 : 4); // as its comments: marks 0..8, boxes stage 1..3, boss 0..3
 
         // the popups that Manager_Popup opens, each with its script
         P("Manager_Popup.PopTypeA", typeof(PopupState));
@@ -149,6 +149,8 @@ public static class SceneParts
         P("Town_GameObject.TapSmithMain", typeof(Town_SmithMain_GameObject));
         P("Town_GameObject.TapRebirtrhChoice", typeof(Town_Rebirth_GameObject));
         P("Town_GameObject.TapGarage", typeof(GarageList.GarageListSRIA));
+        P("Town_GameObject.TapTraining", typeof(TrainingSlotList));
+        L("TrainingSlotList.SlotText", Training.MAX_SLOT);  // a text a training slot
         // each content's panel is its tab's object (Contents_GameObject.SetSubTapUI shows one tab)
         P("Contents_GameObject.TapKindPVP", typeof(Content_KindPVP_GameObject));
         P("Contents_GameObject.TapCursedMine", typeof(Content_CuresedMine_GameObject));
@@ -161,6 +163,7 @@ public static class SceneParts
         P("MonsterListForBuy.char_icon", typeof(MonsterIcon));
         P("Relics_GameObject.ListDetailForBuy", typeof(RelicList));
         P("MineDetailList.SlotMonster", typeof(MonsterIcon));
+        P("MineDetailList.SpineMonster", typeof(MineAnimation)); // the miner's Spine figure in a slot
         P("Top_GameObject.txLv", typeof(Text));
         P("Top_GameObject.txNick", typeof(Text));
         P("Top_GameObject.txServerName", typeof(Text));
@@ -193,6 +196,7 @@ public static class SceneParts
         P("PopupEffectSummon.EffectSummonCreate", typeof(ParticleSystem));
         P("PopupEffectTraining.EffectSummonCreate", typeof(ParticleSystem));
         P("PopupSmithyUpgrade.PrefEffectNum", typeof(SmithyCount));
+        P("PopupSmithyUpgrade.PrefEffect", typeof(FX_equip_upgrade_N)); // the upgrade FX: it hides itself after 60 frames
         P("Middle_Bottom_MonaterList_GameObject.PrefPlayerList", typeof(BattleMonsterList));
         P("Middle_Bottom_MonaterList_GameObject.PrefEnemyList", typeof(BattleMonsterList));
 
@@ -261,7 +265,14 @@ public static class SceneParts
 
         stage.UI_Skill_MiddleTopSkillBar.SetActive(false); // Manager_StagePlay.InitStage shows it for the stage's mode
 
-        Labels(menu, pop, stage);
+        // the demon that walks on the relic shop and on the relic upgrade popup (a Spine figure with its script)
+        foreach (var (parent, type) in new[] { (menu.MiddleBottom_Relics.TapBuy, typeof(RelicBuyDemonObj)), (pop.PopRelicUpgrade, typeof(RelicUpgradeDemonObj)) })
+        {
+            var demon = new GameObject(type.Name);
+            demon.transform.SetParent(parent.transform);
+            demon.AddComponent<SkeletonGraphic>();
+            SceneWiring.Wire(demon.AddComponent(type));
+        }
 
         // the menu opens on its first tab; the other panels and the lists start hidden (Manager_Menu.ShowMiddlePanel)
         foreach (Component c in new Component[] { menu.MiddleBottom_Mine, menu.MiddleBottom_Relics, menu.MiddleBottom_Town,
@@ -278,6 +289,8 @@ public static class SceneParts
             go.SetActive(false);
             SceneWiring.Wire(go.AddComponent(t));
         }
+
+        Labels(menu, pop, stage);
 
         // the prefabs that fields hold leave the scene
         foreach (Type t in GameScene.Managers)
@@ -301,6 +314,12 @@ public static class SceneParts
         dice.dice_num = new AnimationReferenceAsset[6];
         for (int i = 0; i < 6; i++) dice.dice_num[i] = new AnimationReferenceAsset { name = "dice_" + (i + 1) };
 
+        SceneShop.Prefabs(menu);
+
+        // the 10-times upgrade's counter plays its clip once, which ends in SmithyCount.Finish
+        pop.PopSmithUpgrade.GetComponent<PopupSmithyUpgrade>().PrefEffectNum.AddComponent<Animator>().runtimeAnimatorController = new RuntimeAnimatorController
+            { animationClips = new[] { new AnimationClip { events = new[] { new AnimationEvent { time = 0.5f, functionName = "Finish" } } } } };
+
         // the grids' cells
         Cell(menu.MiddleBottom_Monster_List._Params, typeof(MonsterDetailList), "Base", "AddItem", "AddSlot");
         Cell(menu.MiddleBottom_Mine_List._Params, typeof(MineDetailList), "Base", "AddItem", "AddSlot");
@@ -312,12 +331,10 @@ public static class SceneParts
         Cell(menu.SmithUpgrade_List._Params, typeof(EquipmentDetailList));
         Cell(menu.EquipmentSelect_List._Params, typeof(EquipmentDetailList));
         Cell(pop.PopMonsterSelectAll.GetComponent<PopupSelectMonsterAll>().MonsterGrids._Params, typeof(MonsterIcon));
-
     }
 
     static int cells;
 
-    // a grid cell prefab: the cell's component (wired) and the named children the grid looks for (a Text on each for the dungeon list)
     // LangsManager1's label texts sit in the screens they label: its [Header] groups name the screen, the
     // fields after the last header by their name's first word
     static void Labels(Manager_Menu menu, Manager_Popup pop, Manager_StagePlay stage)
@@ -370,6 +387,7 @@ public static class SceneParts
         return clips;
     }
 
+    // a grid cell prefab: the cell's component (wired) and the named children the grid looks for (a Text on each for the dungeon list)
     static void Cell(frame8.ScrollRectItemsAdapter.Util.GridView.GridParams grid, Type component, params string[] children)
     {
         var go = new GameObject(component != null ? component.Name : "DungeonCell");
@@ -394,8 +412,11 @@ public static class SceneParts
             child.transform.SetParent(go.transform);
             if (component == null) child.AddComponent<Text>();
         }
+        // a relic or mine cell's parts sit in the child that shows them: AddSlot (buy a slot), AddItem (an empty slot), Base (the item)
+        if (c is RelicsDetailList || c is MineDetailList || c is MonsterDetailList || c is GarageDetailList)
+            foreach (Transform t in go.transform.Cast<Transform>().Where(t => !children.Contains(t.name)).ToArray())
+                t.SetParent(go.transform.Find(t.name.StartsWith("AddSlot") ? "AddSlot" : t.name.StartsWith("Add") ? "AddItem" : "Base"));
         grid.cellPrefab = go;
         Resources.Register("Prefabs/Cells/" + (++cells), go);
     }
-
 }

@@ -79,6 +79,7 @@ public partial class Server
         On("dante_try_result", (p, f) =>
         {
             bool won = f["dante_try_result"] == "win";
+            if (!won && f["dante_try_result"] != "lose") return FAIL; // EndContent.DANTE_RESULT_WIN / _LOSE
             int stair = f.I("dante_current_stair");
             SaveTotals(p, f);
             p.Save(f, "dice_ticket_count", "dice_ticket");
@@ -127,9 +128,9 @@ public partial class Server
             list.AddRange(picked);
             p[kind + "_prev"] = string.Join(":", list.Select(_ => "N"));
         }
-        // 상대 줄 (BattleUser.LoadDefaultData): gamecode|nick|rank|country|main_stage|rank|dummy(N)|battle power|leader monster
+        // 상대 줄 (BattleUser.LoadDefaultData): gamecode|nick|rank|country|main_stage|battle power|dummy(N)|rank|leader monster
         var rows = list.Select(Find).Where(o => o != null).Select(o => string.Join("|", o["gamecode"], o["nick"], o[kind + "_rank"], o["country"],
-            o["main_stage"], o[kind + "_rank"], "N", o.N(Power(kind)), o.N("leader"))).ToList();
+            o["main_stage"], o.N(Power(kind)), "N", o[kind + "_rank"], o.N("leader"))).ToList();
         return OK + "/" + (rows.Count == 0 ? "0|0" : List(9, rows)) + "/" + ArenaState(p, kind) + "|" + p[kind + "_refresh_time"];
     }
 

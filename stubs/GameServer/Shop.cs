@@ -74,7 +74,14 @@ public partial class Server
                 MonCount = Num(f["reward_monster_count"]), MonTier = Num(f["reward_monster_tier"]), MonId = f["reward_monster_id"],
                 RelCount = Num(f["reward_relics_count"]), RelTier = Num(f["reward_relics_tier"]), RelId = f["reward_relics_id"], Coupon = f["coupon_number"],
             });
-            if (f.Has("term_ruby_iron_1000_count")) p["period_count"] = f["term_ruby_iron_1000_count"];
+            // 구독 일일 보상 (300): 받을 날 수만큼 하루 루비 3000, 철 200 (상품 표), 받은 날 수를 더해 둔다
+            if (f["type_index"] == "300" && f.I("term_ruby_iron_1000_count") > 0)
+            {
+                var mail = p.Mails[^1];
+                mail.Ruby = (3000 * f.I("term_ruby_iron_1000_count")).ToString();
+                mail.Iron = (200 * f.I("term_ruby_iron_1000_count")).ToString();
+                p["period_count"] = (f.I("term_ruby_iron_1000_count_prev") + f.I("term_ruby_iron_1000_count")).ToString();
+            }
             // 한 번만 받는 보상 우편 (Mailbox.BEGIN, DAILY_MON..SUN, REVIVE, TUTORIAL, PVP, STAR, STAR6 .. DEVIL): 보냈다는 표시
             int type = f.I("type_index", -1);
             if (type >= 1 && type <= 7) p["mail_daily_date"] = Now.ToString("yyyyMMdd");

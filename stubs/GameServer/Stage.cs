@@ -33,6 +33,7 @@ public partial class Server
         });
         On("booty_reward", (p, f) =>
         {
+            if (p.N("booty_count") < BootyFirstPack) return FAIL; // no reward pack earned yet
             p.Save(f, "booty_count", "booty_count");
             SaveTotals(p, f);
             return OK;
@@ -76,6 +77,8 @@ public partial class Server
         On("monster_book", (p, f) => Set(p, "monster_book", f["monster_book"]));
         On("relic_book", (p, f) => Set(p, "relic_book", f["relic_book"]));
     }
+
+    const int BootyFirstPack = 60; // kills for the first booty reward pack (Booty.CON_ACCRUE_PACK_COUNT[0])
 
     string Skill(Player p, Form f, int level)
     {

@@ -1,4 +1,4 @@
-// Stand-in for UnityEngine's asset types: Sprite, Font, TextAsset, AudioClip, RuntimeAnimatorController (blank, named).
+// Stand-in for UnityEngine's asset types: Sprite, Font, TextAsset, AudioClip, RuntimeAnimatorController (named, with its clips).
 namespace UnityEngine
 {
     // A blank sprite of 100x100 pixels.
@@ -9,7 +9,10 @@ namespace UnityEngine
     }
     public class Font : Object { }
     public class AudioClip : Object { }
-    public class RuntimeAnimatorController : Object { }
+    public class RuntimeAnimatorController : Object
+    {
+        public AnimationClip[] animationClips { get; set; } = new AnimationClip[0];
+    }
 
     public class TextAsset : Object
     {

@@ -26,6 +26,9 @@ namespace UnityEngine
         public static bool Loading;
         public static float FrameTime = 0.05f;
 
+        // the scene's root objects (for the start's `show`)
+        public static List<GameObject> RootObjects() => objects.FindAll(g => !g.destroyed && (object)g.transform.parent == null);
+
         public static void EndLoading()
         {
             Loading = false;
@@ -53,6 +56,7 @@ namespace UnityEngine
             foreach (var m in mbs) if (Live(m) && m.started) Call(m, "Update");
             RunCoroutines(false);
             RunInvokes();
+            RunTimers();
             foreach (var m in mbs) if (Live(m) && m.started) Call(m, "LateUpdate");
             Triggers();
             RunCoroutines(true);
@@ -66,7 +70,7 @@ namespace UnityEngine
         public static void Reset()
         {
             foreach (var g in objects.ToArray()) if (!g.destroyed && (object)g.transform.parentT == null) DestroyNow(g);
-            objects.Clear(); queue.Clear(); coroutines.Clear(); invokes.Clear(); destroys.Clear(); endOfFrame.Clear(); touching.Clear();
+            objects.Clear(); queue.Clear(); coroutines.Clear(); invokes.Clear(); timers.Clear(); destroys.Clear(); endOfFrame.Clear(); touching.Clear();
             Loading = false;
             Time.Reset();
             Resources.Clear();
@@ -224,6 +228,24 @@ namespace UnityEngine
                 else Call(i.owner, i.name);
             }
             invokes.RemoveAll(i => i.cancelled);
+        }
+
+        // ---- timers (animation events) ----
+        static readonly List<(double at, Action act)> timers = new List<(double, Action)>();
+        internal static void After(float t, Action act) => timers.Add((Time.now + t, act));
+
+        static void RunTimers()
+        {
+            var due = timers.FindAll(x => x.at <= Time.now + Eps);
+            timers.RemoveAll(x => x.at <= Time.now + Eps);
+            foreach (var d in due) d.act();
+        }
+
+        // An animation event: calls the function on the object's scripts, with the event's int where it takes one.
+        internal static void SendMessage(GameObject g, string name, int arg)
+        {
+            foreach (var c in g.components.ToArray())
+                if (c is MonoBehaviour m && Live(m)) { if (Method(m.GetType(), name, 1) != null) Call(m, name, arg); else Call(m, name); }
         }
 
         // ---- 2D triggers ----

@@ -34,6 +34,7 @@ namespace frame8.ScrollRectItemsAdapter.Util.GridView
             {
                 var go = _Params.cellPrefab != null ? Instantiate(_Params.cellPrefab, transform) : new GameObject("Cell");
                 if (_Params.cellPrefab == null) go.transform.SetParent(transform);
+                else go.name = _Params.cellPrefab.name + "_" + cells.Count; // a cell by its item: "MonsterDetailList_0"
                 go.SetActive(true);
                 var vh = new TCellVH { root = go.transform };
                 vh.CollectViews();

@@ -11,8 +11,12 @@ public class GameFixture : IDisposable
     public readonly StringWriter Screen = new StringWriter();
     public readonly bool LoggedIn;
 
-    public GameFixture()
+    public GameFixture() : this(null) { }
+
+    // the game's data files are found from the tests' source folder, wherever the build puts the binaries
+    GameFixture(string _, [System.Runtime.CompilerServices.CallerFilePath] string source = "")
     {
+        if (File.Exists(source)) Directory.SetCurrentDirectory(Path.GetDirectoryName(source));
         Server = GameServer.Server.Start(0);
         Environment.SetEnvironmentVariable("EPM_SERVER_URL", Server.Url);
         Environment.SetEnvironmentVariable("EPM_PREFS_DIR", Path.Combine(Path.GetTempPath(), "epm-tests-" + Guid.NewGuid().ToString("N")));

@@ -16,6 +16,7 @@ public partial class LocalManager : Singleton<LocalManager>
         for (int i = 0; i < StatesCurrent.ROUND_LIST.Length; i++)
         {
             StatesCurrent.ROUND_LIST[i] = new MonsterSimple();
+            StatesCurrent.ROUND_LIST[i].Reset(); // 빈 슬롯
         }
     }
 

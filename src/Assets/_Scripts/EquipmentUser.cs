@@ -102,9 +102,9 @@ public class EquipmentUser
     // 누적확률
     public float GetProbBonus()
     {
-        int count = Equipment.UPGRADE_TRY_COUNT;
+        int count = UPGRADE_TRY_COUNT;
 
-        if (Equipment.UPGRADE_TRY_COUNT > Equipment.DIC_EQUIPMENT[LEVEL].STACK_MAX_TRY)
+        if (UPGRADE_TRY_COUNT > Equipment.DIC_EQUIPMENT[LEVEL].STACK_MAX_TRY)
         {
             count = Equipment.DIC_EQUIPMENT[LEVEL].STACK_MAX_TRY;
         }
@@ -124,11 +124,11 @@ public class EquipmentUser
         if (isSucces)
         {
             LEVEL++;
-            Equipment.UPGRADE_TRY_COUNT = 0;
+            UPGRADE_TRY_COUNT = 0;
         }
         else
         {
-            Equipment.UPGRADE_TRY_COUNT++;
+            UPGRADE_TRY_COUNT++;
         }
 
         Singleton<DummyServerDataForDebug>.Instance.SaveUpdateEquipment();
@@ -140,8 +140,8 @@ public class EquipmentUser
         bool isSucces = false;
         float uniformRandom = Random.Range(0f, 99f);
 
-        int count = Equipment.UPGRADE_TRY_COUNT;
-        if (Equipment.UPGRADE_TRY_COUNT > Equipment.DIC_EQUIPMENT[LEVEL].STACK_MAX_TRY)
+        int count = UPGRADE_TRY_COUNT;
+        if (UPGRADE_TRY_COUNT > Equipment.DIC_EQUIPMENT[LEVEL].STACK_MAX_TRY)
         {
             count = Equipment.DIC_EQUIPMENT[LEVEL].STACK_MAX_TRY;
         }

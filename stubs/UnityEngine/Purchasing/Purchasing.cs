@@ -49,6 +49,7 @@ namespace UnityEngine.Purchasing
         public ProductDefinition definition { get; internal set; }
         public ProductMetadata metadata { get; } = new ProductMetadata();
         public string receipt { get; internal set; }
+        internal DateTime bought;
     }
 
     public class ProductCollection
@@ -106,6 +107,7 @@ namespace UnityEngine.Purchasing
             var product = products.all.FirstOrDefault(p => p.definition.id == productId);
             if (product == null) { listener.OnPurchaseFailed(null, PurchaseFailureReason.ProductUnavailable); return; }
             if (!StoreStandIn.Paid) { listener.OnPurchaseFailed(product, PurchaseFailureReason.PaymentDeclined); return; }
+            product.bought = DateTime.Now;
             product.receipt = "{\"Store\":\"StandIn\",\"TransactionID\":\"standin." + (++transactions) + "\",\"Payload\":\"" + productId + "\"}";
             listener.ProcessPurchase(new PurchaseEventArgs { purchasedProduct = product });
         }
@@ -115,15 +117,21 @@ namespace UnityEngine.Purchasing
         public Dictionary<string, string> GetProductJSONDictionary() => new Dictionary<string, string>();
     }
 
+    // A subscription bought in this run lasts a week from its purchase; none is known from before (no Google receipts).
     public class SubscriptionInfo
     {
-        // The stand-in store sells no subscription time: not subscribed.
-        public TimeSpan getRemainingTime() => TimeSpan.Zero;
+        internal TimeSpan remaining;
+        public TimeSpan getRemainingTime() => remaining;
     }
 
     public class SubscriptionManager
     {
-        public SubscriptionManager(Product product, string intro_json) { }
-        public SubscriptionInfo getSubscriptionInfo() => new SubscriptionInfo();
+        readonly Product product;
+        public SubscriptionManager(Product product, string intro_json) { this.product = product; }
+        public SubscriptionInfo getSubscriptionInfo()
+        {
+            TimeSpan left = product.receipt == null ? TimeSpan.Zero : product.bought.AddDays(7) - DateTime.Now;
+            return new SubscriptionInfo { remaining = left > TimeSpan.Zero ? left : TimeSpan.Zero };
+        }
     }
 }

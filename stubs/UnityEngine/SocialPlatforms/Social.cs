@@ -1,6 +1,7 @@
 // Stand-in for Unity's Social API (UnityEngine.Social, UnityEngine.SocialPlatforms): a local player signed in on this machine.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using UnityEngine.SocialPlatforms;
 
 namespace UnityEngine.SocialPlatforms
@@ -44,7 +45,8 @@ namespace UnityEngine
             callback?.Invoke(true);
         }
 
-        public static void ShowAchievementsUI() { }
-        public static void ShowLeaderboardUI() { }
+        // The platform's pages: print what was reported.
+        public static void ShowAchievementsUI() => Console.WriteLine("[achievements] " + string.Join(", ", progress.Keys));
+        public static void ShowLeaderboardUI() => Console.WriteLine("[leaderboards] " + string.Join(", ", scores.Select(s => s.Key + " " + s.Value)));
     }
 }

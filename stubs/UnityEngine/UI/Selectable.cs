@@ -10,6 +10,14 @@ namespace UnityEngine.UI
     public class Toggle : MonoBehaviour
     {
         public bool isOn;
+        public Toggle[] group; // the toggles of its ToggleGroup (the scene sets it), one of them on
+
+        // a player's tap: in a group it turns on and the others off, alone it flips
+        public void OnPointerClick()
+        {
+            if (group == null) { isOn = !isOn; return; }
+            foreach (Toggle t in group) t.isOn = t == this;
+        }
     }
 
     public class Slider : MonoBehaviour
@@ -21,7 +29,20 @@ namespace UnityEngine.UI
 
     public class InputField : MonoBehaviour
     {
-        public string text = "";
+        string value = "";
+        public Text textComponent;                 // the Text that shows what is typed
+        public System.Action<string> onValueChanged; // the scene's On Value Changed entries
+        public string text
+        {
+            get => value;
+            set
+            {
+                if (this.value == (value ?? "")) return;
+                this.value = value ?? "";
+                if (textComponent != null) textComponent.text = this.value;
+                onValueChanged?.Invoke(this.value);
+            }
+        }
     }
 
     public class ScrollRect : MonoBehaviour

@@ -2335,7 +2335,7 @@ public class Manager_StagePlay : Singleton<Manager_StagePlay> {
                 BtCloseDungeon.SetActive(false);
                 StartCoroutine(CoSimpleWait(2.0f, (bool isDone) => {
                     StartCoroutine(CoResultDante
-                        ("Enemy", EndContent.CURRENT_DANTE_STAGE_INDEX.ToString(), "-1", "-1", "-1", "-1", "-1"
+                        ("lose", EndContent.CURRENT_DANTE_STAGE_INDEX.ToString(), "-1", "-1", "-1", "-1", "-1"
                         , new System.Action<bool>((bool OnComplete) => {
                             SoundManager.Instance.BgmDefeat();
                             Singleton<Manager_Popup>.Instance.PopupOpen((int)Popup_List.DEFEAT_SOLO);

@@ -127,5 +127,6 @@ public class Town_Ruins_GameObject : MonoBehaviour {
             RuinList[index].GetComponent<RuinDetailList>().UI_UpdatdMakeRelic(false);
             index++;
         }
+        for (int i = 0; i < RuinList.Length; i++) RuinList[i].SetActive(i < index);
     }
 }

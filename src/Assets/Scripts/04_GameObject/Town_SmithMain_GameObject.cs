@@ -2,7 +2,6 @@ using UnityEngine;
 using UnityEngine.UI;
 
 public class Town_SmithMain_GameObject : MonoBehaviour {
-    public Text EquipmentCount;     // 보유 장비 수
     public Text SellCount;          // 판매 선택 수 / 선택 가능한 수
     public GameObject SellCheck;    // 판매 체크박스 표시
     public GameObject SellBase;     // 판매 모드 버튼 모음
@@ -22,7 +21,6 @@ public class Town_SmithMain_GameObject : MonoBehaviour {
     }
 
     public void UI_EquipmentStates() {
-        EquipmentCount.text = StatesCurrent.EQUIPMENT_LIST_USER.Count.ToString() + "/" + StatesConst.MAX_EQUIPMENT_COUNT.ToString();
         SellCount.text = Equipment.SELECT_LIST_INDEX.Count.ToString() + "/" + GetSellableCount().ToString();
         BtSell.enabled = Equipment.CURRENT_STATE == (int)Equipment.STATE.SELL && Equipment.SELECT_LIST_INDEX.Count > 0;
     }

@@ -1434,7 +1434,7 @@ public class CharacterBase : MonoBehaviour
         float bossRate = Stage.STAGE_INFO[CurrentStagenInfoIndex].BALANCE_BOSS_RATE;
         if((int)StatesCurrent.MAIN_STAGE > 20000)
         {
-            soulLv = Stage.STAGE_INFO[20000].ENEMY_UPGRADE + ((int)StatesCurrent.MAIN_STAGE - 20000);
+            soulLv = Stage.STAGE_INFO[Stage.GetStageInfoIndex(20000)].ENEMY_UPGRADE + ((int)StatesCurrent.MAIN_STAGE - 20000);
         }
         float atkRate = Stage.STAGE_INFO[CurrentStagenInfoIndex].BALANCE_BASE_RATE * bossRate * Stage.STAGE_INFO[CurrentStagenInfoIndex].BALANCE_ATK_RATE;
         float hpRate = Stage.STAGE_INFO[CurrentStagenInfoIndex].BALANCE_BASE_RATE * bossRate * Stage.STAGE_INFO[CurrentStagenInfoIndex].BALANCE_HP_RATE;
@@ -3371,7 +3371,7 @@ public class CharacterBase : MonoBehaviour
                             {
                                 CoConditionList[a] = null;
                             }
-                            break;
+                            continue;
                         }
                     }
                     if(isFinish)

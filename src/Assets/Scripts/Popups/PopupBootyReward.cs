@@ -96,7 +96,7 @@ public class PopupBootyReward : MonoBehaviour
             }
             else
             {
-                Singleton<Manager_Popup>.Instance.PopupClose(Singleton<Manager_Popup>.Instance.PopSkillUpgrade, true);
+                Singleton<Manager_Popup>.Instance.PopupClose(Singleton<Manager_Popup>.Instance.PopBootyReward, true);
                 Singleton<ServerManager>.Instance.ShowErrorPopup(200);
             }
         }));

@@ -232,7 +232,7 @@ public class GarageDetailList : MonoBehaviour
             loadingAPI = false;
             retValue = done;
         });
-        loadingAPI = false;
+        loadingAPI = true;
         retValue = true;
 
         while (loadingAPI)

@@ -90,7 +90,7 @@ public class TrainingBase {
                 Manager_Menu.Instance.UpdateNewTraining();
 		    }
 
-			Singleton<ServerManager>.Instance.Start_Co_API_TRAINING_SLOT_UNIT_COMMIT (Training.SELECT_TRAINING_INDEX.ToString(), StatesResources.RUBY.ToString());
+			Singleton<ServerManager>.Instance.Start_Co_API_TRAINING_SLOT_UNIT_COMMIT (Index.ToString(), StatesResources.RUBY.ToString());
 		}
 	}
 

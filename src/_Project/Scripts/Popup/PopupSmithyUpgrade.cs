@@ -182,6 +182,7 @@ public class PopupSmithyUpgrade : MonoBehaviour
                     else
                     {
                         Singleton<ServerManager>.Instance.ShowErrorPopup(200);
+                        isSuccess = false; maxCount = 0; IsServerCallBack = true; // 서버 실패: 강화 중단
                     }
                 }));
 

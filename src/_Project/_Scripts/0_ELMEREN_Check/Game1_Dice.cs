@@ -618,7 +618,7 @@ public class Game1_Dice : MonoBehaviour
 
 		Singleton<ServerManager>.Instance.Start_Co_API_ITEM_GET_CASE_PROCESS(  "dice", "-1", "-1", "-1", "-1", "-1", "-1", (rewardRuby).ToString(), "-1", 
 																		       (rewardIron).ToString(), "-1", "-1", "-1",
-                                                                               ((StatesResources.DICE_TICKET - 1) ).ToString(),
+                                                                               ((rewardTicket > 0 ? (ulong)rewardTicket : (ulong)StatesResources.DICE_TICKET) - 1).ToString(),
 																			   TEMP_DICE_SELECTED_POS.ToString(), 
 																			   ret => 
 																			   { 

@@ -651,7 +651,7 @@ public class PopupMonsterInfo : MonoBehaviour
 			}
 		);
 
-		loadingAPI = false;
+		loadingAPI = true;
 		retValue = true;
 
 		while (loadingAPI)

@@ -12,6 +12,7 @@ public class BookRelicsIcon : MonoBehaviour
     /// </summary>
     public void UI_UpdateRelicsIconByBook(int seq)
     {
+        gameObject.name = "BookRelics_" + seq;
         bool collect = false;
         foreach (RelicBase relic in Relic.DIC_RELIC.Values)
         {

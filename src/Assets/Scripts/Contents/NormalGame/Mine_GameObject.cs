@@ -124,7 +124,6 @@ public class Mine_GameObject : MonoBehaviour, IGoldUpdate
         {
             StatesCurrent.MINE_LIST[i].GoldLevelUpApply(lv);
         }
-        Mine.UpdateAllMineLvUpGold();
         UI_UpdateAverageStat();
 
         switch (lv)
@@ -137,6 +136,7 @@ public class Mine_GameObject : MonoBehaviour, IGoldUpdate
                 break;
             default: return;
         }
+        Mine.UpdateAllMineLvUpGold();
 
         Singleton<ServerManager>.Instance.Start_Co_API_MINE_GOLD_UPGRADE_MULTI(lv.ToString(), GOLD.ToString());
         UI_UpdateGoldButton();

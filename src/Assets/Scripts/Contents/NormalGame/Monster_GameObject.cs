@@ -258,7 +258,6 @@ public class Monster_GameObject : MonoBehaviour, IGoldUpdate
             StatesCurrent.MONSTER_LIST[i].GoldLevelUpApply(lv);
         }
 
-        Monster.UpdateAllMonsterLvUpGold();
 
         switch (lv)
         {
@@ -273,6 +272,7 @@ public class Monster_GameObject : MonoBehaviour, IGoldUpdate
                 break;
             default: return;
         }
+        Monster.UpdateAllMonsterLvUpGold();
 
         Singleton<ServerManager>.Instance.Start_Co_API_MONSTER_GOLD_UPGRADE_MULTI(lv.ToString(), GOLD.ToString());
         Manager_Menu.Instance.RefreshOptiMonster();

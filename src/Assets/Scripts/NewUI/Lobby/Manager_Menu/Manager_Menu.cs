@@ -143,6 +143,7 @@ public class Manager_Menu : Singleton<Manager_Menu>
         {
             case MAIN_TAP_INDEX_TOWN:
                 MiddleBottom_Monster.UI_SetSubTap(0);
+                MiddleBottom_Monster.UI_UpdateSummonsList();
                 ResetOptiMonster();
                 break;
             case MAIN_TAP_INDEX_MINE:
@@ -352,6 +353,8 @@ public class Manager_Menu : Singleton<Manager_Menu>
     // 구독 일일 보상: 받을 보상이 남아 있을 때만 (DataManager.UpdateNeedPeriodReward 가 계산)
     public void SendMassageSubDaily()
     {
+        Singleton<DataManager>.Instance.UpdateNeedPeriodReward();
+        Singleton<DataManager>.Instance.UpdatePeriodDailyCoolTime();
         if (Mailbox.MAILBOX_REWARD_SUB_DAILY)
             return;
         Mailbox.MAILBOX_REWARD_SUB_DAILY = true;

@@ -1423,7 +1423,7 @@ public class LangsManager1 : Singleton<LangsManager1>
 
     public void Text_Value_Setting_For_LM1()
     {
-        NameBar_server.text = LanguageData.SERVER[StatesCurrent.OPT_LANGUAGE, 0];
+        NameBar_server.text = LanguageData.SERVER[StatesCurrent.OPT_LANGUAGE, StatesCurrent.GetServerIndex()];
 
         //스테이지
         Stage_Stage.text = LanguageData.NORMALGAME_TEXT[86];

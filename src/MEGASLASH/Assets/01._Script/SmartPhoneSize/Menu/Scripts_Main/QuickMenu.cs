@@ -331,7 +331,7 @@ public class QuickMenu : MonoBehaviour
                                     }
                                     oneSpent = Formula.GetNeedSoulForGoalLv((ulong)alllv, (ulong)alllv + diff);
                                     spent += oneSpent;
-                                    neededindiSoul[k] += oneSpent;
+                                    neededindiSoul[k] = oneSpent;
 
                                     if (allneedSoul + spent > (ulong)StatesResources.SOUL)
                                     {

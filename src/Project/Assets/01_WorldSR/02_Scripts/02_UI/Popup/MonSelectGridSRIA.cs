@@ -82,8 +82,23 @@ namespace MonsterSelectGrids {
 					popup.PopupClose(popup.PopMonsterSelect);
 					return;
 
-				// 전투 몬스터를 보관소로 옮기기
+				// 수련장 빈 슬롯에 수련할 몬스터 선택 → 단련 팝업
+				case 1007:
+					popup.PopupClose(popup.PopMonsterSelect);
+					popup.PopTrainingMonster5.GetComponent<PopupMonsterUpgrade>().InitPopup(serverIndex);
+					popup.PopupOpen((int)Manager_Popup.TYPE.POPUP_MONSTER_UPGRADE);
+					return;
+
+				// 내 정보에서 연 경우 : 대표 몬스터 선택, 아니면 전투 몬스터를 보관소로 옮기기
 				case 1030:
+					if (popup.PopMyInfo.activeSelf)
+					{
+						StatesCurrent.SetLeaderMonsterIndex(serverIndex, true);
+						Manager_Menu.Instance.UpdateMenuTop();
+						popup.PopMyInfo.GetComponent<PopupMyInfo>().UI_UpdateUserInfo();
+						popup.PopupClose(popup.PopMonsterSelect);
+						return;
+					}
 					MoveToGarage(serverIndex);
 					popup.PopupClose(popup.PopMonsterSelect);
 					return;
@@ -150,6 +165,9 @@ namespace MonsterSelectGrids {
 			{
 				// 광산 배치 : 이미 광산에 있는 몬스터는 빼고
 				if (StatesMain.POPUP_STATE == 1002 && list[i].GetBelongMineIndex() != -1)
+					continue;
+				// 수련 : 이미 수련 중인 몬스터는 빼고
+				if (StatesMain.POPUP_STATE == 1007 && list[i].GetBelongTrainningIndex() != -1)
 					continue;
 				_Params.Data.Add(i);
 			}

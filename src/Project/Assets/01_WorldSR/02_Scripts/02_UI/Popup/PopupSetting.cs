@@ -250,7 +250,7 @@ public class PopupSetting : MonoBehaviour
             case 0: // kor
                 Application.OpenURL("https://community.example/help/ko");
                 break;
-            case 2: // en
+            case 1: // en
                 Application.OpenURL("https://community.example/help/en");
                 break;
             default: // jp

@@ -22,9 +22,9 @@ public class PopupSkillUpgrade : MonoBehaviour
 
         if (level != 0)
             level -= 1;
-        CurrentValue.text = Skill.DIC_SKILL[index].LEVEL[level].ToString() + "%";
+        CurrentValue.text = (StatesCurrent.SKILL_LIST[index].GetLevel() != 0 ? Skill.DIC_SKILL[index].LEVEL[level] : 0).ToString() + "%";
 
-        level += 1;
+        level = StatesCurrent.SKILL_LIST[index].GetLevel();
         UpgradeValue.text = Skill.DIC_SKILL[index].LEVEL[level].ToString() + "%";
 
         priceValue = (ulong)StatesCurrent.SKILL_LIST[index].GetPrice();
