@@ -109,6 +109,7 @@ public static class SceneBattle
     // and the number that shows what it gave (MimicRewardAni); these are prefabs of their own
     static void Mimic(GameObject mimic)
     {
+        mimic.transform.SetParent(null); // a prefab, out of the scene (a tap finds only the stage's copy)
         var reward = new GameObject("MimicReward");
         reward.transform.SetParent(mimic.transform);
         reward.AddComponent<SpriteRenderer>();

@@ -70,6 +70,7 @@ public static class SceneParts
         L("GarageDetailList.ItemObj", 5);
         L("MineDetailList.SlotMonster", 3);                 // MineBase.MonsterIndex
         L("MineDetailList.SlotAdd", 3);
+        L("DungeonDetailList.SlotMonster", 3);             // DungeonBase.MonsterIndex
         L("MineDetailList.SpineMonster", 3);
         L("PopupMailReward.RewardObj", 10);                 // the 10 reward kinds it counts
         L("PopupMailReward.RewardIcon", 10);
@@ -325,7 +326,7 @@ public static class SceneParts
         Cell(menu.MiddleBottom_Mine_List._Params, typeof(MineDetailList), "Base", "AddItem", "AddSlot");
         Cell(menu.MiddleBottom_Relics_List._Params, typeof(RelicsDetailList), "Base", "AddItem", "AddSlot");
         Cell(menu.MiddleBottom_Town.garageList._Params, typeof(GarageDetailList), "Base", "AddItem", "AddSlot");
-        Cell(menu.MiddleBottom_Dungeon_List._Params, null, "Name", "RemainTime");
+        Cell(menu.MiddleBottom_Dungeon_List._Params, typeof(DungeonDetailList));
         Cell(menu.MonsterSelect_List._Params, typeof(MonsterIcon));
         Cell(menu.SmithMain_List._Params, typeof(EquipmentDetailList));
         Cell(menu.SmithUpgrade_List._Params, typeof(EquipmentDetailList));
@@ -387,12 +388,12 @@ public static class SceneParts
         return clips;
     }
 
-    // a grid cell prefab: the cell's component (wired) and the named children the grid looks for (a Text on each for the dungeon list)
+    // a grid cell prefab: the cell's component (wired) and the named children the grid looks for
     static void Cell(frame8.ScrollRectItemsAdapter.Util.GridView.GridParams grid, Type component, params string[] children)
     {
-        var go = new GameObject(component != null ? component.Name : "DungeonCell");
-        Component c = component != null ? go.AddComponent(component) : null;
-        if (c != null) SceneWiring.Wire(c);
+        var go = new GameObject(component.Name);
+        Component c = go.AddComponent(component);
+        SceneWiring.Wire(c);
         // an equipment slot: the item icon and its frame, which the list hides by Item[i].transform.parent
         if (c is MonsterDetailList || c is GarageDetailList)
         {
@@ -410,7 +411,6 @@ public static class SceneParts
         {
             var child = new GameObject(name);
             child.transform.SetParent(go.transform);
-            if (component == null) child.AddComponent<Text>();
         }
         // a relic or mine cell's parts sit in the child that shows them: AddSlot (buy a slot), AddItem (an empty slot), Base (the item)
         if (c is RelicsDetailList || c is MineDetailList || c is MonsterDetailList || c is GarageDetailList)

@@ -46,7 +46,12 @@ public partial class Server
             return OK;
         });
 
-        On("cursed_mine_enter", (p, f) => UseTicket(p, f, "save_ticket_count", "cursed_ticket", 3) ? OK + "/" + LeagueCount : FAIL);
+        On("cursed_mine_enter", (p, f) =>
+        {
+            if (!CanSpend(p, f, "save_gem_value") || !UseTicket(p, f, "save_ticket_count", "cursed_ticket", 3)) return FAIL;
+            p.Save(f, "save_gem_value", "ruby");
+            return OK + "/" + LeagueCount;
+        });
         On("day_kill_log", (p, f) =>
         {
             long kill = Math.Max(f.L("current_kill"), f.L("max_kill"));

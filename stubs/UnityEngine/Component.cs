@@ -25,6 +25,7 @@ namespace UnityEngine
                 if (isEnabled == value) return;
                 isEnabled = value;
                 if (this is MonoBehaviour mb && go != null && go.activeInHierarchy && !go.asset) EngineLoop.EnabledChanged(mb);
+                if (value && this is Collider2D col) EngineLoop.Untouch(col); // a collider switched back on meets what it overlaps anew
             }
         }
     }

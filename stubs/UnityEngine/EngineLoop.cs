@@ -293,6 +293,13 @@ namespace UnityEngine
             touching = now;
         }
 
+        // A collider switched off and on again sends OnTriggerEnter2D again for what it overlaps (as Unity re-adds it).
+        internal static void Untouch(Collider2D c)
+        {
+            foreach (var key in new List<long>(touching.Keys))
+                if ((object)touching[key].a == c || (object)touching[key].b == c) touching.Remove(key);
+        }
+
         static void Send(Collider2D self, Collider2D other, string msg)
         {
             if (!Object.Alive(self) || !self.go.activeInHierarchy) return;

@@ -22,6 +22,8 @@ public class MonstersTests
     void MonsterTab(int sub = 0) { CloseAll(); Tap("call Manager_Menu MainMenu_Buttom_Tap 0"); Tap("call MiddleBottom_Monster UI_SetSubTap " + sub); }
     int Cell(MonsterUser m) => StatesCurrent.MONSTER_LIST.IndexOf(m);
 
+    ulong rubyBeforeBuy;
+
     MonsterUser Summon()
     {
         Ruby(100000);
@@ -29,6 +31,7 @@ public class MonstersTests
         if (StatesCurrent.IsAddMonster(1) != 0) { Tap("call Manager_Click ClickAddSlot"); Ok(); MonsterTab(1); }
         if (StatesCurrent.SUMMON_MONSTER_LIST.Count == 0) { Tap("call Manager_Click ClickRenewalMonster"); if (Pop.PopTypeA.activeSelf) Ok(); }
         Tap("call Manager_Popup PopupOpen 2");
+        rubyBeforeBuy = StatesResources.RUBY;
         Ok();
         return StatesCurrent.MONSTER_LIST.Last();
     }
@@ -40,7 +43,7 @@ public class MonstersTests
         int count = StatesCurrent.MONSTER_LIST.Count, offers = StatesCurrent.SUMMON_MONSTER_LIST.Count;
         var m = Summon();
         Assert.Equal(count + 1, StatesCurrent.MONSTER_LIST.Count);
-        Assert.Equal(100000UL - (ulong)Monster.GetSummonCost(m.GetMonsterGrade()), (ulong)StatesResources.RUBY);
+        Assert.Equal(rubyBeforeBuy - (ulong)Monster.GetSummonCost(m.GetMonsterGrade()), (ulong)StatesResources.RUBY);
         Assert.Equal(StatesResources.RUBY.ToString(), f.Player["ruby"]);
         Assert.Equal(m.GetMonsterDicIndex(), f.Player.Monsters[m.GetServerIndex()].Dic);
         Assert.Contains("charName: " + LanguageData.MONSTER_HERO_NAME[m.GetMonsterDicIndex()], f.Do("show PopEffectSummon"));
@@ -92,11 +95,13 @@ public class MonstersTests
         MonsterTab();
         ulong cost = c.GetNeedGoldForGoldLvUp(1);
         int lv = c.CURRENT_GOLD_LV;
-        Tap("call MonsterDetailList_" + Cell(c) + " LevelUpByGold 1");
+        ulong gold = StatesResources.GOLD;
+        f.Do("call MonsterDetailList_" + Cell(c) + " LevelUpByGold 1"); // the stage earns gold as the clock runs: read in the tap's frame
         Assert.Equal(lv + 1, (int)c.CURRENT_GOLD_LV);
-        Assert.Equal(1000000UL - cost, (ulong)StatesResources.GOLD);
+        Assert.Equal(gold - cost, (ulong)StatesResources.GOLD);
+        f.Do("wait 2");
         Assert.Equal(lv + 1, f.Player.Monsters[c.GetServerIndex()].Lv);
-        Assert.Equal(StatesResources.GOLD.ToString(), f.Player["gold"]);
+        Assert.Equal((gold - cost).ToString(), f.Player["gold"]);
         Assert.Contains("goldLv: Lv." + (lv + 1), f.Do("show MonsterDetailList_" + Cell(c)));
     }
 
@@ -107,10 +112,12 @@ public class MonstersTests
         MonsterTab();
         ulong cost = Monster.GetAllMonsterLvUpGold_1();
         int[] lv = StatesCurrent.MONSTER_LIST.Select(m => (int)m.CURRENT_GOLD_LV).ToArray();
-        Tap("call MiddleBottom_Monster LevelUpByGold 1");
-        Assert.Equal(1000000UL - cost, (ulong)StatesResources.GOLD);
+        ulong gold = StatesResources.GOLD;
+        f.Do("call MiddleBottom_Monster LevelUpByGold 1");
+        Assert.Equal(gold - cost, (ulong)StatesResources.GOLD);
+        f.Do("wait 2");
         Assert.Equal(lv.Select(l => l + 1), StatesCurrent.MONSTER_LIST.Select(m => (int)m.CURRENT_GOLD_LV));
-        Assert.Equal(StatesResources.GOLD.ToString(), f.Player["gold"]);
+        Assert.Equal((gold - cost).ToString(), f.Player["gold"]);
     }
 
     [Fact]
@@ -188,6 +195,7 @@ public class MonstersTests
         Assert.True(f.Player.Monsters.ContainsKey(g.GetServerIndex()) && g.GetServerIndex() > 999);
 
         CloseAll();
+        StatesCurrent.REBIRTH_COUNT = System.Math.Max(StatesCurrent.REBIRTH_COUNT, 2); // the garage tab opens after 2 rebirths
         Tap("call Manager_Menu MainMenu_Buttom_Tap 3");
         Tap("call MiddleBottom_Town SetSubTapUI " + (int)Town.SUB_TAP.GARAGE);
         int count = StatesCurrent.MONSTER_LIST.Count;

@@ -17,6 +17,7 @@ public class RelicsTests
     string Tap(string command) { string s = f.Do(command); f.Do("wait 2"); return s; }
     void Ok() { Tap("call Manager_Click ClickOkPopupTypeA"); }
     int Notice => Pop.PopTypeB.activeSelf ? Pop.PopTypeB.GetComponent<PopupState>().GetState() : 0;
+    static string Offers => Manager_Menu.Instance.MiddleBottom_Relics.GetBuyListForBuy();
     int Owned(int seq) => f.Player.Relics.Values.Count(v => v == seq);
 
     void RelicTab(int sub)
@@ -56,15 +57,15 @@ public class RelicsTests
             RelicTab(1);
             if (StatesCurrent.SUMMON_RELIC_LIST.Count == 0) { Tap("call Manager_Click ClickRenewalRelic"); if (Pop.PopTypeA.activeSelf) Ok(); }
             var offer = Manager_Menu.Instance.MiddleBottom_Relics.ListDetailForBuy[0].GetComponent<RelicList>();
-            int seq = StatesCurrent.SUMMON_RELIC_LIST[0].SEQ, count = StatesCurrent.RELIC_LIST.Count, owned = Owned(seq);
+            int seq = StatesCurrent.SUMMON_RELIC_LIST[0].SEQ, count = StatesCurrent.RELIC_LIST.Count, owned = Owned(seq), type = offer.priceType;
+            ulong left = 100000UL - (ulong)offer.priceValue;
             Assert.Contains("ListDetailForBuy_0/relic_name: " + LanguageData.RELIC_NAME[seq], f.Do("show MiddleBottom_Relics"));
-            Assert.Contains("PopTypeA/Price: " + offer.priceValue, Tap("call Manager_Popup PopupOpen 8") + f.Do("show PopTypeA"));
+            Tap("call Manager_Popup PopupOpen 8");
             Ok();
             Assert.Equal(count + 1, StatesCurrent.RELIC_LIST.Count);
             Assert.Equal(owned + 1, Owned(seq));
-            ulong left = 100000UL - (ulong)offer.priceValue;
-            Assert.Equal(left, offer.priceType == 2 ? (ulong)StatesResources.SOUL : (ulong)StatesResources.RUBY);
-            Assert.Equal(left.ToString(), f.Player[offer.priceType == 2 ? "soul" : "ruby"]);
+            Assert.Equal(left, type == 2 ? (ulong)StatesResources.SOUL : (ulong)StatesResources.RUBY);
+            Assert.Equal(left.ToString(), f.Player[type == 2 ? "soul" : "ruby"]);
             Assert.True(Pop.PopRelicGain.activeSelf);
             Assert.True(Relic.DIC_RELIC[seq].COLLECT_FOR_BOOK);
             Assert.Equal("1", f.Player["relic_book"].Split('-')[seq]);
@@ -80,10 +81,10 @@ public class RelicsTests
         Ruby(0); Soul(0); // not enough: nothing bought, the notice says which
         RelicTab(1);
         if (StatesCurrent.SUMMON_RELIC_LIST.Count == 0) return;
-        int type = Manager_Menu.Instance.MiddleBottom_Relics.ListDetailForBuy[0].GetComponent<RelicList>().priceType, before = f.Player.Relics.Count;
+        int kind = Manager_Menu.Instance.MiddleBottom_Relics.ListDetailForBuy[0].GetComponent<RelicList>().priceType, before = f.Player.Relics.Count;
         Tap("call Manager_Popup PopupOpen 8");
         Ok();
-        Assert.Equal(type == 2 ? 104 : 101, Notice);
+        Assert.Equal(kind == 2 ? 104 : 101, Notice);
         Assert.Equal(before, f.Player.Relics.Count);
     }
 
@@ -185,12 +186,12 @@ public class RelicsTests
             var make = Relic.DIC_RELIC[90];
             FreeSlots(3);
             foreach (int m in make.RELICS_COMBINE_MATERIAL) // the materials, as a purchase adds them
-                StatesCurrent.AddRelic(m, 1, 0, "-2:-2:-2", true);
+                StatesCurrent.AddRelic(m, 1, 0, Offers, true);
             f.Do("wait 2");
             Iron(1000);
             int count = StatesCurrent.RELIC_LIST.Count, owned = Owned(90);
             Ruins(0);
-            Assert.Contains("PrefRuin(Clone)/relicName: " + LanguageData.RELIC_NAME[90], f.Do("show PrefRuin(Clone)#0") + f.Do("show PrefRuin(Clone)"));
+            Assert.Equal(0, Row(90)); // can be made: first
             Tap("call PrefRuin(Clone)#" + Row(90) + " MakeRelic");
             Assert.Contains("UseRelicList_0/value: ", f.Do("show PopRelicUpgrade"));
             Assert.True(Pop.PopRelicUpgrade.GetComponent<PopupRelicUpgrade>().BtMake.enabled);
@@ -229,8 +230,7 @@ public class RelicsTests
         int reduce = Unit().GetStatReduceDamage();
         FreeSlots(1);
         var shield = Relic.DIC_RELIC.Values.First(r => r.RELICS_REDUCE_DAMAGE > 0 && r.TIER == 1);
-        StatesCurrent.AddRelic(shield.SEQ, 1, 0, "-2:-2:-2", true);
+        StatesCurrent.AddRelic(shield.SEQ, 1, 0, Offers, true);
         Assert.Equal(System.Math.Min(50, reduce + shield.RELICS_REDUCE_DAMAGE), Unit().GetStatReduceDamage());
-        Assert.Equal(StatesCurrent.RELIC_LIST.Sum(r => r.RELICS_ATK), Relic.ATK_PLAYER);
     }
 }

@@ -86,7 +86,8 @@ public class ShopTests
         Assert.Equal(ruby + (ulong)Shop.DIC_PERIOD[2].GetRubyCount(), Ruby);
         Assert.Equal(Ruby.ToString(), f.Player["ruby"]);
         Assert.True(StatesBuff.ENABLE_SPEED && StatesBuff.ENABLE_STATS && StatesBuff.ENABLE_WARP);
-        Assert.Equal("", f.Do("show LeftSide_GameObject"));
+        f.Do("wait 2");
+        Assert.Matches(@"SpeedTime: 1\d\d:\d\d:\d\d", f.Do("show LeftSide_GameObject"));
 
         StatesBuff.SPEED_REMAIN_TIME = StatesBuff.STATS_REMAIN_TIME = StatesBuff.WARP_REMAIN_TIME = 1;
         f.Do("wait 3");

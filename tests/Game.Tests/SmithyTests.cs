@@ -32,7 +32,7 @@ public class SmithyTests
 
     int Count(int type, int level) => StatesCurrent.EQUIPMENT_LIST_USER.Count(e => e.GetEquipmentType() == type && e.GetLevel() == level && e.GetMonsterServerIndex() == -1);
 
-    void Make(int type, int count)
+    string Make(int type, int count)
     {
         Give(5 * (ulong)count, 0);
         f.Do("call Manager_Popup PopupOpen PopSmithManufact");
@@ -41,9 +41,11 @@ public class SmithyTests
         for (int i = 1; i < count; i++) f.Do("call PopSmithManufact PlusManufactCount");
         f.Do("call PopSmithManufact CreateEquipment");
         f.Do("wait 5");
+        string shown = f.Do("show PopSmithUpgradeSuccess");
         f.Do("call Manager_Popup PopupClose PopSmithUpgradeSuccess");
         f.Do("call Manager_Popup PopupClose PopSmithManufact");
         f.Do("wait 1");
+        return shown;
     }
 
     // taps the cell of a list that holds the unequipped items of that type and level
@@ -51,7 +53,9 @@ public class SmithyTests
     {
         EquipmentDetailList cell = list.GetComponentsInChildren<EquipmentDetailList>().First(c => c.GetIndex()[0] != -1
             && StatesCurrent.EQUIPMENT_LIST_USER[c.GetIndex()[0]].GetEquipmentType() == type && StatesCurrent.EQUIPMENT_LIST_USER[c.GetIndex()[0]].GetLevel() == level);
-        f.Do("call " + cell.transform.parent.name + "/" + cell.name + " " + method);
+        string path = cell.name;
+        for (Transform t = cell.transform.parent; t.parent != null; t = t.parent) path = t.name + "/" + path;
+        f.Do("call " + path + " " + method);
     }
 
     [Fact]
@@ -60,12 +64,11 @@ public class SmithyTests
         OpenTown(5);
         int wands = Count(2, 0), stored = f.Player.Equips.Count;
         ulong iron = Iron;
-        Make(2, 2);
+        Assert.Contains("Contet: " + LanguageData.NORMALGAME_TEXT[235], Make(2, 2));
         Assert.Equal(wands + 2, Count(2, 0));
         Assert.Equal(iron, Iron);
         Assert.Equal(stored + 2, f.Player.Equips.Count);
         Assert.Equal(Iron.ToString(), f.Player["iron"]);
-        Assert.Contains("Contet: " + LanguageData.NORMALGAME_TEXT[235], f.Do("show PopSmithUpgradeSuccess"));
     }
 
     [Fact]

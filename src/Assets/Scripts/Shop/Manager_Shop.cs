@@ -731,7 +731,6 @@ public class Manager_Shop : SingletonShop<Manager_Shop>
 			Singleton<DataManager>.Instance.LoadBuffStats(7,"300",string.Empty,"1",3,false);
 			Singleton<DataManager>.Instance.LoadBuffWarp(40+"",string.Empty,"1",false);
 			Singleton<TimerManager>.Instance.SetTimeScale(-1);
-			StatesResources.IncomeRuby((ulong)Shop.DIC_PERIOD[itemDicIndex].GetRubyCount());
 			Manager_Menu.Instance.UI_UpdateBuffStateChange();
 			break;
 		case 3:

@@ -490,6 +490,8 @@ public class Manager_Menu : Singleton<Manager_Menu>
 
     public void UpdateAddSlotMine()
     {
+        Mine.UpdateAllMineLvUpGold(); // 새 광산도 전체 레벨업 비용에 포함
+        MiddleBottom_Mine.UI_UpdateGoldButton();
         MiddleBottom_Mine_List.ResetData();
         MiddleBottom_Mine.UI_UpdateAverageStat();
         UpdateMiddleState();

@@ -6,7 +6,7 @@ using UnityEngine.UI;
 
 namespace DungeonList {
 	/// <summary>
-	/// 던전 목록 (StatesCurrent.DUNGEON_LIST) : 셀마다 던전 이름과 남은 탐험 시간
+	/// 던전 목록 (StatesCurrent.DUNGEON_LIST), 셀은 DungeonDetailList
 	/// </summary>
 	public class DungeonListSRIA : GridAdapter<DungeonListSRIA.Params, DungeonListSRIA.ViewsHolder>
 	{
@@ -19,20 +19,12 @@ namespace DungeonList {
 
 		public class ViewsHolder : CellViewsHolder
 		{
-			public Text dungeonName;
-			public Text remainTime;
+			public DungeonDetailList dungeonDetailList;
 
 			public override void CollectViews()
 			{
 				base.CollectViews();
-				dungeonName = ChildText("Name");
-				remainTime = ChildText("RemainTime");
-			}
-
-			Text ChildText(string name)
-			{
-				Transform t = root.Find(name);
-				return t != null ? t.GetComponent<Text>() : null;
+				dungeonDetailList = root.GetComponent<DungeonDetailList>();
 			}
 		}
 
@@ -46,11 +38,8 @@ namespace DungeonList {
 
 		protected override void UpdateCellViewsHolder(ViewsHolder newOrRecycled)
 		{
-			DungeonBase dungeon = StatesCurrent.DUNGEON_LIST[_Params.Data[newOrRecycled.ItemIndex]];
-			if (newOrRecycled.dungeonName != null)
-				newOrRecycled.dungeonName.text = LanguageData.DUNGEON_NAME[dungeon.Index];
-			if (newOrRecycled.remainTime != null)
-				newOrRecycled.remainTime.text = dungeon.STR_REMAIN_TIME_CONVERT;
+			newOrRecycled.dungeonDetailList.SetIndex(_Params.Data[newOrRecycled.ItemIndex]);
+			newOrRecycled.dungeonDetailList.UI_UpdateForSRIA();
 		}
 
 		public void RefreshList()

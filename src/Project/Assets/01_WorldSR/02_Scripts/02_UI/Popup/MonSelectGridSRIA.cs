@@ -37,10 +37,10 @@ namespace MonsterSelectGrids {
 			StartCoroutine(FetchItemsFromDataSourceAndUpdate());
 		}
 
-		// 0 : 전투 몬스터, 1 : 보관소 (광산 배치와 보관소 이동은 전투 몬스터만)
+		// 0 : 전투 몬스터, 1 : 보관소 (광산 · 던전 배치와 보관소 이동은 전투 몬스터만)
 		int ListType()
 		{
-			return (Monster.CURRENT_SELECT_TAP == 1 && StatesMain.POPUP_STATE != 1002 && StatesMain.POPUP_STATE != 1030) ? 1 : 0;
+			return (Monster.CURRENT_SELECT_TAP == 1 && StatesMain.POPUP_STATE != 1002 && StatesMain.POPUP_STATE != 1030 && StatesMain.POPUP_STATE != 1008) ? 1 : 0;
 		}
 
 		List<MonsterUser> CurrentList()
@@ -78,6 +78,15 @@ namespace MonsterSelectGrids {
 				case 1002:
 					StatesCurrent.MINE_LIST[Mine.SELECT_MINE_INDEX].SetMonsterIndex(Mine.SELECT_MONSTER_INDEX, serverIndex);
 					Manager_Menu.Instance.RefreshOptiMine();
+					Manager_Menu.Instance.UpdateMiddleState();
+					popup.PopupClose(popup.PopMonsterSelect);
+					return;
+
+				// 던전 슬롯에 몬스터 보내기
+				case 1008:
+					StatesCurrent.DUNGEON_LIST[Dungeon.SELECT_DUNGEON_INDEX].SetMonsterIndex(Dungeon.SELECT_MONSTER_INDEX, serverIndex);
+					Manager_Menu.Instance.RefreshOptiDungeon();
+					Manager_Menu.Instance.RefreshOptiMonster();
 					Manager_Menu.Instance.UpdateMiddleState();
 					popup.PopupClose(popup.PopMonsterSelect);
 					return;
@@ -165,6 +174,9 @@ namespace MonsterSelectGrids {
 			{
 				// 광산 배치 : 이미 광산에 있는 몬스터는 빼고
 				if (StatesMain.POPUP_STATE == 1002 && list[i].GetBelongMineIndex() != -1)
+					continue;
+				// 던전 : 이미 던전에 간 몬스터는 빼고
+				if (StatesMain.POPUP_STATE == 1008 && list[i].GetBelongDungeonIndex() != -1)
 					continue;
 				// 수련 : 이미 수련 중인 몬스터는 빼고
 				if (StatesMain.POPUP_STATE == 1007 && list[i].GetBelongTrainningIndex() != -1)

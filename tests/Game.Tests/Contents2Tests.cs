@@ -1,0 +1,98 @@
+// The end contents and town games driven as a player's taps: secret dungeon, round, stage climbing, devil altar,
+// dice board, hall of fame and records, tickets and league timers.
+using System;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+[Collection("game")]
+public class Contents2Tests
+{
+    readonly GameFixture f;
+    public Contents2Tests(GameFixture fixture) { f = fixture; }
+
+    Manager_Popup Pop => Singleton<Manager_Popup>.Instance;
+
+    void DungeonTab()
+    {
+        while (StatesCurrent.GetTutorialStep() < (int)TUTORIAL.STEP.LOCK_DUNGEON) f.Do("call tutorialManager ClickTutorialSkip");
+        f.Do("call Manager_Menu MainMenu_Buttom_Tap 3");
+        f.Do("call MiddleBottom_Town SetSubTapUI " + (int)Town.SUB_TAP.DUNGEON);
+    }
+
+    // the battle's result popup, tapped away (victory 1010, defeat 1011); true on a victory
+    bool FinishBattle()
+    {
+        for (int i = 0; i < 60 && !Pop.PopVictory.activeSelf && !Pop.PopDefeat.activeSelf; i++) f.Do("wait 5");
+        bool won = Pop.PopVictory.activeSelf;
+        f.Do("call Manager_Popup PopupClose " + (won ? 1010 : 1011));
+        f.Do("wait 30");
+        Assert.Equal(0, StatesCurrent.MAIN_PLAY_MODE);
+        return won;
+    }
+
+    // monsters strong enough for the content battles: gold, then the quick menu's "all level up"
+    void Strengthen()
+    {
+        if (StatesCurrent.MONSTER_LIST[0].CURRENT_GOLD_LV > 500) return;
+        StatesResources.LoadGold(ulong.MaxValue / 4);
+        f.Do("call Manager_Menu MainMenu_Buttom_Tap 0");
+        for (int i = 0; i < 5; i++) f.Do("call QuickMenu ClickQuickItem 3");
+    }
+
+    [Fact]
+    public void DungeonOpensByBattleThenExploresAndPays()
+    {
+        Strengthen();
+        DungeonTab();
+        int open = StatesCurrent.DUNGEON_LIST.FindIndex(d => d.GetAdventureState() == Dungeon.ADVENTURE_LOCK);
+        f.Do("call DungeonDetailList_" + (open + 1) + " ClickChallenge"); // the one after it: not yet
+        Assert.Equal(0, StatesCurrent.MAIN_PLAY_MODE);
+        f.Do("call DungeonDetailList_" + open + " ClickChallenge");
+        f.Do("wait 5");
+        Assert.Equal(1, StatesCurrent.MAIN_PLAY_MODE);
+        Assert.True(FinishBattle(), "lv " + (int)StatesCurrent.MONSTER_LIST[0].CURRENT_GOLD_LV + " " + Pop.PopDefeat.activeSelf + f.Screen);
+        Assert.Equal(Dungeon.ADVENTURE_READY, StatesCurrent.DUNGEON_LIST[open].GetAdventureState());
+        Assert.True(f.Player.Dungeons[open].Open);
+
+        DungeonTab();
+        f.Do("call DungeonDetailList_" + open + " ClickSlot 1");
+        f.Do("call MonsterSelect_List ClickSelect 0");
+        int mon = StatesCurrent.DUNGEON_LIST[open].MonsterIndex[1];
+        Assert.NotEqual(-1, mon);
+        Assert.Equal(mon, f.Player.Dungeons[open].Mon[1]);
+        Assert.Contains("DungeonDetailList_" + open + "/SlotMonster_1: " + LanguageData.MONSTER_HERO_NAME[StatesCurrent.MONSTER_LIST[StatesCurrent.GetMonsterListIndex(mon)].GetMonsterDicIndex()], f.Do("show DungeonDetailList_" + open));
+        f.Do("call QuickMenu ClickQuickItem 4"); // the empty slots filled
+        Assert.True(StatesCurrent.DUNGEON_LIST[open].MonsterIndex.All(m => m != -1));
+        Assert.Equal(StatesCurrent.DUNGEON_LIST[open].MonsterIndex, f.Player.Dungeons[open].Mon);
+
+        f.Do("call QuickMenu ClickQuickItem 2"); // start
+        Assert.Equal(Dungeon.ADVENTURE_PROCESS, StatesCurrent.DUNGEON_LIST[open].GetAdventureState());
+        Assert.True(f.Player.Dungeons[open].Started);
+
+        ulong ruby = StatesResources.RUBY;
+        StatesResources.LoadRuby(0);
+        f.Do("call DungeonDetailList_" + open + " ClickComplete");
+        f.Do("call Manager_Click ClickOkPopupTypeA"); // too little ruby: the shortage notice
+        Assert.Equal(101, Pop.PopTypeB.GetComponent<PopupState>().GetState());
+        Assert.Equal(Dungeon.ADVENTURE_PROCESS, StatesCurrent.DUNGEON_LIST[open].GetAdventureState());
+        f.Do("call Manager_Click ClickOkPopupTypeB");
+        StatesResources.LoadRuby(ruby);
+        int price = StatesCurrent.DUNGEON_LIST[open].GetCompletRuby();
+        f.Do("call DungeonDetailList_" + open + " ClickComplete");
+        f.Do("call Manager_Click ClickOkPopupTypeA");
+        Assert.Equal(ruby - (ulong)price, (ulong)StatesResources.RUBY);
+        Assert.Equal(Dungeon.ADVENTURE_COMPLETE, StatesCurrent.DUNGEON_LIST[open].GetAdventureState());
+        Assert.True(f.Player.Dungeons[open].ByRuby);
+
+        ulong iron = StatesResources.IRON;
+        f.Do("call QuickMenu ClickQuickItem 3"); // the rewards
+        Assert.True(Pop.PopDungeonReward.activeSelf);
+        Assert.Equal(Dungeon.ADVENTURE_READY, StatesCurrent.DUNGEON_LIST[open].GetAdventureState());
+        Assert.False(f.Player.Dungeons[open].Started);
+        Assert.True(StatesResources.RUBY + StatesResources.IRON > ruby - (ulong)price + iron);
+        Assert.Equal(StatesResources.RUBY.ToString(), f.Player["ruby"]);
+        Assert.Equal(StatesResources.IRON.ToString(), f.Player["iron"]);
+        f.Do("call Manager_Popup PopupClose PopDungeonReward");
+    }
+}

@@ -1,0 +1,180 @@
+// The mine and the cursed mine driven as a player's taps: level ups (one mine, all mines), slots, the monsters that
+// work in a mine, the gold it brings over time, the cursed mine's entry, endless battle and record.
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+[Collection("game")]
+public class MineTests
+{
+    readonly GameFixture f;
+    public MineTests(GameFixture fixture) { f = fixture; }
+    static Manager_Popup Pop => Singleton<Manager_Popup>.Instance;
+
+    void Ruby(ulong n) { StatesResources.LoadRuby(n); f.Player["ruby"] = n.ToString(); }
+    void Soul(ulong n) { StatesResources.LoadSoul(n); f.Player["soul"] = n.ToString(); }
+    void Gold(ulong n) { StatesResources.LoadGold(n); f.Player["gold"] = n.ToString(); }
+    string Tap(string command) { string s = f.Do(command); f.Do("wait 2"); return s; }
+    void Ok() { Tap("call Manager_Click ClickOkPopupTypeA"); }
+    int Notice => Pop.PopTypeB.activeSelf ? Pop.PopTypeB.GetComponent<PopupState>().GetState() : 0;
+    void MineTab() { Tap("call Manager_Popup OpenedPopupAllColse"); Tap("call Manager_Menu MainMenu_Buttom_Tap 1"); }
+
+    [Fact]
+    public void LevelUpOneMineWithGoldOrSoul()
+    {
+        MineTab();
+        var mine = StatesCurrent.MINE_LIST[1];
+        Gold(10000000); Soul(10000000);
+        int gold = mine.CURRENT_GOLD_LV, soul = (int)mine.CURRENT_SOUL_LV;
+        ulong goldCost = mine.GetNeedGoldForGoldLvUp(10), soulCost = mine.GetNeedSoulForSoulLvUp(1);
+        Tap("call MineDetailList_1 LevelUpByGold 10");
+        Tap("call MineDetailList_1 LevelUpBySoul 1");
+        Assert.Equal(gold + 10, mine.CURRENT_GOLD_LV);
+        Assert.Equal(soul + 1, (int)mine.CURRENT_SOUL_LV);
+        Assert.Equal(10000000UL - goldCost, (ulong)StatesResources.GOLD);
+        Assert.Equal(10000000UL - soulCost, (ulong)StatesResources.SOUL);
+        Assert.Equal(gold + 10, f.Player.Mines[1].GoldLv);
+        Assert.Equal(soul + 1, f.Player.Mines[1].SoulLv);
+        Assert.Equal(StatesResources.SOUL.ToString(), f.Player["soul"]);
+        Assert.Contains("MineDetailList_1/Base/goldLv: Lv." + mine.CURRENT_GOLD_LV, f.Do("show MiddleBottom_Mine_List"));
+
+        Gold(0); // not enough gold: no level
+        Tap("call MineDetailList_1 LevelUpByGold 1");
+        Assert.Equal(gold + 10, mine.CURRENT_GOLD_LV);
+    }
+
+    [Fact]
+    public void LevelUpAllMinesChargesTheLevelsBought()
+    {
+        MineTab();
+        Gold(10000000);
+        ulong cost = (ulong)StatesCurrent.MINE_LIST.Sum(m => (long)m.GetNeedGoldForGoldLvUp(1));
+        var levels = StatesCurrent.MINE_LIST.Select(m => m.CURRENT_GOLD_LV).ToList();
+        Tap("call MiddleBottom_Mine LevelUpByGold 1");
+        Assert.Equal(10000000UL - cost, (ulong)StatesResources.GOLD);
+        Assert.Equal(levels.Select(l => l + 1), StatesCurrent.MINE_LIST.Select(m => m.CURRENT_GOLD_LV));
+        Assert.Equal(StatesCurrent.MINE_LIST.Select(m => m.CURRENT_GOLD_LV), f.Player.Mines.Select(m => m.GoldLv));
+        Assert.Equal(StatesResources.GOLD.ToString(), f.Player["gold"]);
+
+        // the quick menu: every mine as far as the gold goes
+        Gold(1000000);
+        Tap("call QuickMenu ClickQuickItem 3");
+        Assert.True(StatesCurrent.MINE_LIST.All(m => m.CURRENT_GOLD_LV > levels[0]));
+        Assert.Equal(StatesCurrent.MINE_LIST.Select(m => m.CURRENT_GOLD_LV), f.Player.Mines.Select(m => m.GoldLv));
+        Assert.Equal(StatesResources.GOLD.ToString(), f.Player["gold"]);
+    }
+
+    [Fact]
+    public void ExpandTheMineSlotsWithRuby()
+    {
+        MineTab();
+        int count = StatesCurrent.MINE_LIST.Count, cost = Mine._SLOT_ADD_COST[StatesCurrent.GetMaxMineList()];
+        Ruby(100000);
+        Tap("call Manager_Popup PopupOpen 12");
+        Ok();
+        Assert.Equal(count + 1, StatesCurrent.MINE_LIST.Count);
+        Assert.Equal(count + 1, f.Player.Mines.Count);
+        Assert.Equal((100000 - cost).ToString(), f.Player["ruby"]);
+        Assert.Contains("MineDetailList_" + count + "/Base/mineName", f.Do("show MiddleBottom_Mine_List"));
+
+        Ruby(1); // not enough ruby
+        Tap("call Manager_Popup PopupOpen 12");
+        Ok();
+        Assert.Equal(101, Notice);
+        Assert.Equal(count + 1, f.Player.Mines.Count);
+    }
+
+    // a monster that works nowhere: summoned from the monster shop if none is free
+    void FreeMonster()
+    {
+        if (StatesCurrent.MONSTER_LIST.Any(m => m.GetBelongMineIndex() == -1)) return;
+        Ruby(100000);
+        Tap("call Manager_Menu MainMenu_Buttom_Tap 0");
+        Tap("call MiddleBottom_Monster UI_SetSubTap 1");
+        if (StatesCurrent.IsAddMonster(1) != 0) { Tap("call Manager_Click ClickAddSlot"); Ok(); }
+        if (StatesCurrent.SUMMON_MONSTER_LIST.Count == 0) { Tap("call Manager_Click ClickRenewalMonster"); if (Pop.PopTypeA.activeSelf) Ok(); }
+        Tap("call Manager_Popup PopupOpen 2");
+        Ok();
+    }
+
+    [Fact]
+    public void PutMonstersInMineSlotsByHandOrAllAtOnceAndTheyBringGold()
+    {
+        FreeMonster();
+        MineTab();
+        int mine = StatesCurrent.MINE_LIST.FindIndex(m => m.MonsterIndex.Contains(-1)), slot = System.Array.IndexOf(StatesCurrent.MINE_LIST[mine].MonsterIndex, -1);
+        Tap("call MineDetailList_" + mine + " InsertMonsterInMine " + slot);
+        Tap("call MonsterSelect_List ClickSelect 0");
+        int mon = StatesCurrent.MINE_LIST[mine].MonsterIndex[slot];
+        Assert.NotEqual(-1, mon);
+        Assert.Equal(mine, StatesCurrent.MONSTER_LIST[StatesCurrent.GetMonsterListIndex(mon)].GetBelongMineIndex());
+        Assert.Equal(mon, f.Player.Mines[mine].Mon[slot]);
+        Assert.True(StatesCurrent.MINE_LIST[mine].REVENUE_GOLD > 0);
+
+        // the gold it brings when its time is up
+        var m = StatesCurrent.MINE_LIST[mine];
+        ulong gold = StatesResources.GOLD;
+        f.Do("wait " + (m.REMAIN_TIME_CONVERT + 1));
+        Assert.True((ulong)StatesResources.GOLD >= gold + m.REVENUE_GOLD);
+
+        // all at once: each free monster into a free slot, the server keeps the same
+        FreeMonster();
+        MineTab();
+        Tap("call QuickMenu ClickQuickItem 4");
+        Assert.True(StatesCurrent.MONSTER_LIST.All(x => x.GetBelongMineIndex() != -1) || StatesCurrent.MINE_LIST.All(x => !x.MonsterIndex.Contains(-1)));
+        for (int i = 0; i < StatesCurrent.MINE_LIST.Count; i++)
+            Assert.Equal(StatesCurrent.MINE_LIST[i].MonsterIndex, f.Player.Mines[i].Mon);
+    }
+
+    void CursedTab()
+    {
+        Tap("call Manager_Popup OpenedPopupAllColse");
+        Tap("call Manager_Menu MainMenu_Buttom_Tap 4");
+        Tap("call MiddleBottom_Contents SetSubTapUI 3");
+    }
+
+    // the endless battle runs until the party falls; the finish popup's OK goes back to the stage
+    void Finish()
+    {
+        Assert.Equal(6, StatesCurrent.MAIN_PLAY_MODE);
+        for (int i = 0; i < 100 && !Pop.PopCurseFinish.activeSelf; i++) f.Do("wait 5");
+        Assert.Contains("PopCurseFinish/ValueText: ", f.Do("show PopCurseFinish"));
+        Assert.Contains(f.Player.KillRecords, r => r.league == EndContent.LEAGUE_COUNT_CURSED);
+        Tap("call Manager_Popup PopupClose 1025");
+        f.Do("wait 10");
+        Assert.Equal(0, StatesCurrent.MAIN_PLAY_MODE);
+    }
+
+    [Fact]
+    public void CursedMineEntersWithATicketThenRubyAndKeepsTheRecord()
+    {
+        CursedTab();
+        Assert.Contains("TapCursedMine/TryCount: " + EndContent.CURSED_TICKET + " / 3", f.Do("show TapCursedMine"));
+        while (EndContent.CURSED_TICKET > 0)
+        {
+            int tickets = EndContent.CURSED_TICKET;
+            Tap("call TapCursedMine CuresedMineStart");
+            Assert.Equal(tickets - 1, EndContent.CURSED_TICKET);
+            Assert.Equal((tickets - 1).ToString(), f.Player["cursed_ticket"]);
+            Finish();
+            Assert.Equal(StatesCurrent.TOP_CURSED_KILL_COUNT.ToString(), f.Player["top_cursed_kill"]);
+            CursedTab();
+        }
+        Assert.Contains("TapCursedMine/RecordList_0/Content: ", f.Do("show TapCursedMine"));
+
+        Ruby(10); // no ticket and not enough ruby
+        Tap("call TapCursedMine CuresedMineStart");
+        Assert.Equal(Manager_Popup.POPUP_INDEX_NO_PVP_COUNT2, Pop.PopTypeA.GetComponent<PopupState>().GetState());
+        Ok();
+        Assert.Equal(101, Notice);
+
+        Ruby(1000);
+        CursedTab();
+        Tap("call TapCursedMine CuresedMineStart");
+        Ok();
+        ulong left = 1000UL - (ulong)EndContent.CONTENT_INFO[Define.CONTENTS_CURSED].GetRuby();
+        Assert.Equal(left, (ulong)StatesResources.RUBY);
+        Assert.Equal(left.ToString(), f.Player["ruby"]);
+        Finish();
+    }
+}
