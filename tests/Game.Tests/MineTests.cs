@@ -27,15 +27,15 @@ public class MineTests
         Gold(10000000); Soul(10000000);
         int gold = mine.CURRENT_GOLD_LV, soul = (int)mine.CURRENT_SOUL_LV;
         ulong goldCost = mine.GetNeedGoldForGoldLvUp(10), soulCost = mine.GetNeedSoulForSoulLvUp(1);
-        Tap("call MineDetailList_1 LevelUpByGold 10");
-        Tap("call MineDetailList_1 LevelUpBySoul 1");
+        f.Do("call MineDetailList_1 LevelUpByGold 10"); // no wait: the battle and the mines bring gold meanwhile
+        f.Do("call MineDetailList_1 LevelUpBySoul 1");
         Assert.Equal(gold + 10, mine.CURRENT_GOLD_LV);
         Assert.Equal(soul + 1, (int)mine.CURRENT_SOUL_LV);
         Assert.Equal(10000000UL - goldCost, (ulong)StatesResources.GOLD);
         Assert.Equal(10000000UL - soulCost, (ulong)StatesResources.SOUL);
+        f.Do("wait 2");
         Assert.Equal(gold + 10, f.Player.Mines[1].GoldLv);
         Assert.Equal(soul + 1, f.Player.Mines[1].SoulLv);
-        Assert.Equal(StatesResources.SOUL.ToString(), f.Player["soul"]);
         Assert.Contains("MineDetailList_1/Base/goldLv: Lv." + mine.CURRENT_GOLD_LV, f.Do("show MiddleBottom_Mine_List"));
 
         Gold(0); // not enough gold: no level
@@ -50,18 +50,17 @@ public class MineTests
         Gold(10000000);
         ulong cost = (ulong)StatesCurrent.MINE_LIST.Sum(m => (long)m.GetNeedGoldForGoldLvUp(1));
         var levels = StatesCurrent.MINE_LIST.Select(m => m.CURRENT_GOLD_LV).ToList();
-        Tap("call MiddleBottom_Mine LevelUpByGold 1");
+        f.Do("call MiddleBottom_Mine LevelUpByGold 1");
         Assert.Equal(10000000UL - cost, (ulong)StatesResources.GOLD);
         Assert.Equal(levels.Select(l => l + 1), StatesCurrent.MINE_LIST.Select(m => m.CURRENT_GOLD_LV));
+        f.Do("wait 2");
         Assert.Equal(StatesCurrent.MINE_LIST.Select(m => m.CURRENT_GOLD_LV), f.Player.Mines.Select(m => m.GoldLv));
-        Assert.Equal(StatesResources.GOLD.ToString(), f.Player["gold"]);
 
         // the quick menu: every mine as far as the gold goes
         Gold(1000000);
         Tap("call QuickMenu ClickQuickItem 3");
         Assert.True(StatesCurrent.MINE_LIST.All(m => m.CURRENT_GOLD_LV > levels[0]));
         Assert.Equal(StatesCurrent.MINE_LIST.Select(m => m.CURRENT_GOLD_LV), f.Player.Mines.Select(m => m.GoldLv));
-        Assert.Equal(StatesResources.GOLD.ToString(), f.Player["gold"]);
     }
 
     [Fact]

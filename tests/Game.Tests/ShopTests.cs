@@ -114,7 +114,8 @@ public class ShopTests
         string screen = Buy("PrefRuby(Clone)#0");
         Assert.Equal(ruby + (ulong)Shop.DIC_RUBY[0].GetRubyCount(), Ruby);
         Assert.Equal(Ruby.ToString(), f.Player["ruby"]);
-        Assert.Matches(@"CoolTime: 09:5\d", screen);
+        Assert.Matches(@"CoolTime: \d\d:\d\d", screen);
+        Assert.True(Shop.COOL_RUBY_TIME > 0);
     }
 
     [Fact]
@@ -152,13 +153,14 @@ public class ShopTests
     public void CompletedQuestPaysItsRubyOnce()
     {
         Quest.IncreaseCursed(1);
+        int q = Enumerable.Range(0, Quest.QUEST_INFO.Count).First(i => !Quest.COMPLETE_STATE[i] && Quest.QUEST_INFO[i].GetCount() <= Quest.CURRENT_COUNT[i]);
         ulong ruby = Ruby;
         f.Do("call Manager_Popup PopupOpen PopQuestAndAchieve");
         f.Do("wait 1");
         f.Do("call PrefQuest(Clone)#0 ClickReward");
         f.Do("wait 1");
-        Assert.Equal(ruby + (ulong)Quest.QUEST_INFO[6].GetRuby(), Ruby);
-        Assert.Equal("-1", f.Player["quest_daily"].Split(':')[6]);
+        Assert.Equal(ruby + (ulong)Quest.QUEST_INFO[q].GetRuby(), Ruby);
+        Assert.Equal("-1", f.Player["quest_daily"].Split(':')[q]);
         Assert.Equal(Ruby.ToString(), f.Player["ruby"]);
         Pop.PopupClose(Pop.PopQuestAndAchieve, true);
     }

@@ -25,7 +25,7 @@ namespace MonsterSelectGrids {
 			public override void CollectViews()
 			{
 				base.CollectViews();
-				monsterIcon = root.GetComponentInChildren<MonsterIcon>();
+				monsterIcon = root.GetComponentInChildren<MonsterIcon>(true); // 팝업이 닫혀 있을 때 만든 셀도
 			}
 		}
 
