@@ -161,29 +161,34 @@ public class GameScene
         if (hash > 0 && int.TryParse(name.Substring(hash + 1), out n))
             return Roots.SelectMany(r => r.GetComponentsInChildren<Transform>()).Where(t => t.name == name.Substring(0, hash))
                 .Select(t => t.gameObject).Skip(n).FirstOrDefault();
-        GameObject go = null;
         foreach (GameObject root in Roots)
         {
             if (root.name == name) return root;
             Transform t = root.transform.Find(name);
             if (t != null && t.gameObject.activeInHierarchy) return t.gameObject;
-            go = go ?? FindActive(root.transform, name);
         }
-        return go ?? GameObject.Find(name);
+        return FindActive(Roots, name) ?? GameObject.Find(name);
     }
 
     // an object that a button hands over (a popup to open), shown or not
     GameObject FindAny(string name) => Find(name) ?? Roots.SelectMany(r => r.GetComponentsInChildren<Transform>(true))
         .Where(t => t.name == name).Select(t => t.gameObject).FirstOrDefault();
 
-    static GameObject FindActive(Transform t, string name)
+    // the shallowest active object of that name under the roots
+    static GameObject FindActive(List<GameObject> roots, string name)
     {
-        foreach (Transform c in t)
+        var level = roots.Select(r => r.transform).ToList();
+        while (level.Count > 0)
         {
-            if (!c.gameObject.activeSelf) continue;
-            if (c.name == name) return c.gameObject;
-            GameObject g = FindActive(c, name);
-            if (g != null) return g;
+            var next = new List<Transform>();
+            foreach (Transform t in level)
+                foreach (Transform c in t)
+                {
+                    if (!c.gameObject.activeSelf) continue;
+                    if (c.name == name) return c.gameObject;
+                    next.Add(c);
+                }
+            level = next;
         }
         return null;
     }

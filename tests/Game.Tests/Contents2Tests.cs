@@ -1,5 +1,4 @@
-// The end contents and town games driven as a player's taps: secret dungeon, round, stage climbing, devil altar,
-// dice board, hall of fame and records, tickets and league timers.
+// The end contents and town games driven as a player's taps: the secret dungeon.
 using System;
 using System.Linq;
 using UnityEngine;
@@ -36,7 +35,7 @@ public class Contents2Tests
     // a team strong enough for the content battles: 6 monsters bought, then the quick menu's "all soul level up"
     void Strengthen()
     {
-        while (StatesCurrent.MONSTER_LIST.Count < 6)
+        for (int n = 0; n < 10 && StatesCurrent.MONSTER_LIST.Count < 6; n++)
         {
             Ruby(100000);
             f.Do("call Manager_Menu MainMenu_Buttom_Tap 0");

@@ -94,13 +94,14 @@ public class ContentsTests
     {
         if (StatesCurrent.ROUND_LIST.Any(m => m.ServerIndex != -1)) return;
         OpenContent(4);
+        string team = f.Player["round_team"];
         f.Do("call TapRound PVP_BattleStart 0");
         Assert.Equal(123, Singleton<Manager_Popup>.Instance.PopTypeB.GetComponent<PopupState>().GetState());
         Assert.Equal(0, StatesCurrent.MAIN_PLAY_MODE);
         f.Do("call Manager_Click ClickOkPopupTypeB");
         Assert.True(Singleton<Manager_Popup>.Instance.PopRoundSet.activeSelf);
         f.Do("call PopRoundSet ClickSaveSet");
-        Assert.Equal("", f.Player["round_team"]); // not saved with empty slots
+        Assert.Equal(team, f.Player["round_team"]); // not saved with empty slots
         f.Do("call Manager_Popup PopupClose PopRoundSet");
     }
 

@@ -122,7 +122,7 @@ public class MineTests
         Tap("call QuickMenu ClickQuickItem 4");
         Assert.True(StatesCurrent.MONSTER_LIST.All(x => x.GetBelongMineIndex() != -1) || StatesCurrent.MINE_LIST.All(x => !x.MonsterIndex.Contains(-1)));
         for (int i = 0; i < StatesCurrent.MINE_LIST.Count; i++)
-            Assert.Equal(StatesCurrent.MINE_LIST[i].MonsterIndex, f.Player.Mines[i].Mon);
+            Assert.Equal(StatesCurrent.MINE_LIST[i].MonsterIndex.Select(x => f.Player.Monsters.ContainsKey(x) ? x : -1), f.Player.Mines[i].Mon); // (a monster the server lacks is refused)
     }
 
     void CursedTab()

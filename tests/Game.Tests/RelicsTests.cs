@@ -77,6 +77,7 @@ public class RelicsTests
         int last = StatesCurrent.RELIC_LIST.Last().SEQ;
         Assert.Contains("BookRelics_" + last + "/relicName: " + LanguageData.RELIC_NAME[last], f.Do("show PopMonsterRelicsBook"));
         Assert.False(GameObject.Find("BookRelics_" + last).GetComponent<BookRelicsIcon>().lockCover.activeSelf);
+        Tap("call PopMonsterRelicsBook SetSubTapUI 0");
 
         Ruby(0); Soul(0); // not enough: nothing bought, the notice says which
         RelicTab(1);
