@@ -314,6 +314,11 @@ public static class SceneParts
         Game1_Dice dice = menu.MiddleBottom_Town.GameCenter.GetComponent<Game1_Dice>();
         dice.dice_num = new AnimationReferenceAsset[6];
         for (int i = 0; i < 6; i++) dice.dice_num[i] = new AnimationReferenceAsset { name = "dice_" + (i + 1) };
+        // the piece's animations: each fires "dicegame_cha_NAME_end", which Game1DiceActor.HandleEvent waits on
+        Game1DiceActor actor = dice.Actor.GetComponent<Game1DiceActor>();
+        foreach (var field in new[] { "chest", "idle", "jump", "treasure", "warp", "warpreverse" })
+            typeof(Game1DiceActor).GetField(field).SetValue(actor, new AnimationReferenceAsset { name = "dicegame_cha_" + field });
+        foreach (TileCommon tile in dice.TileScript) tile.gameObject.AddComponent<Animator>(); // the tile's bounce (TileCommon.StartMove)
 
         SceneShop.Prefabs(menu);
 

@@ -12,9 +12,9 @@ namespace GPresto.Protector.Variables
     public struct GPFloat { float v; public static implicit operator GPFloat(float x) => new GPFloat { v = x }; public static implicit operator float(GPFloat x) => x.v; public override string ToString() => v.ToString(); }
     public struct GPDouble { double v; public static implicit operator GPDouble(double x) => new GPDouble { v = x }; public static implicit operator double(GPDouble x) => x.v; public override string ToString() => v.ToString(); }
     public struct GPDecimal { decimal v; public static implicit operator GPDecimal(decimal x) => new GPDecimal { v = x }; public static implicit operator decimal(GPDecimal x) => x.v; public override string ToString() => v.ToString(); }
-    public struct GPBool { bool v; public static implicit operator GPBool(bool x) => new GPBool { v = x }; public static implicit operator bool(GPBool x) => x.v; public override string ToString() => v.ToString(); }
+    public struct GPBool { bool v; public static implicit operator GPBool(bool x) => new GPBool { v = x }; public override string ToString() => v.ToString(); }
     public struct GPString { string v; public static implicit operator GPString(string x) => new GPString { v = x }; public static implicit operator string(GPString x) => x.v; public override string ToString() => v; }
-    public struct GPVector2 { UnityEngine.Vector2 v; public static implicit operator GPVector2(UnityEngine.Vector2 x) => new GPVector2 { v = x }; public static implicit operator UnityEngine.Vector2(GPVector2 x) => x.v; public override string ToString() => v.ToString(); }
-    public struct GPVector3 { UnityEngine.Vector3 v; public static implicit operator GPVector3(UnityEngine.Vector3 x) => new GPVector3 { v = x }; public static implicit operator UnityEngine.Vector3(GPVector3 x) => x.v; public override string ToString() => v.ToString(); }
-    public struct GPQuaternion { UnityEngine.Quaternion v; public static implicit operator GPQuaternion(UnityEngine.Quaternion x) => new GPQuaternion { v = x }; public static implicit operator UnityEngine.Quaternion(GPQuaternion x) => x.v; public override string ToString() => v.ToString(); }
+    public struct GPVector2 { UnityEngine.Vector2 v; public static implicit operator GPVector2(UnityEngine.Vector2 x) => new GPVector2 { v = x }; public override string ToString() => v.ToString(); }
+    public struct GPVector3 { UnityEngine.Vector3 v; public static implicit operator GPVector3(UnityEngine.Vector3 x) => new GPVector3 { v = x }; public override string ToString() => v.ToString(); }
+    public struct GPQuaternion { UnityEngine.Quaternion v; public static implicit operator GPQuaternion(UnityEngine.Quaternion x) => new GPQuaternion { v = x }; public override string ToString() => v.ToString(); }
 }

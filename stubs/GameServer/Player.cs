@@ -9,7 +9,7 @@ public class DungeonSlot { public bool Open, Started, ByRuby; public int[] Mon =
 public class Mail
 {
     public int Idx; public string Type = "0", Ruby = "0", Iron = "0", Soul = "0", MonCount = "0", MonTier = "0", RelCount = "0", RelTier = "0",
-        MonId = "", RelId = "", Coupon = ""; public DateTime Sent = Server.Now; public bool Received;
+        MonId = "", RelId = ""; public DateTime Sent = Server.Now; public bool Received;
 }
 
 public class Player
@@ -113,8 +113,9 @@ public class Player
             "0",
             "1|2|" + Server.Fmt(Server.NextDay) + "|" + Server.Fmt(Server.NextWeek),
             "1|10|" + LeagueInfo(),
-            // 라운드: 클라이언트의 LoadRoundTeam 은 비어 있는 ROUND_LIST 에 Reset() 을 불러 예외가 나므로 보내지 않는다.
-            "0",
+            // 라운드: 승|패|최고 순위|누적 승|누적 패|티켓|마지막 충전 시간|팀 (DataManager.MemberLogin case 13)
+            "1|8|" + string.Join("|", this["round_win"], this["round_lose"], this["round_top_rank"], this["round_acc_win"], this["round_acc_lose"],
+                this["round_ticket"], this["round_ticket_time"], this["round_team"]),
             "1|2|" + this["best_climb"] + "|" + this["best_cursed_kill"],
             "1|1|" + this["dante_rank"],
         };

@@ -72,7 +72,7 @@ public partial class Server
             {
                 Idx = p.NextMail++, Type = f["type_index"], Ruby = Num(f["reward_ruby"]), Iron = Num(f["reward_ironbar"]), Soul = Num(f["reward_soul"]),
                 MonCount = Num(f["reward_monster_count"]), MonTier = Num(f["reward_monster_tier"]), MonId = f["reward_monster_id"],
-                RelCount = Num(f["reward_relics_count"]), RelTier = Num(f["reward_relics_tier"]), RelId = f["reward_relics_id"], Coupon = f["coupon_number"],
+                RelCount = Num(f["reward_relics_count"]), RelTier = Num(f["reward_relics_tier"]), RelId = f["reward_relics_id"],
             });
             // 구독 일일 보상 (300): 받을 날 수만큼 하루 루비 3000, 철 200 (상품 표), 받은 날 수를 더해 둔다
             if (f["type_index"] == "300" && f.I("term_ruby_iron_1000_count") > 0)

@@ -21,6 +21,7 @@ public partial class Server
         });
         On("stage_enter", (p, _) =>
         {
+            if (p["stage_league"] == LeagueCount.ToString()) return "300"; // one entry ticket a league: already used
             p["stage_league"] = LeagueCount.ToString();
             return OK + "/" + LeagueCount;
         });

@@ -9,7 +9,7 @@ namespace UnityEngine
         public static int height => 1280;
     }
 
-    public enum KeyCode { None = 0, Escape = 27 }
+    public enum KeyCode { Escape = 27 }
 
     public static class Input
     {

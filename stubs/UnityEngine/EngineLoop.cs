@@ -66,17 +66,6 @@ namespace UnityEngine
             foreach (var a in acts) a();
         }
 
-        // Destroys everything and sets the clock back to 0 (for tests).
-        public static void Reset()
-        {
-            foreach (var g in objects.ToArray()) if (!g.destroyed && (object)g.transform.parentT == null) DestroyNow(g);
-            objects.Clear(); queue.Clear(); coroutines.Clear(); invokes.Clear(); timers.Clear(); destroys.Clear(); endOfFrame.Clear(); touching.Clear();
-            Loading = false;
-            Time.Reset();
-            Resources.Clear();
-            Application.isQuitRequested = false;
-        }
-
         static bool Live(MonoBehaviour m) => !m.destroyed && m.enabled && m.go.activeInHierarchy;
 
         internal static void AtEndOfFrame(Action a) => endOfFrame.Add(a);
@@ -97,7 +86,7 @@ namespace UnityEngine
         {
             if (c is MonoBehaviour m)
             {
-                StopCoroutines(m, null);
+                StopCoroutines(m);
                 if (m.enableCalled) { m.enableCalled = false; Call(m, "OnDisable"); }
             }
         }
@@ -165,9 +154,9 @@ namespace UnityEngine
             return c;
         }
 
-        internal static void StopCoroutines(MonoBehaviour m, IEnumerator routine)
+        internal static void StopCoroutines(MonoBehaviour m)
         {
-            foreach (var c in coroutines) if ((object)c.owner == m && (routine == null || c.routine == routine)) c.done = true;
+            foreach (var c in coroutines) if ((object)c.owner == m) c.done = true;
         }
 
         static void Advance(Coroutine c)
@@ -263,13 +252,20 @@ namespace UnityEngine
             return false;
         }
 
+        // A new object meets others from the physics step after its scripts' Start (as in Unity's frame order).
+        static bool Started(GameObject g)
+        {
+            foreach (var c in g.components) if (c is MonoBehaviour m && m.enabled && !m.started) return false;
+            return true;
+        }
+
         static void Triggers()
         {
             var cols = new List<Collider2D>();
             foreach (var g in objects)
                 if (g.activeInHierarchy)
                     foreach (var c in g.components)
-                        if (c is Collider2D col && col.enabled && !col.destroyed)
+                        if (c is Collider2D col && col.enabled && !col.destroyed && Started(g))
                         {
                             var rb = g.GetComponentInParent<Rigidbody2D>();
                             if (rb == null || rb.simulated) cols.Add(col);
@@ -349,7 +345,7 @@ namespace UnityEngine
         {
             if (c is MonoBehaviour m)
             {
-                StopCoroutines(m, null);
+                StopCoroutines(m);
                 CancelInvoke(m, null);
                 if (m.enableCalled) { m.enableCalled = false; Call(m, "OnDisable"); }
                 if (m.awoken) Call(m, "OnDestroy");

@@ -3,7 +3,6 @@ namespace UnityEngine
 {
     public class SpriteRenderer : Component
     {
-        public bool enabled { get; set; } = true;
         public int sortingOrder { get; set; }
         public Sprite sprite { get; set; }
         public Color color { get; set; } = Color.white;

@@ -10,8 +10,6 @@ namespace UnityEngine
         internal static readonly Dictionary<string, Object> registry = new Dictionary<string, Object>();
         static readonly Dictionary<(string, Type), Object> placeholders = new Dictionary<(string, Type), Object>();
 
-        internal static void Clear() { registry.Clear(); placeholders.Clear(); }
-
         // Registers a prefab or asset; a GameObject leaves the scene (no loop calls) and serves as a template for Instantiate.
         public static void Register(string path, Object obj)
         {

@@ -1,5 +1,5 @@
 // Stand-in for UnityEngine.TextAnchor: where a text sits in its box.
 namespace UnityEngine
 {
-    public enum TextAnchor { UpperLeft, UpperCenter, UpperRight, MiddleLeft, MiddleCenter, MiddleRight, LowerLeft, LowerCenter, LowerRight }
+    public enum TextAnchor { UpperLeft, MiddleLeft }
 }

@@ -10,6 +10,5 @@ namespace UnityEngine
         public static float timeScale { get; set; } = 1f;
 
         internal static void Advance(float dt) { frames++; deltaTime = dt * timeScale; now += deltaTime; real += dt; }
-        internal static void Reset() { now = real = 0; frames = 0; deltaTime = 0; timeScale = 1f; }
     }
 }

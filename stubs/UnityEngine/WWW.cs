@@ -11,9 +11,7 @@ namespace UnityEngine
     public class WWWForm
     {
         internal readonly List<string> pairs = new List<string>();
-        public void AddField(string fieldName, string value) => AddField(fieldName, value, Encoding.UTF8);
         public void AddField(string fieldName, string value, Encoding e) => pairs.Add(HttpUtility.UrlEncode(fieldName, e) + "=" + HttpUtility.UrlEncode(value ?? "", e));
-        public void AddField(string fieldName, int i) => AddField(fieldName, i.ToString());
     }
 
     public class WWW
@@ -23,7 +21,6 @@ namespace UnityEngine
         public string text { get; private set; } = "";
         public string error { get; private set; }
 
-        public WWW(string url) : this(url, null) { }
         public WWW(string url, WWWForm form)
         {
             try

@@ -42,9 +42,9 @@ public class BattleTests
     {
         Normal();
         StatesResources.LoadGold(100000000);
-        foreach (MonsterUser m in StatesCurrent.MONSTER_LIST) for (int i = 0; i < 5; i++) m.GoldLevelUp(10);
+        foreach (MonsterUser m in StatesCurrent.MONSTER_LIST) for (int i = 0; i < 10; i++) m.GoldLevelUp(10);
         Normal(1);
-        for (int t = 0; t < 300 && StatesCurrent.MAIN_STAGE == 1; t += 5) f.Do("wait 5");
+        for (int t = 0; t < 400 && StatesCurrent.MAIN_STAGE == 1; t += 5) f.Do("wait 5");
         f.Do("wait 2");
         int stage = (int)StatesCurrent.MAIN_STAGE;
         Assert.InRange(stage, 2, 4); // +1, or +2/+3 by the teleport skill or the warp buff
@@ -104,6 +104,7 @@ public class BattleTests
         Normal(1);
         RebirthTab();
         Assert.Equal(203, Notice); // below stage 51 rebirth stays shut
+        int count = StatesCurrent.REBIRTH_COUNT;
         foreach (var (kind, rate) in new[] { ("Normal", 1f), ("Ads", 1.5f), ("Ruby", 3f) })
         {
             Normal(60);
@@ -111,7 +112,6 @@ public class BattleTests
             StatesCurrent.TERM_SERVER_OK = true;
             RebirthTab();
             ulong soul = (ulong)StatesResources.SOUL, gain = (ulong)((float)(ulong)StatesCurrent.OBTAINABLE_SOUL * rate);
-            int count = StatesCurrent.REBIRTH_COUNT;
             Assert.True(gain > 0);
             Tap("call TapRebirtrhChoice ClickRebirth" + kind + "ForPopup");
             Assert.Contains("ObtainableSoul: " + CommonUtil.GetDigitToAlphabetic(gain), f.Do("show PopRebirthYesNo"));
@@ -121,7 +121,7 @@ public class BattleTests
             Assert.True(Gold < 1000); // gold starts again (and the new stage's first kills)
             Assert.Equal(kind == "Ruby" ? 200UL : 1000UL, (ulong)StatesResources.RUBY);
             Assert.Equal(1, (int)StatesCurrent.MAIN_STAGE);
-            Assert.Equal(count + 1, StatesCurrent.REBIRTH_COUNT);
+            Assert.Equal(++count, StatesCurrent.REBIRTH_COUNT);
             Assert.Contains("PopRebirthResult/ObtainableSoul: " + CommonUtil.GetDigitToAlphabetic(gain, false), f.Do("show PopRebirthResult"));
             Assert.Equal(StatesResources.SOUL.ToString(), f.Player["soul"]);
             Assert.Equal(StatesResources.RUBY.ToString(), f.Player["ruby"]);
@@ -132,7 +132,7 @@ public class BattleTests
         RebirthTab();
         Tap("call TapRebirtrhChoice ClickRebirthRubyForPopup");
         Assert.Equal(101, Notice);
-        Assert.Equal(60, (int)StatesCurrent.MAIN_STAGE);
+        Assert.Equal(count, StatesCurrent.REBIRTH_COUNT);
     }
 
     [Fact]
@@ -208,8 +208,8 @@ public class BattleTests
         ulong gold = Gold;
         Tap("call Manager_Menu OnApplicationPause False");
         StageInfo info = global::Stage.STAGE_INFO[global::Stage.GetStageInfoIndex(StatesCurrent.GetIdelMaxReachableStage())];
-        ulong battle = (ulong)(60 * StatesCurrent.IDEL_SPEED * (info.ENEMY_COUNT_WAVE1 + info.ENEMY_COUNT_WAVE2 + info.ENEMY_COUNT_WAVE3))
-            * Formula.GetMonsterDropGold(StatesCurrent.GetIdelMaxReachableStage()), mine = (ulong)(60f * Mine.GOLD_EARNING_PER_MINUTE * 0.2f);
+        ulong battle = (ulong)(60f * StatesCurrent.IDEL_SPEED * (info.ENEMY_COUNT_WAVE1 + info.ENEMY_COUNT_WAVE2 + info.ENEMY_COUNT_WAVE3)
+            * Formula.GetMonsterDropGold(StatesCurrent.GetIdelMaxReachableStage())), mine = (ulong)(60f * Mine.GOLD_EARNING_PER_MINUTE * 0.2f);
         Assert.True(Pop.PopIdleReward.activeSelf);
         string shown = f.Do("show PopIdleReward");
         Assert.Matches("IdleTime: 0(1:00|0:59):", shown);

@@ -1,9 +1,6 @@
 // 업적 정보 : 목표 = COUNT_START + 단계 * COUNT_STEP, 최대 TRY_MAX 단계
 public class AchievmentsInfo
 {
-    private int SEQ;
-    private string KEY;
-
     private int COUNT_START;
     private int COUNT_STEP;
     private int TRY_MAX;
@@ -15,8 +12,6 @@ public class AchievmentsInfo
     {
         AchievmentsInfo info = new AchievmentsInfo();
 
-        info.SEQ = seq;
-        info.KEY = key;
         info.COUNT_START = countStart;
         info.COUNT_STEP = countStep;
         info.TRY_MAX = tryMax;

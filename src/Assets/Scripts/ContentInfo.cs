@@ -1,12 +1,7 @@
 // 엔드 컨텐츠 비용 정보 (EndContent.CONTENT_INFO)
 public class ContentInfo
 {
-    private int SEQ;
-    private string KEY;
-
     private int RUBY;
-    private int IRON;
-    private int TICKET;
 
     // ################################################################################################
     // 인포 생성 함수.
@@ -14,11 +9,7 @@ public class ContentInfo
     {
         ContentInfo contentInfo = new ContentInfo();
 
-        contentInfo.SEQ = seq;
-        contentInfo.KEY = key;
         contentInfo.RUBY = ruby;
-        contentInfo.IRON = iron;
-        contentInfo.TICKET = ticket;
 
         return contentInfo;
     }

@@ -1,5 +1,2 @@
-// Stand-in for UnityEngine.Networking: src only imports the namespace (its requests go through WWW); UnityWebRequest holds it.
-namespace UnityEngine.Networking
-{
-    public class UnityWebRequest { }
-}
+// Stand-in for UnityEngine.Networking: src only imports the namespace (its requests go through WWW).
+namespace UnityEngine.Networking { internal static class NamespaceMarker { } }

@@ -6,7 +6,7 @@ using System.Linq;
 namespace UnityEngine.Purchasing
 {
     public enum ProductType { Consumable, Subscription }
-    public enum InitializationFailureReason { PurchasingUnavailable }
+    public enum InitializationFailureReason { }
     public enum PurchaseFailureReason { ProductUnavailable, PaymentDeclined }
     public enum PurchaseProcessingResult { Complete }
 

@@ -70,14 +70,6 @@ namespace GarageList {
 				newOrRecycled.garageDetailList.UI_AddMonsterExplain();
 		}
 
-		public void RefreshList()
-		{
-			if (IS_START)
-			{
-				Refresh();
-			}
-		}
-
 		public void ResetData()
 		{
 			if (IS_START)

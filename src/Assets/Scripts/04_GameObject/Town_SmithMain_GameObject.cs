@@ -46,11 +46,6 @@ public class Town_SmithMain_GameObject : MonoBehaviour {
         UI_EquipmentStates();
     }
 
-    public void ClickSellMinus() {
-        Equipment.RemoveSelectEquipmentLast();
-        UI_EquipmentStates();
-    }
-
     // 판매 확인 팝업
     public void ClickSell() {
         if ( Equipment.SELECT_LIST_INDEX.Count > 0 ) {

@@ -70,19 +70,6 @@ public class TrainingSlotList : MonoBehaviour
         }
     }
 
-    // 수련 중인 슬롯 모두 루비로 즉시 완료
-    public void ClickFinishAll()
-    {
-        for (int i = 0; i < StatesCurrent.TRAINING_LIST.Count; i++)
-        {
-            if (StatesCurrent.TRAINING_LIST[i].GetTrainingStae() == StatesTraining.STATE_TRAINNING)
-            {
-                Singleton<Manager_Popup>.Instance.PopupOpen(15);
-                return;
-            }
-        }
-    }
-
     // 수련 완료 : 등급 +1, 슬롯 비움
     void GetReward(int index)
     {

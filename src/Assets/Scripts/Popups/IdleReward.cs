@@ -38,7 +38,7 @@ public class IdleReward : MonoBehaviour
         int stage = StatesCurrent.GetIdelMaxReachableStage();
         StageInfo info = Stage.STAGE_INFO[Stage.GetStageInfoIndex(stage)];
         int killPerStage = info.ENEMY_COUNT_WAVE1 + info.ENEMY_COUNT_WAVE2 + info.ENEMY_COUNT_WAVE3;
-        ulong battleGold = (ulong)(sec / 60f * StatesCurrent.IDEL_SPEED * killPerStage) * Formula.GetMonsterDropGold(stage);
+        ulong battleGold = (ulong)(sec / 60f * StatesCurrent.IDEL_SPEED * killPerStage * Formula.GetMonsterDropGold(stage));
 
         // 채굴소: 분당 채굴 수익 (PopupMyInfo 의 방치 골드와 같은 비율)
         Mine.UpdateAverageStat();
