@@ -70,6 +70,7 @@ namespace UnityEngine
             foreach (var copy in map.Values)
             {
                 foreach (var f in Fields(copy.GetType())) f.SetValue(copy, Remap(f.GetValue(copy), map));
+                if (copy is MonoBehaviour) OwnObjects(copy);
                 copy.id = ++nextId; copy.destroyed = false;
                 if (copy is MonoBehaviour mb) mb.awoken = mb.started = mb.enableCalled = mb.queued = false;
             }
@@ -87,6 +88,23 @@ namespace UnityEngine
             if (position.HasValue) { rt.position = position.Value; rt.rotation = rotation.Value; }
             if (root.activeInHierarchy) EngineLoop.ActiveChanged(root, true);
             return map[original];
+        }
+
+        // A script's plain objects made by its field initializers (an Attack = new Attack()) are the copy's own, as each
+        // new instance runs the initializers in Unity: the copy takes those of a newly made instance.
+        static void OwnObjects(Object copy)
+        {
+            object fresh = null;
+            foreach (var f in Fields(copy.GetType()))
+            {
+                Type ft = f.FieldType;
+                if (typeof(Object).IsAssignableFrom(ft) || ft.IsArray || typeof(Delegate).IsAssignableFrom(ft) || ft.IsInterface
+                    || (ft.IsGenericType && ft.Namespace == "System.Collections.Generic") || f.DeclaringType.Assembly == typeof(Object).Assembly
+                    || f.GetValue(copy) == null) continue;
+                try { fresh = fresh ?? Activator.CreateInstance(copy.GetType()); } catch (Exception) { return; }
+                object v = f.GetValue(fresh);
+                if (v != null && v.GetType() == f.GetValue(copy).GetType()) f.SetValue(copy, v);
+            }
         }
 
         static object Remap(object v, Dictionary<object, Object> map)
