@@ -76,11 +76,14 @@ public class BattleTests
     [Fact]
     public void StageChangeShopWarpAndTutorialStepAreSavedOnTheServer()
     {
-        Normal(7);
+        Normal(1); // a stage the team holds
+        f.Do("call Manager_StagePlay StageChange 7");
+        f.Do("wait 1.5"); // the fade (a lost battle later steps a stage back)
         Assert.Equal(7, (int)StatesCurrent.MAIN_STAGE);
         Assert.Equal("7", f.Player["main_stage"]);
         Assert.Contains("txStageNum: 7", f.Do("show Top_GameObject"));
-        Tap("call Manager_Menu StartStageChange 12"); // the shop's stage warp
+        f.Do("call Manager_Menu StartStageChange 12"); // the shop's stage warp
+        f.Do("wait 0.2");
         Assert.Equal(12, (int)StatesCurrent.MAIN_STAGE);
         Assert.Equal("12", f.Player["main_stage"]);
 
@@ -156,7 +159,8 @@ public class BattleTests
             Pop.PopupOpen(1019);
             Assert.Contains("txValue: " + CommonUtil.GetDigitToAlphabetic(value * 2), f.Do("show PopMimicAdsReward"));
             gold = Gold;
-            Tap("call PopMimicAdsReward " + choice);
+            f.Do("call PopMimicAdsReward " + choice);
+            f.Do("wait 0.2");
             Assert.InRange(Gold - gold - value * times, 0UL, value / 2); // (and the battle's coins meanwhile)
             Assert.False(Pop.PopMimicAdsReward.activeSelf);
             if (times == 2) Assert.True((ulong)f.Player.N("gold") >= gold + value * 2); // the ad's gold is saved at once
@@ -204,7 +208,8 @@ public class BattleTests
 
         f.Player["server_end_time"] = GameServer.Server.Fmt(DateTime.Now.AddHours(-1)); // an hour away
         ulong gold = Gold;
-        Tap("call Manager_Menu OnApplicationPause False");
+        f.Do("call Manager_Menu OnApplicationPause False");
+        f.Do("wait 0.3");
         StageInfo info = global::Stage.STAGE_INFO[global::Stage.GetStageInfoIndex(StatesCurrent.GetIdelMaxReachableStage())];
         ulong battle = (ulong)(60f * StatesCurrent.IDEL_SPEED * (info.ENEMY_COUNT_WAVE1 + info.ENEMY_COUNT_WAVE2 + info.ENEMY_COUNT_WAVE3)
             * Formula.GetMonsterDropGold(StatesCurrent.GetIdelMaxReachableStage())), mine = (ulong)(60f * Mine.GOLD_EARNING_PER_MINUTE * 0.2f);
