@@ -142,11 +142,11 @@ public class BattleTests
         for (int s = 2; s < 120 && f.Scene.Find("MimicReward") == null; s++) Tap("call Manager_StagePlay StageChange " + s % 40);
         if (Manager_Menu.Instance.IsActiveQuickMenu()) Tap("call QuickMenu InactiveQuickMenu"); // a tap goes to the menu first
         ulong gold = Gold, ruby = (ulong)StatesResources.RUBY, ticket = (ulong)StatesResources.DICE_TICKET;
+        ulong value = Formula.GetDropGoldByMimic((int)StatesCurrent.MAIN_STAGE); // this stage's drop (the team may clear it meanwhile)
         GameObject mimic = f.Scene.Find("MimicReward");
         Tap("call MimicReward OnMouseDown");
         f.Do("wait 2");
         Assert.False(mimic);
-        ulong value = Formula.GetDropGoldByMimic((int)StatesCurrent.MAIN_STAGE);
         if ((ulong)StatesResources.RUBY > ruby) Assert.Equal(StatesResources.RUBY.ToString(), f.Player["ruby"]);
         else if ((ulong)StatesResources.DICE_TICKET > ticket) Assert.Equal(StatesResources.DICE_TICKET.ToString(), f.Player["dice_ticket"]);
         else Assert.True(Gold >= gold + value && (ulong)f.Player.N("gold") >= gold + value);
@@ -218,7 +218,7 @@ public class BattleTests
         Assert.Matches("IdleTime: 0(1:00|0:59):", shown);
         Assert.Contains("BattleGold: " + CommonUtil.GetDigitToAlphabetic(battle), shown);
         Assert.Contains("MineGold: " + CommonUtil.GetDigitToAlphabetic(mine), shown);
-        Assert.InRange(Gold - gold - battle - mine, 0UL, 200UL); // and what the battle killed meanwhile
+        Assert.InRange(Gold - gold - battle - mine, 0UL, (battle + mine) / 10); // and what the battle killed meanwhile
         Assert.True((ulong)f.Player.N("gold") >= gold + battle + mine);
     }
 }

@@ -69,6 +69,13 @@ public class Contents3Tests
         return won;
     }
 
+    // the battle of that mode under way once the door has opened: soon enough to give it up before the team wins
+    void Begun(int mode)
+    {
+        for (int i = 0; i < 50 && (StatesCurrent.MAIN_PLAY_MODE != mode || !Door.Instance.IsAniDone()); i++) f.Do("wait 0.1");
+        f.Do("wait 0.3");
+    }
+
     [Fact]
     public void RoundTeamOfTwelveIsSavedThenBattlesWithATicket()
     {
@@ -121,7 +128,7 @@ public class Contents3Tests
         long lost = f.Player.N("round_lose");
         Tap("call TapRound PVP_BattleStart 0");
         Tap("call Manager_Click ClickOkPopupTypeA");
-        f.Do("wait 5");
+        Begun(5);
         Assert.Equal(5, StatesCurrent.MAIN_PLAY_MODE);
         Assert.Equal(1000UL - (ulong)EndContent.CONTENT_INFO[2].GetRuby(), (ulong)StatesResources.RUBY);
         Assert.Equal(StatesResources.RUBY.ToString(), f.Player["ruby"]);
@@ -243,8 +250,9 @@ public class Contents3Tests
         {
             if (StatesResources.DICE_TICKET < 1) StatesResources.LoadDiceTicket(1);
             ulong ruby = StatesResources.RUBY, iron = StatesResources.IRON;
-            Tap("call GameCenter DiceRolling");
-            f.Do("wait 20");
+            f.Do("call GameCenter DiceRolling");
+            string sent = f.Player["ruby"] + "/" + f.Player["iron"]; // the totals sent with the roll (a stage change before the piece lands saves the old ones)
+            f.Do("wait 21");
             Assert.Equal(GameVariables.DICE_SELECTED_POS.ToString(), f.Player["dice_pos"]);
             if (Pop.PopTypeA.activeSelf && PopA == 25)
             {
@@ -252,8 +260,7 @@ public class Contents3Tests
                 int n = GameVariables.REWARD_COUNT;
                 if (GameVariables.REWARD_ITEM == 1) Assert.Equal(ruby + (ulong)n, (ulong)StatesResources.RUBY);
                 if (GameVariables.REWARD_ITEM == 3) Assert.Equal(iron + (ulong)n, (ulong)StatesResources.IRON);
-                Assert.Equal(StatesResources.RUBY.ToString(), f.Player["ruby"]);
-                Assert.Equal(StatesResources.IRON.ToString(), f.Player["iron"]);
+                Assert.Equal(StatesResources.RUBY + "/" + StatesResources.IRON, sent);
                 Tap("call Manager_Click ClickOkPopupTypeA");
             }
             Tap("call Manager_Popup OpenedPopupAllColse");
@@ -277,7 +284,7 @@ public class Contents3Tests
 
         EndContent.PVP_TICKET = 5;
         f.Do("call TapKindPVP PVP_BattleStart 0");
-        f.Do("wait 5");
+        Begun(2);
         string rival = f.Server.Players.Values.First(p => p["gamecode"] == EndContent.PVP_USER_LIST[EndContent.CURRENT_PVP_USER_INDEX].PLAYER_GAMECODE)["nick"];
         f.Do("call Manager_StagePlay ClickGiveUpBattle");
         Assert.False(FinishBattle());

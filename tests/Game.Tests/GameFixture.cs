@@ -17,6 +17,7 @@ public class GameFixture : IDisposable
     GameFixture(string _, [System.Runtime.CompilerServices.CallerFilePath] string source = "")
     {
         if (File.Exists(source)) Directory.SetCurrentDirectory(Path.GetDirectoryName(source));
+        Environment.SetEnvironmentVariable("EPM_RANDOM_SEED", Environment.GetEnvironmentVariable("EPM_RANDOM_SEED") ?? "7"); // repeatable UnityEngine.Random
         Server = GameServer.Server.Start(0);
         Environment.SetEnvironmentVariable("EPM_SERVER_URL", Server.Url);
         Environment.SetEnvironmentVariable("EPM_PREFS_DIR", Path.Combine(Path.GetTempPath(), "epm-tests-" + Guid.NewGuid().ToString("N")));

@@ -99,9 +99,9 @@ public class MonstersTests
         f.Do("call MonsterDetailList_" + Cell(c) + " LevelUpByGold 1"); // the stage earns gold as the clock runs: read in the tap's frame
         Assert.Equal(lv + 1, (int)c.CURRENT_GOLD_LV);
         Assert.Equal(gold - cost, (ulong)StatesResources.GOLD);
+        Assert.Equal((gold - cost).ToString(), f.Player["gold"]);
         f.Do("wait 2");
         Assert.Equal(lv + 1, f.Player.Monsters[c.GetServerIndex()].Lv);
-        Assert.Equal((gold - cost).ToString(), f.Player["gold"]);
         Assert.Contains("goldLv: Lv." + (lv + 1), f.Do("show MonsterDetailList_" + Cell(c)));
     }
 
@@ -113,11 +113,11 @@ public class MonstersTests
         ulong cost = Monster.GetAllMonsterLvUpGold_1();
         int[] lv = StatesCurrent.MONSTER_LIST.Select(m => (int)m.CURRENT_GOLD_LV).ToArray();
         ulong gold = StatesResources.GOLD;
-        f.Do("call MiddleBottom_Monster LevelUpByGold 1");
+        f.Do("call MiddleBottom_Monster LevelUpByGold 1"); // the request is sent in the tap's frame, before the battle's next coins
         Assert.Equal(gold - cost, (ulong)StatesResources.GOLD);
+        Assert.Equal((gold - cost).ToString(), f.Player["gold"]);
         f.Do("wait 2");
         Assert.Equal(lv.Select(l => l + 1), StatesCurrent.MONSTER_LIST.Select(m => (int)m.CURRENT_GOLD_LV));
-        Assert.Equal((gold - cost).ToString(), f.Player["gold"]);
     }
 
     [Fact]
@@ -204,11 +204,13 @@ public class MonstersTests
         var back = StatesCurrent.MONSTER_LIST.Last();
         Assert.Equal(g.GetMonsterDicIndex(), f.Player.Monsters[back.GetServerIndex()].Dic);
 
+        var kept = f.Player.Monsters[back.GetServerIndex()];
         f.Player.Monsters.Remove(back.GetServerIndex()); // the server no longer has it: the move is refused
         MonsterTab();
         Tap("call MonsterDetailList_" + Cell(back) + " ClickMonsterInfo");
         Tap("call PopMonsterInfo MoveSlot");
         Assert.Contains(back, StatesCurrent.MONSTER_LIST);
+        f.Player.Monsters[back.GetServerIndex()] = kept; // the server has it again, for the other tests
     }
 
     [Fact]

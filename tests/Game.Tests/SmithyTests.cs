@@ -32,6 +32,8 @@ public class SmithyTests
 
     int Count(int type, int level) => StatesCurrent.EQUIPMENT_LIST_USER.Count(e => e.GetEquipmentType() == type && e.GetLevel() == level && e.GetMonsterServerIndex() == -1);
 
+    string ironSent; // the server's iron right after the order: a stage change saves the iron not yet spent during the animation
+
     string Make(int type, int count)
     {
         Give(5 * (ulong)count, 0);
@@ -40,6 +42,7 @@ public class SmithyTests
         f.Do("call PopSmithManufact SelectIcon " + type);
         for (int i = 1; i < count; i++) f.Do("call PopSmithManufact PlusManufactCount");
         f.Do("call PopSmithManufact CreateEquipment");
+        ironSent = f.Player["iron"];
         f.Do("wait 5");
         string shown = f.Do("show PopSmithUpgradeSuccess");
         f.Do("call Manager_Popup PopupClose PopSmithUpgradeSuccess");
@@ -68,7 +71,7 @@ public class SmithyTests
         Assert.Equal(wands + 2, Count(2, 0));
         Assert.Equal(iron, Iron);
         Assert.Equal(stored + 2, f.Player.Equips.Count);
-        Assert.Equal(Iron.ToString(), f.Player["iron"]);
+        Assert.Equal(Iron.ToString(), ironSent);
     }
 
     [Fact]

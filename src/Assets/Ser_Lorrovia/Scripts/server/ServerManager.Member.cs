@@ -290,9 +290,7 @@ public partial class ServerManager : Singleton<ServerManager>
         form.AddField("current_stage_climbing", StatesCurrent.CURRENT_STAGE_CLIMBING.ToString(), Encoding.UTF8);
         form.AddField("top_stage_climbing", StatesCurrent.TOP_STAGE_CLIMBING.ToString(), Encoding.UTF8);
         form.AddField("save_gold_value", StatesResources.GOLD.ToString(), Encoding.UTF8);
-        form.AddField("save_gem_value", StatesResources.RUBY.ToString(), Encoding.UTF8);
         form.AddField("save_soul_value", StatesResources.SOUL.ToString(), Encoding.UTF8);
-        form.AddField("save_iron_value", StatesResources.IRON.ToString(), Encoding.UTF8);
 
         WWW www = new WWW(HOME_URL + API_STAGE_CHANGE_INFO, form);
         yield return www;
