@@ -111,17 +111,22 @@ public class GameScene
     {
         StatesCurrent.IS_GAME_START_AND_LOGIN = true;
         // the labels that the main scene's file holds in the player's language (LangsManager1/2 set them again on a language change)
-        foreach (int i in new[] { 1, 2 })
-            try { if (i == 1) Singleton<LangsManager1>.Instance.Text_Value_Setting_For_LM1(); else Singleton<LangsManager2>.Instance.Text_Value_Setting_For_LM2(); }
-            catch (Exception e) { Console.Error.WriteLine("Exception in LangsManager" + i + ": " + e); }
+        Try("LangsManager1", () => Singleton<LangsManager1>.Instance.Text_Value_Setting_For_LM1());
+        Try("LangsManager2", () => Singleton<LangsManager2>.Instance.Text_Value_Setting_For_LM2());
         // the tail of PurchasingManager.OnInitialized, which runs in the main scene after the login: subscriptions, buff icons, daily gift mail
         SingletonShop<PurchasingManager>.InstancePurchasing.UpdateSubscriptionInfo();
         Manager_Menu.Instance.SendMassageSubDaily();
         Singleton<TimerManager>.Instance.AllTimerStart(); // the game's clocks: buffs, cool-downs, mine, training, tickets (one tick a second)
         StatesCurrent.MAIN_PLAY_MODE = 0; // the title scene leaves the stage in mode 99 (loading); the main game plays the normal stage
-        try { Manager_StagePlay.Instance.LoadStage(); Manager_Menu.Instance.MainMenu_Buttom_Tap(0); IdleReward.GiveReward(); }
-        catch (Exception e) { Console.Error.WriteLine("Exception in Manager_StagePlay.LoadStage: " + e); }
+        Try("Manager_StagePlay.LoadStage", () => { Manager_StagePlay.Instance.LoadStage(); Manager_Menu.Instance.MainMenu_Buttom_Tap(0); IdleReward.GiveReward(); });
         EngineLoop.Step();
+    }
+
+    // a script's exception is printed and the game goes on, as the engine does in its loop
+    static void Try(string what, Action a)
+    {
+        try { a(); }
+        catch (Exception e) { Console.Error.WriteLine("Exception in " + what + ": " + e); }
     }
 
     public void RunUntil(Func<bool> done, float seconds)
@@ -204,7 +209,7 @@ public class GameScene
                 ParameterInfo[] ps = m.GetParameters();
                 if (m.Name != method || ps.Length != (arg == null ? 0 : 1) && !(ps.Length == 1 && ps[0].IsOptional)) continue;
                 if (arg != null && ps[0].ParameterType == typeof(GameObject) && FindAny(arg) == null) continue; // an overload by number: PopupOpen 2
-                object[] args = ps.Length == 0 ? new object[0] : new[] { arg == null ? ps[0].DefaultValue : ps[0].ParameterType == typeof(GameObject) ? FindAny(arg) : Convert(arg, ps[0].ParameterType) };
+                object[] args = ps.Length == 0 ? new object[0] : new[] { arg == null ? ps[0].DefaultValue : Convert(arg, ps[0].ParameterType) };
                 object r = m.Invoke(c, args);
                 if (r is System.Collections.IEnumerator e) c.StartCoroutine(e);
                 EngineLoop.Step();

@@ -250,7 +250,7 @@ public static class SceneParts
             c.transform.SetParent(stage.MiddleBottom.transform);
 
         // the skill bar: a button for each active skill, the first of each skill tab (MainSkillButton.UseActiveSkill)
-        Type[] skillEffects = { typeof(effect_meteor), typeof(effect_tsnami), null, null, typeof(EffectEarthquake) };
+        Type[] skillEffects = { typeof(effect_meteor), typeof(effect_tsnami), null, typeof(Magma), typeof(EffectEarthquake) }; // curse of steel: a UI image's frames
         for (int i = 0; i < 5; i++)
         {
             var go = new GameObject("Skill" + i);
@@ -259,6 +259,7 @@ public static class SceneParts
             button.Index = i * 5; // skill index = tab * 5
             SceneWiring.Wire(button);
             Share(ref button.PlayView, stage.PlayView);
+            if (i == 3) button.SkillObject.AddComponent<Image>();
             if (skillEffects[i] != null) SceneWiring.Wire(button.SkillObject.AddComponent(skillEffects[i]));
             button.SkillObject.transform.SetParent(null);
             Resources.Register("Prefabs/Scene/Skill" + i, button.SkillObject);

@@ -50,25 +50,35 @@ public class BattleTests
         Assert.Contains("txStageNum: " + stage, f.Do("show Top_GameObject"));
     }
 
+    // meteor, tsunami and earthquake hit every enemy (earthquake stuns them), Yggdrasil heals our team, curse of steel slows
+    // the enemies; each then cools: its button is off until the cool time runs out
     [Fact]
     public void ActiveSkillsHitEveryEnemyAndStartTheirCoolTime()
     {
         Normal(1);
-        foreach (int i in new[] { 0, 1 })
+        for (int i = 0; i < 5; i++)
         {
             SkillUser skill = StatesCurrent.SKILL_LIST[i * 5];
             if (!skill.GetOpenState()) skill.LevelUp(1);
             for (int t = 0; t < 60 && !skill.GetActiveState(); t++) f.Do("wait 1");
             for (int t = 0; t < 20 && !Stage.EnemyMonsters.Any(Alive); t++) f.Do("wait 1");
+            var team = Stage.PlayerMonsters.Where(Alive).Select(g => g.GetComponent<CharacterBase>().monster).ToList();
+            if (i == 2) team.ForEach(m => m.SetCurrentHp(m.GetMaxHp() / 2));
             var hp = Stage.EnemyMonsters.Where(Alive).ToDictionary(g => g, g => g.GetComponent<CharacterBase>().monster.GetCurrentHp());
             Assert.NotEmpty(hp);
             f.Do("call Skill" + i + " UseActiveSkill");
             f.Do("wait 0.6");
-            Assert.All(hp, e => Assert.True(!Alive(e.Key) || e.Key.GetComponent<CharacterBase>().monster.GetCurrentHp() < e.Value));
+            if (i == 2) Assert.All(team, m => Assert.True(m.GetCurrentHp() > m.GetMaxHp() / 2));
+            else if (i == 3) Assert.All(hp, e => Assert.True(!Alive(e.Key) || e.Key.GetComponent<CharacterBase>().ConditionList[(int)ENUM_CONDITION.SLOW].count > 0));
+            else Assert.All(hp, e => Assert.True(!Alive(e.Key) || e.Key.GetComponent<CharacterBase>().monster.GetCurrentHp() < e.Value
+                && (i < 4 || e.Key.GetComponent<CharacterBase>().ConditionList[(int)ENUM_CONDITION.STUN].count > 0)));
             Assert.False(skill.GetActiveState()); // cooling: the button is off until the cool time is over
             Assert.False(GameObject.Find("Skill" + i).GetComponent<MainSkillButton>().BtnSkill.enabled);
             Assert.Matches("Skill" + i + @"/CoolTimeTxt: \d\d:\d\d", f.Do("show UI_Skill_MiddleTopSkillBar"));
         }
+        StatesCurrent.SKILL_LIST[20].SetRemainTime(3 - StatesCurrent.SKILL_LIST[20].REMAIN_COOL_TIME); // 3 s left
+        f.Do("wait 4");
+        Assert.True(StatesCurrent.SKILL_LIST[20].GetActiveState() && GameObject.Find("Skill4").GetComponent<MainSkillButton>().BtnSkill.enabled);
     }
 
     static bool Alive(GameObject g) => g && g.activeInHierarchy && !g.GetComponent<CharacterBase>().GetDeadState();
