@@ -2,6 +2,7 @@
 // a monster (CharacterBase with its spine, body, arms, hp bar and condition effect), its bullet, the effects and
 // the digits that the pools make, the mimic.
 using System;
+using System.Linq;
 using UnityEngine;
 using Spine.Unity;
 
@@ -36,6 +37,9 @@ public static class SceneBattle
         parts["Manager_StagePlay.Digit_DrawRed"] = new[] { typeof(DigitDraw), typeof(SpriteRenderer), typeof(Animator) };
         parts["Manager_StagePlay.PrefMimic"] = new[] { typeof(MimicBase), typeof(SpriteRenderer), typeof(Animator) };
         parts["Manager_StagePlay.PrefSkillCast"] = new[] { typeof(EffectSimpleFinish), typeof(SpriteRenderer), typeof(Animator) };
+        parts["Manager_StagePlay.PrefSkillEffect"] = new[] { typeof(EffectSimpleFinish), typeof(SpriteRenderer), typeof(Animator) };
+        parts["Manager_StagePlay.PrefPassive2Effect"] = new[] { typeof(Passive2BaseSantagoblin) };
+        parts["Passive2BaseSantagoblin.colliderPassive2Santagoblin"] = new[] { typeof(SpriteRenderer), typeof(BoxCollider2D), typeof(Rigidbody2D) };
         parts["Manager_StagePlay.mainCam"] = new[] { typeof(Camera) };
         parts["CharacterBase._Spine"] = new[] { typeof(MeshRenderer), typeof(ColliderBody), typeof(BoxCollider2D), typeof(Rigidbody2D) };
         parts["CharacterBase.Arms"] = new[] { typeof(ColliderArms), typeof(BoxCollider2D), typeof(Rigidbody2D) };
@@ -44,6 +48,8 @@ public static class SceneBattle
         parts["BulletBaseVampire.Bat1"] = parts["BulletBaseVampire.Bat2"] = new[] { typeof(SpriteRenderer), typeof(BoxCollider2D), typeof(Rigidbody2D) };
         SceneWiring.ArrayLength["Manager_StagePlay.PrefSkillBullet"] = 25;
         SceneWiring.ArrayLength["Manager_StagePlay.PrefSkillCast"] = 2;
+        SceneWiring.ArrayLength["Manager_StagePlay.PrefSkillEffect"] = 1;    // the tengu's (CharacterBase.CoAniSkillLoop_16)
+        SceneWiring.ArrayLength["Manager_StagePlay.PrefPassive2Effect"] = 1; // the santa goblin's (CharacterBase.CoAniPassive2_68)
     }
 
     public static void Prefabs(Manager_StagePlay stage)
@@ -65,7 +71,8 @@ public static class SceneBattle
         foreach (GameObject go in new[] { stage.Effect_Transformation, stage.Effect_Heal, stage.Effect_HealMana, stage.Effect_CreatePlayer,
                  stage.Effect_CreateEnemy, stage.Effect_SimpleBomb })
             Clip(go, 0.5f, "FinishEffect");
-        foreach (GameObject go in stage.PrefSkillCast) Clip(go, 1f, "EffectFinish");
+        foreach (GameObject go in stage.PrefSkillCast.Concat(stage.PrefSkillEffect)) Clip(go, 1f, "EffectFinish");
+        stage.PrefPassive2Effect[0].GetComponent<Passive2BaseSantagoblin>()._Spine.AnimationName = "explosion"; // its events: the blast, then its end
         Mimic(stage.PrefMimic);
         Manager_Menu.Instance.gameObject.AddComponent<IdleReward>(); // the app's pause and return (the idle reward)
         foreach (GameObject go in new[] { stage.Effect_Transformation, stage.Effect_Miss, stage.Effect_Coin, stage.Effect_Dead,

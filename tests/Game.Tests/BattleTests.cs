@@ -231,4 +231,34 @@ public class BattleTests
         Assert.InRange(Gold - gold - battle - mine, 0UL, (battle + mine) / 10); // and what the battle killed meanwhile
         Assert.True((ulong)f.Player.N("gold") >= gold + battle + mine);
     }
+
+    // the tengu's leap (PrefSkillEffect) and the santa goblin's bomb (PrefPassive2Effect): the tengu fights on after it lands,
+    // the bomb sits on an enemy and is gone after its blast
+    [Fact]
+    public void TheTenguFightsOnAfterItsLeapAndTheSantaGoblinsBombBursts()
+    {
+        Normal();
+        var team = StatesCurrent.MONSTER_LIST.ToList();
+        StatesCurrent.MONSTER_LIST.Clear();
+        StatesCurrent.MONSTER_LIST.Add(Monster.DIC_HERO[16].CreateToSummon(0, 6));
+        StatesCurrent.MONSTER_LIST.Add(Monster.DIC_HERO[68].CreateToSummon(1, 6));
+        Tap("call Manager_StagePlay StageChange 1");
+        MonsterBattle tengu = null;
+        for (int t = 0; t < 600 && (tengu == null || tengu.GetIsEnableEat()); t++)
+        {
+            f.Do("wait 0.1");
+            tengu = Stage.PlayerMonsters.Where(Alive).Select(g => g.GetComponent<CharacterBase>().monster).FirstOrDefault(m => m.GetMonsterDicIndex() == 16);
+        }
+        Assert.False(tengu.GetIsEnableEat()); // in the air
+        f.Do("wait 3");
+        Assert.True(tengu.GetIsEnableEat()); // landed, its leap over
+        Passive2BaseSantagoblin bomb = null;
+        for (int t = 0; t < 300 && !bomb; t++) { f.Do("wait 0.1"); bomb = UnityEngine.Object.FindObjectOfType<Passive2BaseSantagoblin>(); }
+        Assert.True(bomb);
+        f.Do("wait 1.5");
+        Assert.False(bomb);
+        StatesCurrent.MONSTER_LIST.Clear();
+        StatesCurrent.MONSTER_LIST.AddRange(team);
+        Tap("call Manager_StagePlay StageChange 1");
+    }
 }
