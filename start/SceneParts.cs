@@ -25,7 +25,7 @@ public static class SceneParts
         SceneWiring.Skip.Add("ServerManager.currentErrorPopup"); // made from the prefab at the first error
         P("ServerManager.UI_ErrorPopup", typeof(UI_ErrorPopup));
         foreach (Type t in new[] { typeof(MonsterIcon), typeof(TierList), typeof(BookMonsterIcon), typeof(BookRelicsIcon), typeof(MountItem),
-                 typeof(BattleDetailList), typeof(RecentRecordList), typeof(DanteList), typeof(EnterButton), typeof(PvpTitle),
+                 typeof(BattleDetailList), typeof(RecentRecordList), typeof(DanteList), typeof(EnterButton),
                  typeof(BattleMonsterCount), typeof(UpgradeRelicsIcon), typeof(TileCommon), typeof(EquipmentDetailList),
                  typeof(ItemSelectGrids.ItemSelectGridSRIA), typeof(MonsterSelectGrids.MonSelectGridSRIA) })
             SceneWiring.Many.Add(t);
@@ -178,6 +178,13 @@ public static class SceneParts
         P("Manager_StagePlay.MiddleBottomMonsterList", typeof(Middle_Bottom_MonaterList_GameObject));
         P("Manager_StagePlay.UI_Menu_TopStageCursed", typeof(Top_Cursed_GameObject));
         P("Manager_StagePlay.BgStageChange", typeof(SpriteRenderer));
+        // the PVP and round battle header: one PvpTitle, its texts those of LangsManager1 (Prefabs)
+        P("Manager_StagePlay.MiddleTopContentPvpTitle", typeof(PvpTitle));
+        foreach (string f in new[] { "PvpTitle.UserNickName", "PvpTitle.UserBattlePoint", "PvpTitle.EnemyNickName", "PvpTitle.EnemyBattlePoint",
+                 "Content_KindPVP_GameObject.pvpTitle", "Content_Round_GameObject.pvpTitle" })
+            SceneWiring.Skip.Add(f);
+        foreach (string f in new[] { "DungeonStageNum", "DungeonStageName", "DanteStageNum" })
+            SceneWiring.Skip.Add("Middle_Bottom_MonaterList_GameObject." + f); // the header's texts (Prefabs)
 
         // the prefabs that lists are made of
         P("Shop_GameObject.PrefItem", typeof(ShopItemDetailList));
@@ -293,6 +300,27 @@ public static class SceneParts
         }
 
         Labels(menu, pop, stage);
+
+        // the PVP and round battle header: the stage's one PvpTitle, its texts those of LangsManager1 there
+        PvpTitle title = stage.MiddleTopContentPvpTitle.GetComponent<PvpTitle>();
+        LangsManager1 langs = UnityEngine.Object.FindObjectOfType<LangsManager1>();
+        title.UserNickName = langs.PvpTitle_InfoPlayer_nickName;
+        title.UserBattlePoint = langs.PvpTitle_InfoPlayer_battleScore;
+        title.EnemyNickName = langs.PvpTitle_InfoEnemy_nickName;
+        title.EnemyBattlePoint = langs.PvpTitle_InfoEnemy_battleScore;
+        menu.MiddleBottom_Contents.TapKindPVP.GetComponent<Content_KindPVP_GameObject>().pvpTitle = title;
+        menu.MiddleBottom_Contents.TapRound.GetComponent<Content_Round_GameObject>().pvpTitle = title;
+        // the dungeon and Dante battle header: the dungeon's part and the Dante tower's part (the list shows one of them),
+        // each holding its texts of LangsManager1 there
+        Middle_Bottom_MonaterList_GameObject list = stage.MiddleBottomMonsterList.GetComponent<Middle_Bottom_MonaterList_GameObject>();
+        list.DungeonStageNum = langs.DungeonTitle_Num;
+        list.DungeonStageName = langs.DungeonTitle_Num_Name;
+        list.DanteStageNum = langs.DanteTitle_Num_Name;
+        list.ObjTitleDungeon.transform.SetParent(stage.MiddleTopDungeonTitle.transform);
+        list.ObjTitleDante.transform.SetParent(stage.MiddleTopDungeonTitle.transform);
+        list.DungeonStageNum.transform.SetParent(list.ObjTitleDungeon.transform);
+        list.DungeonStageName.transform.SetParent(list.ObjTitleDungeon.transform);
+        list.DanteStageNum.transform.SetParent(list.ObjTitleDante.transform);
 
         // the prefabs that fields hold leave the scene
         foreach (Type t in GameScene.Managers)

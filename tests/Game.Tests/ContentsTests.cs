@@ -145,4 +145,37 @@ public class ContentsTests
         Assert.Contains("PrefRank(Clone)/RankNum: " + f.Player["pvp_rank"], f.Do("show PopRanking"));
         f.Do("call Manager_Popup PopupClose PopRanking");
     }
+
+    // the battle's header (the stage's one PvpTitle, which the PVP and round tabs fill) names both sides with their battle points
+    [Fact]
+    public void PvpBattleHeaderNamesBothSides()
+    {
+        Opponents();
+        OpenContent(1);
+        f.Do("call TapKindPVP PVP_BattleStart 0");
+        f.Do("wait 5");
+        BattleUser rival = EndContent.PVP_USER_LIST[EndContent.CURRENT_PVP_USER_INDEX];
+        string header = f.Do("show MiddleTopContentPvpTitle"), points = LanguageData.ENDCONTENTS_TEXT[13] + " : ";
+        Assert.Contains("PvpTitle_InfoPlayer_nickName: " + StatesCurrent.GetNickName(), header);
+        Assert.Contains("PvpTitle_InfoPlayer_battleScore: " + points + StatesCurrent.BATTLE_POWER, header);
+        Assert.Contains("PvpTitle_InfoEnemy_nickName: " + rival.GetNickName(), header);
+        Assert.Contains("PvpTitle_InfoEnemy_battleScore: " + points + rival.BATTLE_POWER, header);
+        FinishBattle();
+    }
+
+    // the Dante battle's header shows its floor, not the title that the last dungeon battle left
+    [Fact]
+    public void DanteBattleHeaderShowsTheFloorNotTheLastDungeon()
+    {
+        f.Do("call MiddleBottomMonsterList UI_UpdateDungeonTitle 0"); // as a dungeon battle leaves it
+        OpenContent(5);
+        int stage = EndContent.CURRENT_DANTE_STAGE_INDEX;
+        f.Do("call danteList_0 ClickStage");
+        f.Do("call PopDanteEnter StartDante");
+        f.Do("wait 5");
+        string header = f.Do("show MiddleTopDungeonTitle");
+        Assert.Contains("DanteTitle_Num_Name: " + LanguageData.ENDCONTENTS_TEXT[111].Replace("[dante_stage]", (stage + 1).ToString()), header);
+        Assert.DoesNotContain(LanguageData.DUNGEON_NAME[0], f.Do("show Manager_StagePlay"));
+        FinishBattle();
+    }
 }
