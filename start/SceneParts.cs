@@ -94,7 +94,7 @@ public static class SceneParts
                  "BG_CurrentFar", "BG_AfterFar" })
             L("Manager_StagePlay." + f, 11);                // 8 stage backgrounds, BG_PVP 8, BG_CURSE 9, BG_DANTE 10
         foreach (string f in new[] { "BasePlay", "BaseNonPlay", "Clear", "Play", "BossPlay", "BossNonPlay" })
-            L("DungeonProgressUI." + f, f.StartsWith("Base") ? 9 : f == "Clear" ? 3 : 4); // as its comments: marks 0..8, boxes stage 1..3, boss 0..3
+            L("DungeonProgressUI." + f, 9);                 // UI_UpdateProgress indexes each up to BaseNonPlay's length (marks 0..8)
 
         // the popups that Manager_Popup opens, each with its script
         P("Manager_Popup.PopTypeA", typeof(PopupState));

@@ -105,7 +105,7 @@ public class ContentsTests
         f.Do("call Manager_Popup PopupClose PopRoundSet");
     }
 
-    // the progress marks: the scene's arrays have their own lengths (9 marks, 3 boxes, 4 boss marks)
+    // the progress marks: the scene's arrays as long as the code indexes them (9 each)
     [Fact]
     public void DungeonProgressShowsTheWave()
     {
@@ -176,6 +176,28 @@ public class ContentsTests
         string header = f.Do("show MiddleTopDungeonTitle");
         Assert.Contains("DanteTitle_Num_Name: " + LanguageData.ENDCONTENTS_TEXT[111].Replace("[dante_stage]", (stage + 1).ToString()), header);
         Assert.DoesNotContain(LanguageData.DUNGEON_NAME[0], f.Do("show Manager_StagePlay"));
+        FinishBattle();
+    }
+
+    // a dungeon's wave timer calls the next wave while the last one still fights: past the 4 waves the progress marks follow
+    [Fact]
+    public void DungeonProgressFollowsTheWaveTimerPastFourWaves()
+    {
+        while (StatesCurrent.GetTutorialStep() < (int)TUTORIAL.STEP.LOCK_DUNGEON) f.Do("call tutorialManager ClickTutorialSkip");
+        f.Do("call Manager_Menu MainMenu_Buttom_Tap 3");
+        f.Do("call MiddleBottom_Town SetSubTapUI " + (int)Town.SUB_TAP.DUNGEON);
+        f.Do("call DungeonDetailList_" + StatesCurrent.DUNGEON_LIST.FindIndex(d => d.GetAdventureState() == Dungeon.ADVENTURE_LOCK) + " ClickChallenge");
+        Manager_StagePlay stage = Manager_StagePlay.Instance;
+        for (int t = 0; t < 100 && StatesCurrent.DUNGEON_WAVE < 6; t++)
+        {
+            foreach (GameObject g in stage.PlayerMonsters.Concat(stage.EnemyMonsters).Where(g => g && g.activeInHierarchy))
+                g.GetComponent<CharacterBase>().monster.SetCurrentHp(1000000000000); // no side falls
+            f.Do("wait 1");
+        }
+        Assert.Equal(6, StatesCurrent.DUNGEON_WAVE);
+        var ui = stage.ScripDungeonProgressUI;
+        Assert.True(ui.BasePlay[5].activeSelf && ui.Play[5].activeSelf && ui.Clear[4].activeSelf && !ui.Play[4].activeSelf && ui.BossNonPlay[3].activeSelf);
+        f.Do("call Manager_StagePlay ClickGiveUpBattle");
         FinishBattle();
     }
 }

@@ -54,10 +54,10 @@ public class DungeonProgressUI : MonoBehaviour
         {
             this.BasePlay[i].SetActive(false);
             this.BaseNonPlay[i].SetActive(true);
-            if (i < Clear.Length) this.Clear[i].SetActive(false);
-            if (i < Play.Length) this.Play[i].SetActive(false);
-            if (i < BossPlay.Length) this.BossPlay[i].SetActive(false);
-            if (i < BossNonPlay.Length) this.BossNonPlay[i].SetActive(false);
+            this.Clear[i].SetActive(false);
+            this.Play[i].SetActive(false);
+            this.BossPlay[i].SetActive(false);
+            this.BossNonPlay[i].SetActive(false);
         }
     }
 }
