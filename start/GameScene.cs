@@ -1,6 +1,6 @@
 // The start: builds the game's scene from the real classes (the scene files can't be had), runs the title and
 // login flow against the game server, then the main game on the Unity stand-in's player loop, and carries out
-// the player's commands (call, type, show, wait).
+// the player's commands (call, type, show, wait, back, quit).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -144,7 +144,8 @@ public class GameScene
         {
             switch (w[0])
             {
-                case "quit": return false;
+                case "quit": EngineLoop.Quit(); return false; // the game leaves: OnApplicationPause(true), OnApplicationQuit
+                case "back": Input.PressBack(); EngineLoop.Step(); break;
                 case "wait": EngineLoop.Run(w.Length > 1 ? float.Parse(w[1]) : 1f); break;
                 case "show": Out.Write(Show(w.Length > 1 ? string.Join(" ", w.Skip(1)) : null)); break;
                 case "call": Call(w[1], w[2].Split(' ', 2)[0], w[2].Split(' ', 2).Length > 1 ? w[2].Split(' ', 2)[1] : null); break;

@@ -1,6 +1,7 @@
 // The start: builds the scene, logs the player in through the game server, runs the main game and reads the
 // player's commands on standard input (see README.md).
 using System;
+using UnityEngine;
 
 public static class Program
 {
@@ -21,6 +22,7 @@ public static class Program
         {
             if (!scene.Command(line)) break;
         }
+        if (line == null || Application.isQuitRequested) scene.Command("quit"); // the end of input, or the game's own quit, leaves as `quit` does
         return 0;
     }
 }

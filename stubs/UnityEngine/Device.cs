@@ -1,4 +1,5 @@
-// Stand-in for UnityEngine.Screen, Input, KeyCode and SystemInfo: a fixed 720x1280 screen, no keys pressed, a headless device.
+// Stand-in for UnityEngine.Screen, Input, KeyCode and SystemInfo: a fixed 720x1280 screen, the back key (Escape) down for the
+// one frame after the start presses it, a headless device.
 using System.Runtime.InteropServices;
 
 namespace UnityEngine
@@ -13,7 +14,11 @@ namespace UnityEngine
 
     public static class Input
     {
-        public static bool GetKeyDown(KeyCode key) => false;
+        static int backFrame = -1;
+
+        // the device's back key, pressed by the start: down in the next frame only
+        public static void PressBack() => backFrame = Time.frames + 1;
+        public static bool GetKeyDown(KeyCode key) => key == KeyCode.Escape && Time.frames == backFrame;
     }
 
     public static class SystemInfo

@@ -1,5 +1,6 @@
 // Stand-in for Unity's player loop (host API for the start and the tests): Awake/OnEnable/Start/Update/LateUpdate/OnDisable/OnDestroy
-// by reflection, coroutines, Invoke timers, 2D trigger overlaps and delayed Destroy on a simulated clock.
+// and the app's leaving (OnApplicationPause, OnApplicationQuit) by reflection, coroutines, Invoke timers, 2D trigger overlaps and
+// delayed Destroy on a simulated clock.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -67,6 +68,14 @@ namespace UnityEngine
         }
 
         static bool Live(MonoBehaviour m) => !m.destroyed && m.enabled && m.go.activeInHierarchy;
+
+        // The app leaves, as a device's player loop sends it: OnApplicationPause(true), then OnApplicationQuit.
+        public static void Quit()
+        {
+            foreach (var (name, arg) in new[] { ("OnApplicationPause", (object)true), ("OnApplicationQuit", null) })
+                foreach (var g in objects.ToArray())
+                    foreach (var c in g.components.ToArray()) if (c is MonoBehaviour m && m.awoken && Live(m)) Call(m, name, arg);
+        }
 
         internal static void AtEndOfFrame(Action a) => endOfFrame.Add(a);
 
