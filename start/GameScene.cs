@@ -86,7 +86,8 @@ public class GameScene
         RunUntil(() => check != null, 30);
         Singleton<ServerManager>.Instance.Start_Co_API_GAME_VERSION(r => version = r ?? "");
         RunUntil(() => version != null, 30);
-        if (Singleton<ServerManager>.Instance.CheckServerSessionAndChecking(check, version)) return false;
+        string[] versionSplit = version.Split('/'); // "100/393": the code, then the newest version of the client
+        if (Singleton<ServerManager>.Instance.CheckServerSessionAndChecking(check, versionSplit.Length > 1 ? versionSplit[1] : "")) return false;
         Singleton<ServerManager>.Instance.Start_Co_API_EXIST_USER(r => exist = r);
         RunUntil(() => exist != 0, 30);
         if (exist == 2)
@@ -96,6 +97,7 @@ public class GameScene
             if (!created) return false;
         }
         else if (exist != 1) return false;
+        Singleton<LocalManager>.Instance.LoadMonsterOrder(); // the monster list in the order the player sorted it on this device
         if (StatesCurrent.IS_LOG_OUT_USER) // signed in again (new install, server change, logout): the title saves the chosen server
         {
             StatesCurrent.SetServerIndex(StatesCurrent.GetServerIndex());
@@ -120,6 +122,24 @@ public class GameScene
         StatesCurrent.MAIN_PLAY_MODE = 0; // the title scene leaves the stage in mode 99 (loading); the main game plays the normal stage
         Try("Manager_StagePlay.LoadStage", () => { Manager_StagePlay.Instance.LoadStage(); Manager_Menu.Instance.MainMenu_Buttom_Tap(0); IdleReward.GiveReward(); });
         EngineLoop.Step();
+        OpenNotes();
+    }
+
+    // the notice and the update note after the login, until the player ticks "don't show again"; each opens once the
+    // last popup's opening has ended (an opening under way would close it)
+    public void OpenNotes()
+    {
+        Manager_Popup pop = Singleton<Manager_Popup>.Instance;
+        if (Singleton<LocalManager>.Instance.NeedShowNoticeNote())
+        {
+            RunUntil(() => !pop.GetPopupOpeningState(), 5);
+            pop.PopupOpen(1024);
+        }
+        if (Singleton<LocalManager>.Instance.NeedShowUpdateNote())
+        {
+            RunUntil(() => !pop.GetPopupOpeningState(), 5);
+            pop.PopupOpen(1023);
+        }
     }
 
     // a script's exception is printed and the game goes on, as the engine does in its loop

@@ -1,5 +1,5 @@
 // The start: the scene's parts of the account and settings popups that the wiring can't tell from the fields:
-// the nickname input fields, the toggle groups, the popup labels that LangsManager2 fills, the version text and
+// the nickname input fields, the toggle groups, the popup labels and texts that LangsManager2 fills, the version text and
 // the screen saver.
 using System.Collections.Generic;
 using System.Linq;
@@ -61,6 +61,9 @@ public static class SceneAccount
         LangsManager2 langs = Singleton<LangsManager2>.Instance;
         langs.NormalGameTexts = texts.ToArray();
         langs.NormalGameTextIndex = index.ToArray();
+        langs.TermInfoText.transform.SetParent(pop.PopTerm.transform);
+        langs.UpgradeNoteText.transform.SetParent(pop.PopUpdateNote.transform);
+        langs.NoticeNoteText.transform.SetParent(pop.PopNoticeNote.transform);
 
         // the app version in the settings
         var version = new GameObject("Version");
