@@ -40,7 +40,9 @@ public class AccountTests
         StatesCurrent.TERM_SERVER_OK = false;
         f.Player["term_ok"] = "N";
         Open("1035");
-        Assert.Contains(LanguageData.NORMALGAME_TEXT[374], f.Do("show PopTerm"));
+        string term = f.Do("show PopTerm");
+        Assert.Contains(LanguageData.NORMALGAME_TEXT[374], term);
+        Assert.Contains("TermInfoText: " + LanguageData.TERM_INFO_TEXT.Replace("\n", " "), term);
         f.Do("call PopTerm ClickTermOk");
         f.Do("wait 1");
         Assert.True(StatesCurrent.TERM_SERVER_OK);
@@ -239,7 +241,7 @@ public class AccountTests
     }
 
     [Fact]
-    public void MyInfoNotesVersionAndErrors()
+    public void MyInfoVersionAndErrors()
     {
         Open("PopMyInfo");
         f.Do("call PopMyInfo InitUI");
@@ -248,24 +250,60 @@ public class AccountTests
         Assert.Contains(" : " + StatesCurrent.GetNickName(), info);
         Pop.PopupClose(Pop.PopMyInfo, true);
 
-        PlayerPrefs.DeleteKey("PREFS_UPDATE_NOTE");
-        Pop.PopUpdateNote.GetComponent<PopupNote>().UI_Init(true);
-        Open("1023");
-        f.Do("call NotAgain OnPointerClick");
-        f.Do("call PopUpdateNote ClickUpdateNote");
-        Assert.False(Pop.PopUpdateNote.activeSelf);
-        Assert.False(Singleton<LocalManager>.Instance.NeedShowUpdateNote());
-
         Open("PopSetting");
         Assert.Contains("Version: Version " + Application.version, f.Do("show PopSetting"));
         Pop.PopupClose(Pop.PopSetting, true);
 
         ServerManager server = Singleton<ServerManager>.Instance;
-        Assert.False(server.CheckServerSessionAndChecking("100", "393"));
-        Assert.True(server.CheckServerSessionAndChecking("100", "394"));                // a newer client is out: the update gate
+        f.Server.ClientVersion = 394;                                                   // a newer client is out: the title's update gate
+        Assert.False(f.Scene.Login());
         Assert.Equal(LanguageData.NORMALGAME_TEXT[80], ErrorText());
+        f.Server.ClientVersion = 393;
         Assert.True(server.CheckServerSessionAndChecking("4000|x"));
         Assert.Equal(LanguageData.NORMALGAME_TEXT[306], ErrorText());
         StatesCurrent.SetGameStopState(false);
+    }
+
+    [Fact]
+    public void QuitSendsTheEndTimeForTheIdleReward()
+    {
+        f.Player["server_end_time"] = "2020-01-01 00:00:00";
+        f.Do("quit");
+        Assert.True(DateTime.Parse(f.Player["server_end_time"]) > DateTime.Now.AddMinutes(-1)); // the time away counts from now
+    }
+
+    [Fact]
+    public void NotesOpenAtLoginUntilNotAgainAndShowTheirText()
+    {
+        f.Do("call Manager_Popup OpenedPopupAllColse");
+        PlayerPrefs.DeleteKey("PREFS_UPDATE_NOTE");
+        PlayerPrefs.DeleteKey("PREFS_NOTICE_NOTE");
+        f.Scene.OpenNotes();                                                            // the login's notes
+        f.Do("wait 1");
+        string screen = f.Do("show Manager_Popup");
+        Assert.Contains("PopUpdateNote/UpgradeNoteText: " + LanguageData.UPGRADE_NOTE_TEXT.Replace("\n", " "), screen);
+        Assert.Contains("PopNoticeNote/NoticeNoteText: " + LanguageData.NOTICE_NOTE_TEXT.Replace("\n", " "), screen);
+        f.Do("call PopUpdateNote/NotAgain OnPointerClick");
+        f.Do("call PopUpdateNote ClickUpdateNote");
+        f.Do("call PopNoticeNote/NotAgain OnPointerClick");
+        f.Do("call PopNoticeNote ClickNoticeNote");
+        f.Do("wait 1");
+        f.Scene.OpenNotes();                                                            // the next login
+        Assert.False(Pop.PopUpdateNote.activeSelf || Pop.PopNoticeNote.activeSelf);
+    }
+
+    [Fact]
+    public void BackKeyClosesTheTopPopupThenAsksToQuit()
+    {
+        f.Do("call Manager_Popup OpenedPopupAllColse");
+        Open("PopSetting");
+        f.Do("back");
+        f.Do("wait 1");
+        Assert.False(Pop.PopSetting.activeSelf);
+        f.Do("back");
+        f.Do("wait 1");
+        Assert.True(Pop.PopTypeB.activeSelf);
+        Assert.Equal(206, Pop.PopTypeB.GetComponent<PopupState>().GetState());
+        f.Do("call Manager_Popup OpenedPopupAllColse");
     }
 }
