@@ -198,14 +198,15 @@ public class Contents3Tests
         Tap("call TapDemon ClickUseStartNormal"); // nothing chosen: nothing sent
         Assert.False(Pop.PopResultPoint.activeSelf);
 
-        var offered = StatesCurrent.MONSTER_LIST.Where(m => m.GetServerIndex() != StatesCurrent.GetLeaderMonsterIndex()).Reverse().Take(2).ToList();
+        var offered = StatesCurrent.MONSTER_LIST.Where(m => m.GetServerIndex() != StatesCurrent.GetLeaderMonsterIndex() && m.GetBelongTrainningIndex() == -1).Reverse().Take(2).ToList();
+        var grid = Pop.PopMonsterSelectAll.GetComponent<PopupSelectMonsterAll>().MonsterGrids._Params.Data; // the list index each cell shows
         int[] points = new int[4];
         StatesResources.LoadSoul(1000);
         ulong soul = 0;
         for (int slot = 0; slot < 2; slot++)
         {
             Tap("call TapDemon ClickMonsterSelect " + slot);
-            Tap("call MonsterGrids ClickSelect " + StatesCurrent.MONSTER_LIST.IndexOf(offered[slot]));
+            Tap("call MonsterGrids ClickSelect " + grid.IndexOf(StatesCurrent.MONSTER_LIST.IndexOf(offered[slot])));
             points[offered[slot].GetCategory()] += Formula.GetAltarPoint(offered[slot].GetMonsterGrade());
             soul += offered[slot].GetSpentSoul();
         }

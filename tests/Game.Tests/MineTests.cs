@@ -176,4 +176,20 @@ public class MineTests
         Assert.Equal(left.ToString(), f.Player["ruby"]);
         Finish();
     }
+
+    // placing a monster redraws the mine tab's earned gold at once
+    [Fact]
+    public void PlacingAMonsterRedrawsTheMineTabsGold()
+    {
+        FreeMonster();
+        MineTab();
+        if (!StatesCurrent.MINE_LIST.Any(m => m.MonsterIndex.Contains(-1))) { Ruby(100000); Tap("call Manager_Popup PopupOpen 12"); Ok(); }
+        int mine = StatesCurrent.MINE_LIST.FindIndex(m => m.MonsterIndex.Contains(-1)), slot = System.Array.IndexOf(StatesCurrent.MINE_LIST[mine].MonsterIndex, -1);
+        ulong before = Mine.GOLD_EARNING_PER_MINUTE; // drawn when the tab opened
+        Tap("call MineDetailList_" + mine + " InsertMonsterInMine " + slot);
+        Tap("call MonsterSelect_List ClickSelect 0");
+        Mine.UpdateAverageStat();
+        Assert.NotEqual(before, Mine.GOLD_EARNING_PER_MINUTE);
+        Assert.Contains("earnedGold: " + LanguageData.NORMALGAME_TEXT[301] + " : " + CommonUtil.GetDigitToAlphabetic(Mine.GOLD_EARNING_PER_MINUTE, false), f.Do("show MiddleBottom_Mine"));
+    }
 }

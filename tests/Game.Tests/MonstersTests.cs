@@ -21,6 +21,8 @@ public class MonstersTests
     void CloseAll() { Tap("call Manager_Popup OpenedPopupAllColse"); }
     void MonsterTab(int sub = 0) { CloseAll(); Tap("call Manager_Menu MainMenu_Buttom_Tap 0"); Tap("call MiddleBottom_Monster UI_SetSubTap " + sub); }
     int Cell(MonsterUser m) => StatesCurrent.MONSTER_LIST.IndexOf(m);
+    // the give-up picker's cells: the list index each one shows
+    static System.Collections.Generic.List<int> Grid => Pop.PopMonsterSelectAll.GetComponent<PopupSelectMonsterAll>().MonsterGrids._Params.Data;
 
     ulong rubyBeforeBuy;
 
@@ -245,17 +247,24 @@ public class MonstersTests
         Assert.Contains("PopMonsterInfoBook/charName: " + LanguageData.MONSTER_HERO_NAME[m.GetMonsterDicIndex()], f.Do("show PopMonsterInfoBook"));
     }
 
-    [Fact]
-    public void TrainingPromotesAGradeAfterFinishingByRuby()
+    // the town's training tab (open after the tutorial's training step) and a free slot in it
+    int TrainingSlot()
     {
-        var main = Summon();
-        var used = new[] { Summon(), Summon(), Summon() };
         while (StatesCurrent.GetTutorialStep() < (int)TUTORIAL.STEP.LOCK_TRAINING) f.Do("call tutorialManager ClickTutorialSkip");
         CloseAll();
         Tap("call Manager_Menu MainMenu_Buttom_Tap 3");
         Tap("call MiddleBottom_Town SetSubTapUI " + (int)Town.SUB_TAP.TRAINING);
         int slot = StatesCurrent.TRAINING_LIST.FindIndex(t => t.GetMonsterIndex() == -1);
         if (slot < 0) { Tap("call Manager_Click ClickAddSlot"); Ok(); slot = StatesCurrent.TRAINING_LIST.Count - 1; }
+        return slot;
+    }
+
+    [Fact]
+    public void TrainingPromotesAGradeAfterFinishingByRuby()
+    {
+        var main = Summon();
+        var used = new[] { Summon(), Summon(), Summon() };
+        int slot = TrainingSlot();
         int grade = main.GetMonsterGrade(), count = StatesCurrent.MONSTER_LIST.Count;
 
         Tap("call TapTraining ClickSlot " + slot);
@@ -265,7 +274,7 @@ public class MonstersTests
         for (int i = 0; i < 3; i++)
         {
             Tap("call PopTrainingMonster5 ClickMonsterSelect " + i);
-            Tap("call MonsterGrids ClickSelect " + Cell(used[i]));
+            Tap("call MonsterGrids ClickSelect " + Grid.IndexOf(Cell(used[i])));
         }
         Tap("call PopTrainingMonster5 ClickTrainingStartNormal");
         Assert.Equal(count - 3, StatesCurrent.MONSTER_LIST.Count);
@@ -286,4 +295,24 @@ public class MonstersTests
         Assert.Equal(-1, f.Player.Trainings[slot].Mon);
         Assert.Contains("charName: " + LanguageData.MONSTER_HERO_NAME[main.GetMonsterDicIndex()], f.Do("show PopEffectTraining"));
     }
+
+    // the training's give-up picker offers neither the trainee nor the leader nor a monster already given
+    [Fact]
+    public void GiveUpPickerLeavesOutTheTraineeTheLeaderAndTheChosen()
+    {
+        var main = Summon();
+        var given = Summon();
+        int slot = TrainingSlot();
+        Tap("call TapTraining ClickSlot " + slot);
+        Tap("call MonsterSelect_List ClickSelect " + Cell(main));
+        Tap("call PopTrainingMonster5 ClickMonsterSelect 0");
+        Assert.DoesNotContain(Cell(main), Grid);
+        Assert.DoesNotContain(StatesCurrent.GetMonsterListIndex(StatesCurrent.GetLeaderMonsterIndex()), Grid);
+        Assert.Contains(Cell(given), Grid);
+        Tap("call MonsterGrids ClickSelect " + Grid.IndexOf(Cell(given)));
+        Tap("call PopTrainingMonster5 ClickMonsterSelect 1");
+        Assert.DoesNotContain(Cell(given), Grid);
+        CloseAll();
+    }
+
 }

@@ -78,6 +78,7 @@ namespace MonsterSelectGrids {
 				case 1002:
 					StatesCurrent.MINE_LIST[Mine.SELECT_MINE_INDEX].SetMonsterIndex(Mine.SELECT_MONSTER_INDEX, serverIndex);
 					Manager_Menu.Instance.RefreshOptiMine();
+					Manager_Menu.Instance.MiddleBottom_Mine.UI_UpdateAverageStat();
 					Manager_Menu.Instance.UpdateMiddleState();
 					popup.PopupClose(popup.PopMonsterSelect);
 					return;
@@ -181,10 +182,24 @@ namespace MonsterSelectGrids {
 				// 수련 : 이미 수련 중인 몬스터는 빼고
 				if (StatesMain.POPUP_STATE == 1007 && list[i].GetBelongTrainningIndex() != -1)
 					continue;
+				// 수련 제물 : 수련할 몬스터, 수련 중인 몬스터, 대표 몬스터, 이미 고른 몬스터는 빼고
+				if (StatesMain.POPUP_STATE == (int)Manager_Popup.TYPE.POPUP_SELECT_MONSTER_ALL && !CanGiveUp(list[i], Training.TRAINING_MONSTER_SERVER_INDEX, Training.TRAINING_5_USE_MONSTER_SERVER_INDEX))
+					continue;
+				// 악마의 제단 : 수련 중인 몬스터, 대표 몬스터, 이미 고른 몬스터는 빼고
+				if (StatesMain.POPUP_STATE == PopupType.DevilAltarMonsterSelect && !CanGiveUp(list[i], -1, DevilAltar.USE_MONSTER_SERVER_INDEX))
+					continue;
 				_Params.Data.Add(i);
 			}
 			ResetItems(_Params.Data.Count);
 			IS_START = true;
+		}
+
+		// 제물로 바칠 수 있는 몬스터 : 수련할 몬스터도, 수련 중인 몬스터도, 대표 몬스터도, 이미 고른 몬스터도 아닌 것
+		bool CanGiveUp(MonsterUser monster, int traineeServerIndex, int[] chosenServerIndex)
+		{
+			int serverIndex = monster.GetServerIndex();
+			return serverIndex != traineeServerIndex && monster.GetBelongTrainningIndex() == -1
+				&& serverIndex != StatesCurrent.GetLeaderMonsterIndex() && System.Array.IndexOf(chosenServerIndex, serverIndex) == -1;
 		}
 	}
 }
