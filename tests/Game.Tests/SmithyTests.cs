@@ -246,4 +246,39 @@ public class SmithyTests
         f.Do("call Manager_Popup PopupClose PopSmithUpgrade");
         f.Do("wait 1");
     }
+
+    // the smithy lists by its own tab, not by the item popup's, and its sell count follows an upgrade
+    [Fact]
+    public void MainListFollowsItsOwnTabAndTheSellCountAnUpgrade()
+    {
+        OpenTown(5);
+        Make(0, 2);
+        Give(0, 100);
+        int Listed(int type) => Manager_Menu.Instance.SmithMain_List.GetComponentsInChildren<EquipmentDetailList>()
+            .Count(c => c.GetIndex()[0] != -1 && StatesCurrent.EQUIPMENT_LIST_USER[c.GetIndex()[0]].GetEquipmentType() == type);
+        f.Do("call Manager_Menu MainMenu_Buttom_Tap 0");
+        f.Do("call MonsterDetailList_0 ClickMonsterInfo");
+        f.Do("wait 1");
+        f.Do("call PopMonsterInfo SelectItemInMonster 1");
+        f.Do("wait 1");
+        f.Do("call PopEquipmentSelect SetSubTapUI 1"); // the item popup's shield tab
+        f.Do("call Manager_Popup OpenedPopupAllColse");
+        f.Do("wait 1");
+        OpenTown(5);
+        Assert.True(Listed(0) > 0);
+        f.Do("call TapSmithMain SetSubTapUI 1"); // the smithy's shield tab
+        Assert.Equal(0, Listed(0));
+        f.Do("call TapSmithMain SetSubTapUI 100");
+        Tap(Manager_Menu.Instance.SmithMain_List, 0, 0);
+        Assert.Contains("SellCount: 0/" + Count(0, 0), f.Do("show TapSmithMain"));
+        f.Do("call Manager_Popup PopupOpen PopSmithUpgrade");
+        f.Do("wait 1");
+        Tap(Manager_Menu.Instance.SmithUpgrade_List, 0, 0);
+        f.Do("call PopSmithUpgrade Upgrade 1");
+        f.Do("wait 5");
+        f.Do("call Manager_Popup PopupClose PopSmithUpgradeSuccess");
+        f.Do("call Manager_Popup PopupClose PopSmithUpgrade");
+        f.Do("wait 1");
+        Assert.Contains("SellCount: 0/0", f.Do("show TapSmithMain"));
+    }
 }

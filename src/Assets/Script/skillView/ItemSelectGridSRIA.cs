@@ -107,7 +107,9 @@ namespace ItemSelectGrids {
             }
 
             int select_tap_index = 0;
-            switch (Equipment.CURRENT_SELECT_SUB_TAP)
+            // 대장간 목록은 대장간 탭(CURRENT_MAIN_SUB_TAP), 팝업 목록은 팝업 탭(CURRENT_SELECT_SUB_TAP)으로 거른다
+            int sub_tap = (this == Manager_Menu.Instance.SmithMain_List) ? Equipment.CURRENT_MAIN_SUB_TAP : Equipment.CURRENT_SELECT_SUB_TAP;
+            switch (sub_tap)
             {
                 case 0:
                     select_tap_index = 0;
@@ -120,7 +122,7 @@ namespace ItemSelectGrids {
                     break;
             }
 
-            if (Equipment.CURRENT_SELECT_SUB_TAP == 100)
+            if (sub_tap == 100)
 			{
 				for (int i = 0; i < 3; ++i)
 				{

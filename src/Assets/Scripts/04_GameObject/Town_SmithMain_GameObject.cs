@@ -20,6 +20,12 @@ public class Town_SmithMain_GameObject : MonoBehaviour {
         Manager_Menu.Instance.RefreshOptiSmithMain();
     }
 
+    // 장비 탭 (0 : 검, 1 : 방패, 2 : 지팡이, 100 : 전체), 강화 팝업도 이 탭으로 열린다
+    public void SetSubTapUI( int subTab = 100 ) {
+        Equipment.CURRENT_MAIN_SUB_TAP = subTab;
+        Manager_Menu.Instance.ResetOptiSmithMain();
+    }
+
     public void UI_EquipmentStates() {
         SellCount.text = Equipment.SELECT_LIST_INDEX.Count.ToString() + "/" + GetSellableCount().ToString();
         BtSell.enabled = Equipment.CURRENT_STATE == (int)Equipment.STATE.SELL && Equipment.SELECT_LIST_INDEX.Count > 0;

@@ -245,8 +245,8 @@ public class Manager_Menu : Singleton<Manager_Menu>
     public void RefreshOptiSmithMain() { SmithMain_List.RefreshList(); }
     public void RefreshOptiSmithUpgrade() { SmithUpgrade_List.RefreshList(); }
 
-    // 대장간/장비 선택 리스트: 열릴 때 보이게 한 뒤 다시 읽음
-    public void ResetOptiSmithMain() { ShowAndReset(SmithMain_List); }
+    // 대장간/장비 선택 리스트: 열릴 때 보이게 한 뒤 다시 읽음 (대장간은 판매 수도)
+    public void ResetOptiSmithMain() { ShowAndReset(SmithMain_List); UpdateEquipmentStates(); }
     public void ResetOptiSmithUpgrade() { ShowAndReset(SmithUpgrade_List); }
     public void ResetOptiEquipmentSelect() { ShowAndReset(EquipmentSelect_List); }
 
