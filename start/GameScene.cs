@@ -212,7 +212,7 @@ public class GameScene
                 object[] args = ps.Length == 0 ? new object[0] : new[] { arg == null ? ps[0].DefaultValue : Convert(arg, ps[0].ParameterType) };
                 object r = m.Invoke(c, args);
                 if (r is System.Collections.IEnumerator e) c.StartCoroutine(e);
-                EngineLoop.Step();
+                TapFrame();
                 return;
             }
         }
@@ -233,7 +233,15 @@ public class GameScene
         InputField f = go != null ? go.GetComponentInChildren<InputField>() : null;
         if (f == null) { Out.WriteLine("no such input field: " + obj); return; }
         f.text = text;
+        TapFrame();
+    }
+
+    // the frame of a player's tap: the touch is down during it
+    static void TapFrame()
+    {
+        Input.Tapped = true;
         EngineLoop.Step();
+        Input.Tapped = false;
     }
 
     // what the screen shows: the texts of the active Text components under the object

@@ -1,4 +1,5 @@
-// Stand-in for UnityEngine.Screen, Input, KeyCode and SystemInfo: a fixed 720x1280 screen, no keys pressed, a headless device.
+// Stand-in for UnityEngine.Screen, Input, KeyCode and SystemInfo: a fixed 720x1280 screen, no keys pressed, a touch for the
+// frame of each tap that the start runs, a headless device.
 using System.Runtime.InteropServices;
 
 namespace UnityEngine
@@ -14,6 +15,10 @@ namespace UnityEngine
     public static class Input
     {
         public static bool GetKeyDown(KeyCode key) => false;
+
+        // the touch is down for the frame of a player's tap (set by the start)
+        public static bool Tapped;
+        public static bool GetMouseButtonDown(int button) => button == 0 && Tapped;
     }
 
     public static class SystemInfo

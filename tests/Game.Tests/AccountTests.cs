@@ -268,4 +268,20 @@ public class AccountTests
         Assert.Equal(LanguageData.NORMALGAME_TEXT[306], ErrorText());
         StatesCurrent.SetGameStopState(false);
     }
+
+    // the screen saver comes after a minute without input: a tap starts the minute again
+    [Fact]
+    public void ScreenSaverWaitsForAMinuteWithoutInput()
+    {
+        GameObject saver = Pop.transform.Find("ScreenSaver/ScreenSaverMain").gameObject;
+        if (!StatesCurrent.OPT_SCREENSAVER) { Open("PopSetting"); f.Do("call PopSetting ToggleScreensaver"); Pop.PopupClose(Pop.PopSetting, true); }
+        f.Do("call ScreenSaver ClickScreenSaver");
+        f.Do("wait 40");
+        f.Do("call Manager_Popup OpenedPopupAllColse");
+        f.Do("wait 25");
+        Assert.False(saver.activeSelf);
+        f.Do("wait 40");
+        Assert.True(saver.activeSelf);
+        f.Do("call ScreenSaver ClickScreenSaver");
+    }
 }

@@ -13,7 +13,7 @@ public class ScreenSaver : MonoBehaviour
         if (Saver.activeSelf)
             return;
 
-        idleTime = StatesCurrent.OPT_SCREENSAVER ? idleTime + Time.deltaTime : 0f;
+        idleTime = StatesCurrent.OPT_SCREENSAVER && !Input.GetMouseButtonDown(0) ? idleTime + Time.deltaTime : 0f;
 
         if (idleTime >= WaitTime)
             Saver.SetActive(true);
