@@ -315,4 +315,20 @@ public class MonstersTests
         CloseAll();
     }
 
+    // a language change redraws the summon offers in the new language
+    [Fact]
+    public void LanguageChangeRedrawsTheSummonOffers()
+    {
+        Ruby(100000);
+        MonsterTab(1);
+        if (StatesCurrent.SUMMON_MONSTER_LIST.Count == 0) { Tap("call Manager_Click ClickRenewalMonster"); if (Pop.PopTypeA.activeSelf) Ok(); }
+        int lang = StatesCurrent.OPT_LANGUAGE;
+        try
+        {
+            Tap("call Manager_Popup PopupOpen PopSetting");
+            Tap("call PopSetting SetLanguage " + (lang == 1 ? 2 : 1));
+            Assert.Contains("ListDetailForBuy_0/char_name: " + LanguageData.MONSTER_HERO_NAME[StatesCurrent.SUMMON_MONSTER_LIST[0].GetMonsterDicIndex()], f.Do("show MiddleBottom_Monster"));
+        }
+        finally { Pop.PopSetting.GetComponent<PopupSetting>().SetLanguage(lang); CloseAll(); }
+    }
 }

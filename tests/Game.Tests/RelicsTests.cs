@@ -25,7 +25,6 @@ public class RelicsTests
         Tap("call Manager_Popup OpenedPopupAllColse");
         Tap("call Manager_Menu MainMenu_Buttom_Tap 2");
         Tap("call MiddleBottom_Relics UI_SetSubTap " + sub);
-        if (sub == 1) Tap("call MiddleBottom_Relics UI_UpdateBuyRelicsList"); // the buy tab's button also shows the offers
     }
 
     void FreeSlots(int n)
@@ -233,5 +232,17 @@ public class RelicsTests
         var shield = Relic.DIC_RELIC.Values.First(r => r.RELICS_REDUCE_DAMAGE > 0 && r.TIER == 1);
         StatesCurrent.AddRelic(shield.SEQ, 1, 0, Offers, true);
         Assert.Equal(System.Math.Min(50, reduce + shield.RELICS_REDUCE_DAMAGE), Unit().GetStatReduceDamage());
+    }
+
+    // the buy tab shows its offers as soon as the relic tab opens
+    [Fact]
+    public void BuyTabShowsTheOffersWhenTheTabOpens()
+    {
+        Ruby(100000);
+        RelicTab(1);
+        if (StatesCurrent.SUMMON_RELIC_LIST.Count == 0) { Tap("call Manager_Click ClickRenewalRelic"); if (Pop.PopTypeA.activeSelf) Ok(); }
+        foreach (GameObject offer in Manager_Menu.Instance.MiddleBottom_Relics.ListDetailForBuy) offer.SetActive(false); // nothing drawn yet, as at the start
+        RelicTab(1);
+        Assert.Contains("ListDetailForBuy_0/relic_name: " + LanguageData.RELIC_NAME[StatesCurrent.SUMMON_RELIC_LIST[0].SEQ], f.Do("show MiddleBottom_Relics"));
     }
 }

@@ -153,6 +153,7 @@ public class Manager_Menu : Singleton<Manager_Menu>
                 break;
             case MAIN_TAP_INDEX_RELICS:
                 MiddleBottom_Relics.UI_SetSubTap(0);
+                MiddleBottom_Relics.UI_UpdateBuyRelicsList();
                 ResetOptiRelic();
                 break;
             case MAIN_TAP_INDEX_TOWN_INSIDE:
@@ -610,6 +611,7 @@ public class Manager_Menu : Singleton<Manager_Menu>
         if (IsOn(MiddleBottom_Contents))
             MiddleBottom_Contents.SetSubTapUI(MiddleBottom_Contents.GetSubTabIndex());
         MiddleBottom_Mine.UI_UpdateAverageStat();
+        MiddleBottom_Monster.UI_UpdateSummonsList();
         RefreshOptiMonster();
         RefreshOptiMine();
         RefreshOptiRelics();
