@@ -1,5 +1,5 @@
 // Stand-in for UnityEngine.Screen, Input, KeyCode and SystemInfo: a fixed 720x1280 screen, the back key (Escape) down for the
-// one frame after the start presses it, a headless device.
+// one frame after the start presses it, a touch for the frame of each tap that the start runs, a headless device.
 using System.Runtime.InteropServices;
 
 namespace UnityEngine
@@ -19,6 +19,10 @@ namespace UnityEngine
         // the device's back key, pressed by the start: down in the next frame only
         public static void PressBack() => backFrame = Time.frames + 1;
         public static bool GetKeyDown(KeyCode key) => key == KeyCode.Escape && Time.frames == backFrame;
+
+        // the touch is down for the frame of a player's tap (set by the start)
+        public static bool Tapped;
+        public static bool GetMouseButtonDown(int button) => button == 0 && Tapped;
     }
 
     public static class SystemInfo
