@@ -1034,7 +1034,7 @@ public class MonsterUser
         UpdateGoldLevelState();
         UpdateCurrentStat();
         Singleton<DummyServerDataForDebug>.Instance.SaveUpdateMonster();
-        Singleton<ServerManager>.Instance.Start_Co_API_MONSTER_GOLD_UPGRADE(GetMonsterListIndex().ToString(), CURRENT_GOLD_LV.ToString(), StatesResources.GOLD.ToString());
+        Singleton<ServerManager>.Instance.Start_Co_API_MONSTER_GOLD_UPGRADE(GetServerIndex().ToString(), CURRENT_GOLD_LV.ToString(), StatesResources.GOLD.ToString());
         Achievments.ArriveAchieveNormal(12, CURRENT_GOLD_LV);
     }
 
@@ -1044,7 +1044,7 @@ public class MonsterUser
         UpdateSoulLevelState();
         UpdateCurrentStat();
         Singleton<DummyServerDataForDebug>.Instance.SaveUpdateMonster();
-        Singleton<ServerManager>.Instance.Start_Co_API_MONSTER_SOUL_UPGRADE(GetMonsterListIndex().ToString(), CURRENT_SOUL_LV.ToString(), StatesResources.SOUL.ToString());
+        Singleton<ServerManager>.Instance.Start_Co_API_MONSTER_SOUL_UPGRADE(GetServerIndex().ToString(), CURRENT_SOUL_LV.ToString(), StatesResources.SOUL.ToString());
         Achievments.ArriveAchieveNormal(13, CURRENT_SOUL_LV);
     }
 

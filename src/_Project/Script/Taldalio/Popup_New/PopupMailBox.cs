@@ -257,7 +257,7 @@ public class PopupMailBox : MonoBehaviour
 
                         for (int i = 0; i < retRelicCount; i++)
                         {
-                            StatesCurrent.AddRelic(int.Parse(retRelicsIndex[i]), -1, 0, Manager_Menu.Instance.MiddleBottom_Relics.GetComponent<Relics_GameObject>().GetBuyListForBuy());
+                            StatesCurrent.AddRelic(int.Parse(retRelicsIndex[i]), -1, 0, Manager_Menu.Instance.MiddleBottom_Relics.GetComponent<Relics_GameObject>().GetBuyListForBuy(), false);
                             Manager_Menu.Instance.ResetOptiRelic();
                             popRelicsIndex = int.Parse(retRelicsIndex[i]);
 
