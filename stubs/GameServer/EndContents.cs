@@ -205,7 +205,7 @@ public partial class Server
     string ScoreRanking(Player p, string score)
     {
         var ranked = Players.Values.Where(o => o["server_index"] == p["server_index"] && o.N(score) > 0).OrderByDescending(o => o.N(score)).ToList();
-        string Row(Player o) => string.Join("|", ranked.IndexOf(o) + 1, o["nick"], o[score]);
+        string Row(Player o) => string.Join("|", RankOf(o, score), o["nick"], o[score]);
         int me = ranked.IndexOf(p);
         var around = me < 0 ? new List<Player>() : ranked.Skip(Math.Max(0, me - 5)).Take(11).ToList();
         return OK + "/" + List(3, ranked.Take(50).Select(Row)) + "/" + List(4, around.Select(o => Row(o) + "|" + o["gamecode"]));
@@ -229,7 +229,8 @@ public partial class Server
             var best = Players.Values.Where(o => o.N(key) > 0).OrderBy(o => asc ? o.N(key) : -o.N(key)).Take(2).Select(o => o["nick"]).ToList();
             if (best.Count > 0) Honors[kind].Add(honorLeague + "|" + best[0] + "|" + (best.Count > 1 ? best[1] : ""));
         }
-        foreach (var o in Players.Values) { o["top_cursed_kill"] = "0"; o["climb_current"] = "0"; o["climb_top"] = "0"; }
+        foreach (var o in Players.Values)
+            foreach (var key in new[] { "top_cursed_kill", "climb_current", "climb_top", "pvp_win", "pvp_lose", "round_win", "round_lose" }) o[key] = "0";
         honorLeague = LeagueCount;
     }
 

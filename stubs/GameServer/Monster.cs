@@ -26,7 +26,6 @@ public partial class Server
         {
             int slot = f.I("slot_number", -1);
             if (slot < 0 || !f.Has("monster_id") || !CanSpend(p, f, "updated_save_value")) return FAIL;
-            if (p.Monsters.ContainsKey(slot)) slot = p.FreeSlot(slot < 1000 ? 0 : 1000);
             p.Monsters[slot] = new Mon { Dic = f.I("monster_id"), Tier = f.I("reinforce_level_points", 1) };
             p.Save(f, "updated_save_value", "ruby");
             p.Save(f, "can_buy_mon_list", "can_buy_mon_list");

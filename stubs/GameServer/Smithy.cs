@@ -21,7 +21,7 @@ public partial class Server
             p.Save(f, "updated_save_value", "iron");
             return OK;
         });
-        // scucess_info: 1 레벨 증가, -1 실패(시도 횟수 증가), 0 파괴. 재료 장비(used_equipments_list)는 소모된다.
+        // scucess_info: 1 레벨 증가, -1 실패(시도 횟수 증가), 0 파괴. 재료 장비(used_equipments_list)는 성공할 때만 소모된다 (실패하면 다시 시도하도록 둘 다 남는다).
         On("smithy_equipment_reinforce", (p, f) =>
         {
             int slot = f.I("slot_number", -1);
@@ -32,7 +32,7 @@ public partial class Server
                 if (f["upgrade_type"] == "ability_level") e.Level = f.I("upgrade_value", e.Level);
                 e.Tries = f.I("reinforcement_count", e.Tries);
             }
-            foreach (var used in Ints(f["used_equipments_list"])) if (used != slot) RemoveEquip(p, used);
+            if (f["scucess_info"] == "1") foreach (var used in Ints(f["used_equipments_list"])) if (used != slot) RemoveEquip(p, used);
             p.Save(f, "updated_save_value", "ruby");
             return OK;
         });

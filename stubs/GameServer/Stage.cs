@@ -23,6 +23,7 @@ public partial class Server
         {
             if (p["stage_league"] == LeagueCount.ToString()) return "300"; // one entry ticket a league: already used
             p["stage_league"] = LeagueCount.ToString();
+            p["climb_current"] = p["main_stage"]; // the climb has begun: the next login (StatesCurrent.SetStageClimbing) reads it as under way
             return OK + "/" + LeagueCount;
         });
         On("server_time_return", (_, _) => OK + "/" + Fmt(Now));
@@ -69,7 +70,11 @@ public partial class Server
                 case "buff_cooltime": if (step == "ads") p["cool_skill"] = now; break;
                 case "teleport": p["cool_teleport"] = now; p.Save(f, "current_stage", "main_stage"); break;
                 case "dice": if (step == "ads") p["cool_dice"] = now; break;
-                case "rebirth": p["last_rebirth_time"] = now; p.Add("rebirth", 1); p["main_stage"] = "1"; break;
+                case "rebirth":
+                    p["last_rebirth_time"] = now; p.Add("rebirth", 1); p["main_stage"] = "1";
+                    foreach (var m in p.Monsters.Where(m => m.Key < 1000)) m.Value.Lv = 1; // as Manager_Menu.StartRebirth: the gold levels start again
+                    foreach (var mine in p.Mines) mine.GoldLv = 1;
+                    break;
             }
             return OK + "|" + now;
         });

@@ -36,12 +36,12 @@ namespace UnityEngine.Purchasing
         public ProductType type { get; internal set; }
     }
 
-    // The stand-in store has no price list: every product is shown at no price.
+    // The stand-in store has no price list: a product's metadata holds no price.
     public class ProductMetadata
     {
-        public string localizedPriceString => "₩0";
-        public decimal localizedPrice => 0m;
-        public string isoCurrencyCode => "KRW";
+        public string localizedPriceString { get; }
+        public decimal localizedPrice { get; }
+        public string isoCurrencyCode { get; }
     }
 
     public class Product
@@ -95,20 +95,24 @@ namespace UnityEngine.Purchasing
         }
     }
 
+    // The store lists (products.all) the products it has a listing for: with no price list, only those bought here,
+    // so the game keeps its own table's prices.
     class LocalStore : IStoreController, IExtensionProvider, IGooglePlayStoreExtensions
     {
         static int transactions;
         readonly IStoreListener listener;
-        public ProductCollection products { get; }
-        public LocalStore(IStoreListener listener, Product[] all) { this.listener = listener; products = new ProductCollection { all = all }; }
+        readonly Product[] configured;
+        public ProductCollection products { get; } = new ProductCollection { all = new Product[0] };
+        public LocalStore(IStoreListener listener, Product[] configured) { this.listener = listener; this.configured = configured; }
 
         public void InitiatePurchase(string productId)
         {
-            var product = products.all.FirstOrDefault(p => p.definition.id == productId);
+            var product = configured.FirstOrDefault(p => p.definition.id == productId);
             if (product == null) { listener.OnPurchaseFailed(null, PurchaseFailureReason.ProductUnavailable); return; }
             if (!StoreStandIn.Paid) { listener.OnPurchaseFailed(product, PurchaseFailureReason.PaymentDeclined); return; }
             product.bought = DateTime.Now;
             product.receipt = "{\"Store\":\"StandIn\",\"TransactionID\":\"standin." + (++transactions) + "\",\"Payload\":\"" + productId + "\"}";
+            if (!products.all.Contains(product)) products.all = products.all.Append(product).ToArray();
             listener.ProcessPurchase(new PurchaseEventArgs { purchasedProduct = product });
         }
 
