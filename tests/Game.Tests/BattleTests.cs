@@ -231,4 +231,25 @@ public class BattleTests
         Assert.InRange(Gold - gold - battle - mine, 0UL, (battle + mine) / 10); // and what the battle killed meanwhile
         Assert.True((ulong)f.Player.N("gold") >= gold + battle + mine);
     }
+
+    // a rebirth starts the monsters' and the mines' gold levels again at 1, on the server as in the game
+    [Fact]
+    public void RebirthResetsTheGoldLevelsOnTheServerToo()
+    {
+        Normal(60);
+        StatesResources.LoadGold(100000000); f.Player["gold"] = "100000000";
+        Tap("call Manager_Menu MainMenu_Buttom_Tap 0");
+        Tap("call MiddleBottom_Monster LevelUpByGold 10");
+        Tap("call Manager_Menu MainMenu_Buttom_Tap 1");
+        Tap("call MineDetailList_0 LevelUpByGold 10");
+        Assert.True(f.Player.Monsters[StatesCurrent.MONSTER_LIST[0].GetServerIndex()].Lv > 1 && f.Player.Mines[0].GoldLv > 1);
+        Ruby(1000);
+        StatesCurrent.TERM_SERVER_OK = true;
+        RebirthTab();
+        f.Do("call TapRebirtrhChoice ClickRebirthNormalForPopup");
+        Tap("call PopRebirthYesNo ClickRevirth");
+        Assert.All(StatesCurrent.MONSTER_LIST, m => Assert.Equal(1, f.Player.Monsters[m.GetServerIndex()].Lv));
+        Assert.All(f.Player.Mines, m => Assert.Equal(1, m.GoldLv));
+        Tap("call Manager_Popup OpenedPopupAllColse");
+    }
 }

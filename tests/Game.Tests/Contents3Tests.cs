@@ -305,4 +305,46 @@ public class Contents3Tests
         Assert.Contains("PrefRecord(Clone)/Result: " + LanguageData.ENDCONTENTS_TEXT[LanguageData.ENDCONTENTS_TEXT_INDEX_WIN], dante);
         Tap("call Manager_Popup PopupClose PopBattleRecordSimple");
     }
+
+    // the climb begun is kept on the server: the next login reads it as under way (StatesCurrent.SetStageClimbing)
+    [Fact]
+    public void StageClimbBegunIsKeptForTheNextLogin()
+    {
+        Content(0);
+        StatesCurrent.SetStageClimbing("0", "0"); // a league not yet begun, in the game and on the server
+        f.Player["stage_league"] = "";
+        f.Player["climb_current"] = f.Player["climb_top"] = "0";
+        DateTime rebirth = StatesCurrent.LAST_REBIRTH_TIME;
+        StatesCurrent.LAST_REBIRTH_TIME = DateTime.Now;
+        Tap("call MiddleBottom_Contents StageButtonClick");
+        f.Do("call Manager_Click ClickOkPopupTypeB"); // logged in again before the first clear: no stage change has saved the climb
+        for (int i = 0; i < 20 && !EndContent.IS_PROCESS_STAGE; i++) f.Do("wait 0.05");
+        Assert.True(EndContent.IS_PROCESS_STAGE);
+        EndContent.IS_PROCESS_STAGE = false;
+        string[] league = f.Player.LeagueInfo().Split('|');
+        StatesCurrent.SetStageClimbing(league[2], league[3]); // what the next login reads (DataManager.MemberLogin)
+        Assert.True(EndContent.IS_PROCESS_STAGE);
+        EndContent.IS_PROCESS_STAGE = false;
+        StatesCurrent.LAST_REBIRTH_TIME = rebirth;
+        Content(0);
+    }
+
+    // players with the same top floor share one rank, on the stage tab and in the ranking list
+    [Fact]
+    public void TiedPlayersShareOneRankOnTheTabAndInTheList()
+    {
+        Opponents();
+        int top = StatesCurrent.TOP_STAGE_CLIMBING, score = (int)f.Server.Players.Values.Max(o => o.N("climb_top")) + 1;
+        StatesCurrent.TOP_STAGE_CLIMBING = score; // the game's top floor, which its stage changes send
+        foreach (var o in f.Server.Players.Values.Reverse().Take(2).Append(f.Player)) o["climb_top"] = score.ToString();
+        Content(2);
+        Assert.Contains("TapStage/Rank: " + LanguageData.ENDCONTENTS_TEXT[12] + " : 1", f.Do("show TapStage"));
+        Tap("call Manager_Popup PopupOpen PopRanking");
+        f.Do("wait 2");
+        var ranks = System.Text.RegularExpressions.Regex.Matches(f.Do("show PopRanking"), @"RankNum: (\d+)").Select(m => m.Groups[1].Value);
+        Assert.Equal(new[] { "1", "1", "1" }, ranks.Take(3));
+        Tap("call Manager_Popup PopupClose PopRanking");
+        StatesCurrent.TOP_STAGE_CLIMBING = top;
+        f.Player["climb_top"] = top.ToString();
+    }
 }

@@ -110,10 +110,10 @@ public class MineTests
         Assert.Equal(mon, f.Player.Mines[mine].Mon[slot]);
         Assert.True(StatesCurrent.MINE_LIST[mine].REVENUE_GOLD > 0);
 
-        // the gold it brings when its time is up
+        // the gold it brings when its time is up: in the frame its clock starts again (the battle's coins come in other frames)
         var m = StatesCurrent.MINE_LIST[mine];
-        ulong gold = StatesResources.GOLD;
-        f.Do("wait " + (m.REMAIN_TIME_CONVERT + 1));
+        ulong gold = 0;
+        for (int t = 0, left = int.MaxValue; t < 600 && m.REMAIN_TIME_CONVERT <= left; t++) { left = m.REMAIN_TIME_CONVERT; gold = StatesResources.GOLD; f.Do("wait 0.05"); }
         Assert.True((ulong)StatesResources.GOLD >= gold + m.REVENUE_GOLD);
 
         // all at once: each free monster into a free slot, the server keeps the same

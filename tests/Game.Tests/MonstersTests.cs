@@ -36,6 +36,18 @@ public class MonstersTests
         return StatesCurrent.MONSTER_LIST.Last();
     }
 
+    // a monster whose server slot differs from its list position: bought into a sold monster's slot
+    MonsterUser InASoldMonstersSlot()
+    {
+        var a = Summon(); Summon();
+        Tap("call MonsterDetailList_" + Cell(a) + " ClickMonsterInfo");
+        Tap("call PopMonsterInfo SellMonster");
+        Ok();
+        var c = Summon();
+        Assert.NotEqual(c.GetServerIndex(), c.GetMonsterListIndex());
+        return c;
+    }
+
     [Fact]
     public void SummonBuysAnOfferRecordsItInTheBookAndNeedsRuby()
     {
@@ -83,13 +95,7 @@ public class MonstersTests
     [Fact]
     public void LevelUpOneByGoldChargesItsCostAndSavesTheMonstersServerSlot()
     {
-        // a monster whose server slot differs from its list position: bought into a sold monster's slot
-        var a = Summon(); Summon();
-        Tap("call MonsterDetailList_" + Cell(a) + " ClickMonsterInfo");
-        Tap("call PopMonsterInfo SellMonster");
-        Ok();
-        var c = Summon();
-        Assert.NotEqual(c.GetServerIndex(), c.GetMonsterListIndex());
+        var c = InASoldMonstersSlot();
 
         Gold(1000000);
         MonsterTab();
@@ -285,5 +291,19 @@ public class MonstersTests
         Assert.Equal(grade + 1, f.Player.Monsters[main.GetServerIndex()].Tier);
         Assert.Equal(-1, f.Player.Trainings[slot].Mon);
         Assert.Contains("charName: " + LanguageData.MONSTER_HERO_NAME[main.GetMonsterDicIndex()], f.Do("show PopEffectTraining"));
+    }
+
+    // the tutorial's level ups save the monster's own server slot
+    [Fact]
+    public void TutorialLevelUpsSaveTheMonstersServerSlot()
+    {
+        var c = InASoldMonstersSlot();
+        MonsterTab();
+        int lv = c.CURRENT_GOLD_LV, awake = (int)c.CURRENT_SOUL_LV;
+        Tap("call MonsterDetailList_" + Cell(c) + " LevelUpByGoldForTutorial");
+        Tap("call MonsterDetailList_" + Cell(c) + " ClickMonsterInfo");
+        Tap("call PopMonsterInfo LevelUpBySoulForTutorial");
+        Assert.Equal((lv + 1, awake + 1), (f.Player.Monsters[c.GetServerIndex()].Lv, f.Player.Monsters[c.GetServerIndex()].Awake));
+        CloseAll();
     }
 }

@@ -81,7 +81,7 @@ public class RelicsTests
 
         Ruby(0); Soul(0); // not enough: nothing bought, the notice says which
         RelicTab(1);
-        if (StatesCurrent.SUMMON_RELIC_LIST.Count == 0) return;
+        if (StatesCurrent.SUMMON_RELIC_LIST.Count == 0) { Ruby(1000); Tap("call Manager_Click ClickRenewalRelic"); if (Pop.PopTypeA.activeSelf) Ok(); Ruby(0); } // the offers bought out: new ones
         int kind = Manager_Menu.Instance.MiddleBottom_Relics.ListDetailForBuy[0].GetComponent<RelicList>().priceType, before = f.Player.Relics.Count;
         Tap("call Manager_Popup PopupOpen 8");
         Ok();

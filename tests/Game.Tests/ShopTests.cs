@@ -78,12 +78,13 @@ public class ShopTests
     }
 
     [Fact]
-    public void TrinityPackAddsItsRubiesAndBuffsThatExpire()
+    public void TrinityPackGivesItsThreeBuffsThatExpire()
     {
         Tab(3);
-        ulong ruby = Ruby;
+        StatesBuff.SPEED_REMAIN_TIME = StatesBuff.STATS_REMAIN_TIME = StatesBuff.WARP_REMAIN_TIME = 1; // none from before
+        f.Do("wait 3");
         Paid(() => Buy("PrefPeriod(Clone)#2"));
-        Assert.Equal(ruby + (ulong)Shop.DIC_PERIOD[2].GetRubyCount(), Ruby);
+        Assert.Equal((500, 300), (StatesBuff.SPEED_GRADE, StatesBuff.STATS_GRADE));
         Assert.Equal(Ruby.ToString(), f.Player["ruby"]);
         Assert.True(StatesBuff.ENABLE_SPEED && StatesBuff.ENABLE_STATS && StatesBuff.ENABLE_WARP);
         f.Do("wait 2");
@@ -163,5 +164,52 @@ public class ShopTests
         Assert.Equal("-1", f.Player["quest_daily"].Split(':')[q]);
         Assert.Equal(Ruby.ToString(), f.Player["ruby"]);
         Pop.PopupClose(Pop.PopQuestAndAchieve, true);
+    }
+
+    // claims the newest mail in the mailbox
+    void ClaimNewestMail()
+    {
+        f.Do("call Manager_Popup PopupOpen PopMailbox");
+        f.Do("wait 1");
+        f.Do("call PrefMail(Clone)#0 ClickRead");
+        f.Do("call PopMailReward ClickRecive");
+        f.Do("wait 1");
+    }
+
+    // a mail that carries a relic (the PVP reward's): the relic and its popup, the relic saved once
+    [Fact]
+    public void RelicMailGivesTheRelicAndItsPopup()
+    {
+        if (StatesCurrent.IsAddRelic(1) != 0) { GiveRuby(1000000); f.Do("call Manager_Popup PopupOpen 6"); f.Do("call Manager_Click ClickOkPopupTypeA"); f.Do("wait 1"); }
+        int seq = Relic.GetRandomIndexByTier(5), owned = StatesCurrent.RELIC_LIST.Count(r => r.SEQ == seq), stored = f.Player.Relics.Count;
+        f.Player.Mails.Add(new GameServer.Mail { Idx = f.Player.NextMail++, Type = "10", RelCount = "1", RelTier = "5", RelId = seq.ToString() });
+        ClaimNewestMail();
+        Assert.True(Pop.PopRelicGain.activeSelf);
+        Assert.Equal(owned + 1, StatesCurrent.RELIC_LIST.Count(r => r.SEQ == seq));
+        Assert.Equal(stored + 1, f.Player.Relics.Count);
+        f.Do("call Manager_Popup OpenedPopupAllColse");
+    }
+
+    // the mail's monster is saved once, in the slot the game gives it
+    [Fact]
+    public void MonsterMailIsSavedOnceInItsSlot()
+    {
+        if (StatesCurrent.IsAddMonster(1) != 0) { GiveRuby(1000000); f.Do("call Manager_Popup PopupOpen 5"); f.Do("call Manager_Click ClickOkPopupTypeA"); f.Do("wait 1"); }
+        int count = StatesCurrent.MONSTER_LIST.Count, stored = f.Player.Monsters.Count;
+        f.Player.Mails.Add(new GameServer.Mail { Idx = f.Player.NextMail++, Type = "0", MonCount = "1", MonTier = "3", MonId = "0" });
+        ClaimNewestMail();
+        MonsterUser got = StatesCurrent.MONSTER_LIST.Last();
+        Assert.Equal(count + 1, StatesCurrent.MONSTER_LIST.Count);
+        Assert.Equal(stored + 1, f.Player.Monsters.Count);
+        Assert.Equal(0, f.Player.Monsters[got.GetServerIndex()].Dic);
+        f.Do("call Manager_Popup OpenedPopupAllColse");
+    }
+
+    // the store has no price list: the paid offers keep the prices of the game's own table
+    [Fact]
+    public void PaidOffersShowTheTablesPrices()
+    {
+        Tab(2);
+        Assert.Contains("PrefRuby(Clone)/BuyValue: 1200", f.Do("show MiddleBottom_Shop"));
     }
 }

@@ -246,4 +246,32 @@ public class SmithyTests
         f.Do("call Manager_Popup PopupClose PopSmithUpgrade");
         f.Do("wait 1");
     }
+
+    // a failed try keeps both items to try again, on the server too: a pair made +9 (10% a try) is tried until a try fails
+    [Fact]
+    public void FailedUpgradeKeepsBothItems()
+    {
+        OpenTown(5);
+        EquipmentUser left = null, right = null;
+        for (int i = 0; i < 3 && (left == null || left.GetUpgradeCount() == 0); i++)
+        {
+            var had = StatesCurrent.EQUIPMENT_LIST_USER.ToList();
+            Make(2, 2);
+            foreach (var e in StatesCurrent.EQUIPMENT_LIST_USER.Except(had).ToList()) for (int l = 0; l < 9; l++) e.TryUpgrade(true);
+            Give(0, 1000);
+            f.Do("call Manager_Popup PopupOpen PopSmithUpgrade");
+            f.Do("wait 1");
+            Tap(Manager_Menu.Instance.SmithUpgrade_List, 2, 9);
+            left = StatesCurrent.EQUIPMENT_LIST_USER[Equipment.SELECT_EQUIPMENT_LIST_INDEX_LEFT];
+            right = StatesCurrent.EQUIPMENT_LIST_USER[Equipment.SELECT_EQUIPMENT_LIST_INDEX_RIGHT];
+            f.Do("call PopSmithUpgrade Upgrade 1");
+            f.Do("wait 5");
+            f.Do("call Manager_Popup OpenedPopupAllColse");
+            f.Do("wait 1");
+        }
+        Assert.Equal(1, left.GetUpgradeCount());
+        Assert.Contains(right, StatesCurrent.EQUIPMENT_LIST_USER);
+        Assert.True(f.Player.Equips.ContainsKey(right.GetServerIndex()));
+        Assert.Equal(1, f.Player.Equips[left.GetServerIndex()].Tries);
+    }
 }
