@@ -11,7 +11,7 @@ public static class Program
         scene.Build();
         if (!scene.Login())
         {
-            Console.WriteLine("login failed: is the game server running at " + Environment.GetEnvironmentVariable("EPM_SERVER_URL") + " ?");
+            Console.WriteLine("login failed (the screen below says why; is the game server running at " + Environment.GetEnvironmentVariable("EPM_SERVER_URL") + " ?)");
             Console.Write(scene.Show());
             return 1;
         }

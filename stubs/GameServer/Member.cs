@@ -69,8 +69,8 @@ public partial class Server
         On("attack_average_round", (p, f) => Set(p, "battle_power_round", f["attack_average"]));
     }
 
-    /// <summary>The client version the server asks for (ServerManager's currentVer is 393).</summary>
-    public int ClientVersion = 393;
+    /// <summary>The client version the server asks for (ServerManager's currentVer is 393); from EPM_CLIENT_VERSION or set by a test.</summary>
+    public int ClientVersion = int.TryParse(Environment.GetEnvironmentVariable("EPM_CLIENT_VERSION"), out int v) ? v : 393;
 
     static string NewSession() => Guid.NewGuid().ToString("N").Substring(0, 20);
 

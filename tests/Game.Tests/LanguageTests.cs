@@ -48,6 +48,11 @@ public class LanguageTests
         StatesBuff.ENABLE_STATS = stats;
         Assert.Contains("PopTypeB/Explain: 別の効果またはより強い効果がすでに適用中です。", f.Do("show PopTypeB"));
 
+        // 208: the Google sign-in failed (PopupInduceLogIn)
+        Tap("call Manager_Popup OpenedPopupAllColse");
+        Tap("call Manager_Popup PopupOpen 208");
+        Assert.Contains("PopTypeB/Explain: Googleログインに失敗しました。", f.Do("show PopTypeB"));
+
         Language(language);
     }
 }

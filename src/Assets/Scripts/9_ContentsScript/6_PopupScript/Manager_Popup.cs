@@ -1297,7 +1297,7 @@ public partial class Manager_Popup : Singleton<Manager_Popup> {
                 break;
 
             case (208):
-                PopTypeB.GetComponent<PopupState>().SetExplain(LanguageData.ENDCONTENTS_TEXT[338]);
+                PopTypeB.GetComponent<PopupState>().SetExplain(LanguageData.NORMALGAME_TEXT[338]);
                 break;
 
             case (209):
