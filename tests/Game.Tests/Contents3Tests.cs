@@ -28,18 +28,6 @@ public class Contents3Tests
         Tap("call MiddleBottom_Town SetSubTapUI " + tab);
     }
 
-    // other players on the server: the opponents
-    void Opponents()
-    {
-        for (int i = 0; i < 2; i++)
-        {
-            var form = new GameServer.Form();
-            foreach (var (k, v) in new[] { ("player_id", "rival" + Guid.NewGuid().ToString("N")), ("set_slot_number", "0-1"), ("set_monster_id", "0-1"), ("set_grade", "1-1") })
-                form.Fields[k] = v;
-            f.Server.Handle("member_create", form);
-        }
-    }
-
     // monsters of 12 kinds, summoned in the monster tab's spawner
     void TwelveKinds()
     {
@@ -79,7 +67,7 @@ public class Contents3Tests
     [Fact]
     public void RoundTeamOfTwelveIsSavedThenBattlesWithATicket()
     {
-        Opponents();
+        ContentsTests.Opponents(f);
         TwelveKinds();
         Content(4);
         Tap("call Manager_Click ClickRenewalRound");
@@ -274,7 +262,7 @@ public class Contents3Tests
     [Fact]
     public void HonorAndRecordsListWhatTheServerKeeps()
     {
-        Opponents();
+        ContentsTests.Opponents(f);
         f.Server.Honors["pvp"].Add("1|Alpha|Beta");
         Content(1);
         Tap("call Manager_Popup PopupOpen PopHonor");
@@ -334,7 +322,7 @@ public class Contents3Tests
     [Fact]
     public void TiedPlayersShareOneRankOnTheTabAndInTheList()
     {
-        Opponents();
+        ContentsTests.Opponents(f);
         int top = StatesCurrent.TOP_STAGE_CLIMBING, score = (int)f.Server.Players.Values.Max(o => o.N("climb_top")) + 1;
         StatesCurrent.TOP_STAGE_CLIMBING = score; // the game's top floor, which its stage changes send
         foreach (var o in f.Server.Players.Values.Reverse().Take(2).Append(f.Player)) o["climb_top"] = score.ToString();

@@ -11,7 +11,7 @@ public class ContentsTests
     public ContentsTests(GameFixture fixture) { f = fixture; }
 
     // other players on the same server: the opponents the server picks
-    void Opponents()
+    internal static void Opponents(GameFixture f)
     {
         for (int i = 0; i < 2; i++)
         {
@@ -43,7 +43,7 @@ public class ContentsTests
     [Fact]
     public void PvpAttackUsesTicketAndRecordsTheResult()
     {
-        Opponents();
+        Opponents(f);
         OpenContent(1);
         Assert.Contains("TapKindPVP/battleList_0/UserNickName", f.Do("show TapKindPVP"));
         int tickets = EndContent.PVP_TICKET;
@@ -150,7 +150,7 @@ public class ContentsTests
     [Fact]
     public void PvpBattleHeaderNamesBothSides()
     {
-        Opponents();
+        Opponents(f);
         OpenContent(1);
         f.Do("call TapKindPVP PVP_BattleStart 0");
         f.Do("wait 5");
