@@ -93,7 +93,7 @@ public class PopupMonsterRelicsBook : MonoBehaviour
 
         if (monsterDicList.Length > dicIndex)
         {
-            monsterDicList[dicIndex].GetComponent<BookMonsterIcon>().UI_UpdateMonsterIconByBook(Monster.DIC_HERO[dicIndex].BASE_INDEX);
+            monsterDicList[dicIndex].GetComponent<BookMonsterIcon>().UI_UpdateMonsterIconByBook(Monster.DIC_HERO[Monster.LIST_HERO[dicIndex]].BASE_INDEX);
         }
     }
 
