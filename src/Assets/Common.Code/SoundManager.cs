@@ -140,6 +140,7 @@ public class SoundManager : MonoBehaviour
 
 	IEnumerator CoPlayBgmSound(Action<bool> done)
 	{
+		yield return null;
 		while (StatesCurrent.OPT_BGM == true)
 		{
 
