@@ -2073,7 +2073,7 @@ public class Manager_StagePlay : Singleton<Manager_StagePlay> {
                 Skill.TELEPORT_COUNT = 0;
                 if ((((int)StatesCurrent.MAIN_STAGE + warpOffsetStage) % 50) != 0)
                 {
-                    if (StatesBuff.ENABLE_WARP && Random.Range(0, 100) < 40)
+                    if (StatesBuff.ENABLE_WARP && (((int)StatesCurrent.MAIN_STAGE + 2) % 50) != 0 && Random.Range(0, 100) < 40)
                     {
                         warpOffsetStage = 3;
                         Skill.TELEPORT_COUNT = 2;
@@ -2215,8 +2215,6 @@ public class Manager_StagePlay : Singleton<Manager_StagePlay> {
                             Achievments.IncreaseAchieveNormal(53, 1);
                         })));
                     SoundManager.Instance.BgmVictory();
-                    Singleton<Manager_Popup>.Instance.PopVictory.GetComponent<PopupVictory>().SetValue(Dungeon.DUNGEON_INFO[CurrentStagenInfoIndex].CLEAR_RUBY);
-                    Singleton<Manager_Popup>.Instance.PopupOpen((int)Popup_List.VICTORY_SOLO);
                 }));
                 break;
         }
@@ -2448,6 +2446,7 @@ public class Manager_StagePlay : Singleton<Manager_StagePlay> {
                     if (isFirst)
                     {
                         PlayerTarget = EnemyMonsters[i];
+                        PlayerTargetIndex = i;
                         isFirst = false;
                     }
                     if (EnemyMonsters[i].transform.position.x <= PlayerTarget.transform.position.x && EnemyMonsters[i].activeInHierarchy)
@@ -2479,6 +2478,7 @@ public class Manager_StagePlay : Singleton<Manager_StagePlay> {
                     if (isFirst)
                     {
                         EnemyTarget = PlayerMonsters[i];
+                        EnemyTargetIndex = i;
                         isFirst = false;
                     }
                     if (PlayerMonsters[i].transform.position.x >= EnemyTarget.transform.position.x && PlayerMonsters[i].activeInHierarchy)
