@@ -214,6 +214,9 @@ namespace UnityEngine
             foreach (var i in invokes) if ((object)i.owner == m && (name == null || i.name == name)) i.cancelled = true;
         }
 
+        internal static bool IsInvoking(MonoBehaviour m, string name)
+            => invokes.Exists(i => !i.cancelled && (object)i.owner == m && i.name == name);
+
         static void RunInvokes()
         {
             foreach (var i in invokes.ToArray())

@@ -2156,7 +2156,7 @@ public class CharacterBase : MonoBehaviour
             // 케르베로스
             case 12:
                 SoundManager.Instance.SkillCastCerberus();
-                CURRENT_ATK_SPEED = CURRENT_ATK_SPEED * 0.5f;
+                CURRENT_ATK_SPEED = TEMP_ATK_SPEED * 0.5f;
                 if(CoTransformation == null)
                 {
                     TRANSFORMATION.time = monster.GetBaseAskillCastTime()/StatesSpeed.BASE_WEIGHTED_SPEED;
@@ -3706,7 +3706,10 @@ public class CharacterBase : MonoBehaviour
     {
         if(monster.GetDeadState() || _Spine.state.ToString().Equals(Monster.ANI_KIND[7]))
         {
-            Invoke("CallDeadState", INVOKE_DEAD_STATE_TIME);
+            if(IS_REVIVE == false && !IsInvoking("CallDeadState"))
+            {
+                Invoke("CallDeadState", INVOKE_DEAD_STATE_TIME);
+            }
             return;
         }
 
@@ -3768,7 +3771,10 @@ public class CharacterBase : MonoBehaviour
     {
         if(monster.GetDeadState() || _Spine.state.ToString().Equals(Monster.ANI_KIND[7]))
         {
-            Invoke("CallDeadState", INVOKE_DEAD_STATE_TIME);
+            if(IS_REVIVE == false && !IsInvoking("CallDeadState"))
+            {
+                Invoke("CallDeadState", INVOKE_DEAD_STATE_TIME);
+            }
             return;
         }
 
@@ -3836,7 +3842,10 @@ public class CharacterBase : MonoBehaviour
         if(monster.GetDeadState() || _Spine.state.ToString().Equals(Monster.ANI_KIND[7]))
         {
             monster.SetDeadState(true);
-            Invoke("CallDeadState", INVOKE_DEAD_STATE_TIME);
+            if(IS_REVIVE == false && !IsInvoking("CallDeadState"))
+            {
+                Invoke("CallDeadState", INVOKE_DEAD_STATE_TIME);
+            }
             return;
         }
         if(monster.GetIsTauntDoll())
@@ -3938,7 +3947,10 @@ public class CharacterBase : MonoBehaviour
         if(monster.GetDeadState() || _Spine.state.ToString().Equals(Monster.ANI_KIND[7]))
         {
             monster.SetDeadState(true);
-            Invoke("CallDeadState", INVOKE_DEAD_STATE_TIME);
+            if(IS_REVIVE == false && !IsInvoking("CallDeadState"))
+            {
+                Invoke("CallDeadState", INVOKE_DEAD_STATE_TIME);
+            }
             return monster.GetDeadState();
         }
 
