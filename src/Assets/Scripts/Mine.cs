@@ -25,7 +25,7 @@ public static class Mine
         }
 
         GOLD_EARNING_PER_MINUTE = goldEarningSum;
-        AVERAGE_COOL_TIME = averageCoolTimeSum / (ulong)StatesCurrent.MINE_LIST.Count;
+        AVERAGE_COOL_TIME = StatesCurrent.MINE_LIST.Count > 0 ? averageCoolTimeSum / (ulong)StatesCurrent.MINE_LIST.Count : 0;
     }
 
     static ulong NEED_GOLD_FOR_ALL_LEVEL_UP_1 = 0, NEED_GOLD_FOR_ALL_LEVEL_UP_10 = 0, NEED_GOLD_FOR_ALL_LEVEL_UP_100 = 0;
