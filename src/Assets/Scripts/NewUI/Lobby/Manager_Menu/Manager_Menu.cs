@@ -372,10 +372,10 @@ public class Manager_Menu : Singleton<Manager_Menu>
         if (alreadySent)
             return;
         alreadySent = true;
-        SendMail(type, GetMailMessage(type));
+        SendMail(type, GetMailMessage(type), () => ClearSent(type));
     }
 
-    void SendMail(int type, ServerMessage msg)
+    void SendMail(int type, ServerMessage msg, Action onFail = null)
     {
         Singleton<ServerManager>.Instance.Start_Co_API_MSG_SEND(type.ToString(), msg, string.Empty, (bool done) =>
         {
@@ -384,7 +384,25 @@ public class Manager_Menu : Singleton<Manager_Menu>
                 StatesCurrent.NEW_ICON_MAIL = true;
                 UpdateNewMailbox();
             }
+            else if (onFail != null)
+            {
+                onFail();
+            }
         });
+    }
+
+    // 전송 실패 시 다시 보낼 수 있도록 보낸 표시를 되돌림
+    private void ClearSent(int type)
+    {
+        if (type == Mailbox.TUTORIAL) Mailbox.MAILBOX_REWARD_TUTORIAL = false;
+        else if (type == Mailbox.PVP) Mailbox.MAILBOX_REWARD_PVP = false;
+        else if (type == Mailbox.STAR) Mailbox.MAILBOX_REWARD_5STAR = false;
+        else if (type == Mailbox.STAR6) Mailbox.MAILBOX_REWARD_6STAR = false;
+        else if (type == Mailbox.CURSED) Mailbox.MAILBOX_REWARD_CURSED = false;
+        else if (type == Mailbox.STAGE) Mailbox.MAILBOX_REWARD_STAGE = false;
+        else if (type == Mailbox.REINFORCE) Mailbox.MAILBOX_REWARD_REINFORCE = false;
+        else if (type == Mailbox.ROUND) Mailbox.MAILBOX_REWARD_ROUND = false;
+        else if (type == Mailbox.DEVIL) Mailbox.MAILBOX_REWARD_DEVIL = false;
     }
 
     ServerMessage GetMailMessage(int type)
