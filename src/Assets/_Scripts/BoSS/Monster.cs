@@ -218,6 +218,8 @@ public class MonsterBase
         {
             BASE_INDEX = this.BASE_INDEX,
             BASE_CATEGORY = this.BASE_CATEGORY,
+            BASE_STAND_TYPE = this.BASE_STAND_TYPE,
+            BASE_SKILL_COOL = this.BASE_SKILL_COOL,
             BASE_GET_TYPE = this.BASE_GET_TYPE,
             BASE_CLASS_TYPE = this.BASE_CLASS_TYPE,
             BASE_NATION = this.BASE_NATION,
