@@ -56,6 +56,8 @@ public class DungeonBase
         DungeonBase instance = new DungeonBase();
 
         instance.Index = this.Index;
+        instance.SetAdventureState(this.ADVENTURE_STATE);
+        instance.START_TIME = this.START_TIME;
 
         instance.MonsterIndex[0] = this.MonsterIndex[0];
         instance.MonsterIndex[1] = this.MonsterIndex[1];
