@@ -10,7 +10,7 @@ namespace UnityEngine
 
         public static Quaternion identity => new Quaternion(0f, 0f, 0f, 1f);
 
-        internal static Quaternion Euler(float ex, float ey, float ez)
+        public static Quaternion Euler(float ex, float ey, float ez)
         {
             Quaternion Axis(float deg, float ax, float ay, float az)
             {

@@ -38,16 +38,16 @@ public class BulletBaseVampire : MonoBehaviour
 		TargetPos = destPos;
 		if (flyLrDirection)
 		{
-			float num2 = GetAngle(base.transform.position, destPos) + 15f;
+			float num2 = GetAngle(startPos, destPos) + 15f;
 			base.transform.localScale = new Vector3(-0.6f, 0.6f, 1f);
-			base.transform.Rotate(0f, 0f, num2);
+			base.transform.rotation = Quaternion.Euler(0f, 0f, num2);
 		}
 		else
 		{
-			float num2 = GetAngle(base.transform.position, destPos) + 160f;
+			float num2 = GetAngle(startPos, destPos) + 160f;
 			base.transform.localScale = new Vector3(0.6f, 0.6f, 1f);
-			num2 = GetAngle(base.transform.position, destPos) + 160f;
-			base.transform.Rotate(0f, 0f, num2);
+			num2 = GetAngle(startPos, destPos) + 160f;
+			base.transform.rotation = Quaternion.Euler(0f, 0f, num2);
 		}
 		CharBase = charbase;
 		base.transform.position = startPos;
