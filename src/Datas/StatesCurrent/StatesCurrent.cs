@@ -753,6 +753,15 @@ public static partial class StatesCurrent
                 }
             }
             RemoveGarageForMoveSlot(delServerIndex, monsterlistIndex);
+            bool passiveSkill2 = Monster.ExistSunwukongNZhubajieNShawujing();
+            int pixyCount = Monster.GetPixyCount();
+            for (int i = 0; i < MONSTER_LIST.Count; i++)
+            {
+                MONSTER_LIST[i].UpdatePassive2(passiveSkill2, pixyCount);
+                MONSTER_LIST[i].UpdateCurrentStat();
+            }
+            UpdateIdeleSpeed();
+            UpdateGainMineGoldByMonster();
         }
         else// add to garage
         {
