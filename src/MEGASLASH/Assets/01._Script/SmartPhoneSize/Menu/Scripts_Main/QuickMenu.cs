@@ -857,6 +857,7 @@ public class QuickMenu : MonoBehaviour
                                         if(StatesCurrent.MONSTER_LIST[k].GetBelongMineIndex() == -1 && Grade < StatesCurrent.MONSTER_LIST[k].GetMonsterGrade())
                                         {
                                             idx = StatesCurrent.MONSTER_LIST[k].GetServerIndex();
+                                            Grade = StatesCurrent.MONSTER_LIST[k].GetMonsterGrade();
                                         }
                                     }
                                     if (idx != -1)
@@ -1161,6 +1162,7 @@ public class QuickMenu : MonoBehaviour
                                             if (StatesCurrent.MONSTER_LIST[k].GetBelongDungeonIndex() == -1 && GradeA < StatesCurrent.MONSTER_LIST[k].GetMonsterGrade())
                                             {
                                                 idxA = StatesCurrent.MONSTER_LIST[k].GetServerIndex();
+                                                GradeA = StatesCurrent.MONSTER_LIST[k].GetMonsterGrade();
                                             }
                                         }
                                         if (idxA != -1)
