@@ -282,7 +282,10 @@ public class AdsMananger : SingletonShop<AdsMananger> {
         Singleton<Manager_Popup>.Instance.PopupOpen(POPUP_TYPE.ADS_NOT_READY);
 
         REQUEST_REWORD_STATE = REQUEST_NONE;
-        CallBackFinish();
+        Manager_Menu.Instance.UI_UpdateBuffSpeedTime();
+        Manager_Menu.Instance.UI_UpdateBuffStatsTime();
+        Manager_Menu.Instance.UI_UpdateCoolTimeStateChange();
+        Manager_Menu.Instance.UpdateNewMailbox();
     }
 
     void AdmobRewardVideoRewarded(object sender, Reward args)
@@ -298,7 +301,7 @@ public class AdsMananger : SingletonShop<AdsMananger> {
 
     void AdmobRewardVideoOnAdFailedToLoad(object sender, AdFailedToLoadEventArgs args)
     {
-        CallBackFail();
+        REQUEST_REWORD_STATE = REQUEST_NONE;
     }
 
     void AdmobRewardVideoAdLoaded(object sender, EventArgs args)
