@@ -323,7 +323,12 @@ public partial class LocalManager : Singleton<LocalManager>
             // 데일리 체인지를 진행했는지 체크
             if (PlayerPrefs.HasKey("PREFS_DAILY_REBIRTH_TIME"))
             {
-                StatesCurrent.DAILY_REBIRTH_TIME_LOCAL = DateTime.Parse(PlayerPrefs.GetString("PREFS_DAILY_REBIRTH_TIME"));
+                DateTime dtRebirthTime;
+                if (false == DateTime.TryParse(PlayerPrefs.GetString("PREFS_DAILY_REBIRTH_TIME"), out dtRebirthTime))
+                {
+                    dtRebirthTime = new DateTime(2000, 1, 1);
+                }
+                StatesCurrent.DAILY_REBIRTH_TIME_LOCAL = dtRebirthTime;
             }
             else
             {
@@ -363,7 +368,12 @@ public partial class LocalManager : Singleton<LocalManager>
         // 데일리 로그인 체크를 진행했는지 체크
         if (PlayerPrefs.HasKey("PREFS_DAILY_INDUCE_LOGIN_TIME"))
         {
-            StatesCurrent.DAILY_INDUCE_LOGIN_TIME_LOCAL = DateTime.Parse(PlayerPrefs.GetString("PREFS_DAILY_INDUCE_LOGIN_TIME"));
+            DateTime dtInduceLoginTime;
+            if (false == DateTime.TryParse(PlayerPrefs.GetString("PREFS_DAILY_INDUCE_LOGIN_TIME"), out dtInduceLoginTime))
+            {
+                dtInduceLoginTime = new DateTime(2000, 1, 1);
+            }
+            StatesCurrent.DAILY_INDUCE_LOGIN_TIME_LOCAL = dtInduceLoginTime;
         }
         else
         {
