@@ -87,6 +87,15 @@ public class Game1_Dice : MonoBehaviour
 
 		StartCoroutine(CoResultDice((bool isDone) =>
 		{
+			if (!isDone)
+			{
+				IS_PLAYING_GAMING = false;
+				UI_SetLockButton();
+				UI_UpdateDiceTicket((int)StatesResources.GetDiceTicket());
+				Singleton<ServerManager>.Instance.ShowErrorPopup(200);
+				return;
+			}
+
 			GameVariables.HERO_PATH.Clear();
 			for (int i = 0; i < TEMP_HERO_PATH.Count; i++)
 			{
