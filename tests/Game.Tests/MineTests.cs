@@ -84,9 +84,9 @@ public class MineTests
     }
 
     // a monster that works nowhere: summoned from the monster shop if none is free
-    void FreeMonster()
+    void FreeMonster(int count = 1)
     {
-        if (StatesCurrent.MONSTER_LIST.Any(m => m.GetBelongMineIndex() == -1)) return;
+        if (StatesCurrent.MONSTER_LIST.Count(m => m.GetBelongMineIndex() == -1) >= count) return;
         Ruby(100000);
         Tap("call Manager_Menu MainMenu_Buttom_Tap 0");
         Tap("call MiddleBottom_Monster UI_SetSubTap 1");
@@ -116,10 +116,16 @@ public class MineTests
         for (int t = 0, left = int.MaxValue; t < 600 && m.REMAIN_TIME_CONVERT <= left; t++) { left = m.REMAIN_TIME_CONVERT; gold = StatesResources.GOLD; f.Do("wait 0.05"); }
         Assert.True((ulong)StatesResources.GOLD >= gold + m.REVENUE_GOLD);
 
-        // all at once: each free monster into a free slot, the server keeps the same
-        FreeMonster();
+        // all at once: each free monster into a free slot, the best grade first; the server keeps the same
+        FreeMonster(2);
         MineTab();
+        var free = StatesCurrent.MONSTER_LIST.Where(x => x.GetBelongMineIndex() == -1).ToList();
+        free.Last().SetMonsterGrade(1);
+        var best = free.First(x => x.GetMonsterGrade() == free.Max(y => y.GetMonsterGrade()));
+        mine = StatesCurrent.MINE_LIST.FindIndex(x => x.MonsterIndex.Contains(-1));
+        slot = System.Array.IndexOf(StatesCurrent.MINE_LIST[mine].MonsterIndex, -1);
         Tap("call QuickMenu ClickQuickItem 4");
+        Assert.Equal(best.GetServerIndex(), StatesCurrent.MINE_LIST[mine].MonsterIndex[slot]);
         Assert.True(StatesCurrent.MONSTER_LIST.All(x => x.GetBelongMineIndex() != -1) || StatesCurrent.MINE_LIST.All(x => !x.MonsterIndex.Contains(-1)));
         for (int i = 0; i < StatesCurrent.MINE_LIST.Count; i++)
             Assert.Equal(StatesCurrent.MINE_LIST[i].MonsterIndex.Select(x => f.Player.Monsters.ContainsKey(x) ? x : -1), f.Player.Mines[i].Mon); // (a monster the server lacks is refused)

@@ -209,6 +209,7 @@ public class MonstersTests
         int count = StatesCurrent.MONSTER_LIST.Count;
         Tap("call GarageDetailList_" + StatesCurrent.GARAGE_LIST.IndexOf(g) + " ClickGoToBattle");
         Assert.Equal(count + 1, StatesCurrent.MONSTER_LIST.Count);
+        Assert.Equal(Formula.GetSpeedIdle(StatesCurrent.MONSTER_LIST.Select(x => x.GetMonsterGrade()).ToList()), StatesCurrent.IDEL_SPEED); // the idle speed counts it again
         var back = StatesCurrent.MONSTER_LIST.Last();
         Assert.Equal(g.GetMonsterDicIndex(), f.Player.Monsters[back.GetServerIndex()].Dic);
 
