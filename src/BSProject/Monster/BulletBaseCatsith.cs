@@ -71,13 +71,13 @@ public class BulletBaseCatsith : MonoBehaviour
 			break;
 		case 2:
 		{
-			Vector3 vector = (StartPos + DestPos) * 0.1f;
-			vector -= new Vector3(0f, Circle_rate, 0f);
-			Vector3 vector2 = StartPos - vector;
-			Vector3 vector3 = DestPos - vector;
-			float t = (Time.time - StartTime) * 1f / StatesSpeed.BULLET_SLERP_ANI_SPEED;
-			base.transform.position = Vector3.Slerp(vector2, vector3, t);
-			base.transform.position += vector;
+			Vector3 DestPos_Offset = (StartPos + DestPos) * 0.1f;
+			DestPos_Offset -= new Vector3(0f, Circle_rate, 0f);
+			Vector3 startRelCenter = StartPos - DestPos_Offset;
+			Vector3 endRelCenter = DestPos - DestPos_Offset;
+			float fracComplete = (Time.time - StartTime) * 1f / StatesSpeed.BULLET_SLERP_ANI_SPEED;
+			base.transform.position = Vector3.Slerp(startRelCenter, endRelCenter, fracComplete);
+			base.transform.position += DestPos_Offset;
 			base.transform.Rotate(0f, 0f, Circle_value * 1.5f);
 			break;
 		}
@@ -118,7 +118,7 @@ public class BulletBaseCatsith : MonoBehaviour
 			Finish();
 		}
 		Fly_Type = flyType;
-		float num = (float)((charbase.monster.GetMonsterDicIndex() == 1003) ? 25 : 45);
+		float dashRotate = (charbase.monster.GetMonsterDicIndex() == 1003) ? 25f : 45f;
 		Circle_rate = ((charbase.monster.GetMonsterDicIndex() == 1003) ? 1 : (-0.5f));
 		Circle_value = CommonUtil.GetFlipX(1f, isRight);
 		base.transform.position = StartPos;
@@ -129,7 +129,7 @@ public class BulletBaseCatsith : MonoBehaviour
 			{
 				base.gameObject.GetComponent<SpriteRenderer>().flipX = true;
 			}
-			float angle = GetAngle(base.transform.position, DestPos) + CommonUtil.GetFlipX(num, !isRight);
+			float angle = GetAngle(base.transform.position, DestPos) + CommonUtil.GetFlipX(dashRotate, !isRight);
 			base.transform.rotation = Quaternion.identity;
 			base.transform.Rotate(0f, 0f, angle);
 		}
@@ -143,7 +143,7 @@ public class BulletBaseCatsith : MonoBehaviour
 	private float GetAngle(Vector3 vStart, Vector3 vEnd)
 	{
 		Vector3 vector = vEnd - vStart;
-		return Mathf.Atan2(vector.y, vector.x) * 57.29578f;
+		return Mathf.Atan2(vector.y, vector.x) * Mathf.Rad2Deg;
 	}
 
 	public void AniStart()
@@ -276,19 +276,19 @@ public class BulletBaseCatsith : MonoBehaviour
 				Finish();
 				return;
 			}
-			List<int> list2 = Singleton<Manager_StagePlay>.Instance.FindTargetListByClose(CharBase, base.transform, 2);
-			if (list2 == null || list2.Count == 0)
+			List<int> targetList = Singleton<Manager_StagePlay>.Instance.FindTargetListByClose(CharBase, base.transform, 2);
+			if (targetList == null || targetList.Count == 0)
 			{
 				CharBase.ResetTarget(bIsKill);
 				CharBase.AttackObj.ResetOneTimeState();
 				Finish();
 				return;
 			}
-			if (TargetIndex == list2[0])
+			if (TargetIndex == targetList[0])
 			{
-				if (list2.Count > 1)
+				if (targetList.Count > 1)
 				{
-					TargetIndex = list2[1];
+					TargetIndex = targetList[1];
 				}
 				else
 				{
@@ -299,7 +299,7 @@ public class BulletBaseCatsith : MonoBehaviour
 			}
 			else
 			{
-				TargetIndex = list2[0];
+				TargetIndex = targetList[0];
 			}
 			if (CharBase.IS_PLAYER)
 			{

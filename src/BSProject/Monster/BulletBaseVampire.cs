@@ -38,16 +38,15 @@ public class BulletBaseVampire : MonoBehaviour
 		TargetPos = destPos;
 		if (flyLrDirection)
 		{
-			float num2 = GetAngle(startPos, destPos) + 15f;
+			float angle = GetAngle(startPos, destPos) + 15f;
 			base.transform.localScale = new Vector3(-0.6f, 0.6f, 1f);
-			base.transform.rotation = Quaternion.Euler(0f, 0f, num2);
+			base.transform.rotation = Quaternion.Euler(0f, 0f, angle);
 		}
 		else
 		{
-			float num2 = GetAngle(startPos, destPos) + 160f;
+			float angle = GetAngle(startPos, destPos) + 160f;
 			base.transform.localScale = new Vector3(0.6f, 0.6f, 1f);
-			num2 = GetAngle(startPos, destPos) + 160f;
-			base.transform.rotation = Quaternion.Euler(0f, 0f, num2);
+			base.transform.rotation = Quaternion.Euler(0f, 0f, angle);
 		}
 		CharBase = charbase;
 		base.transform.position = startPos;
@@ -63,7 +62,7 @@ public class BulletBaseVampire : MonoBehaviour
 	private float GetAngle(Vector3 vStart, Vector3 vEnd)
 	{
 		Vector3 vector = vEnd - vStart;
-		return Mathf.Atan2(vector.y, vector.x) * 57.29578f;
+		return Mathf.Atan2(vector.y, vector.x) * Mathf.Rad2Deg;
 	}
 
 	public void AniStart()
