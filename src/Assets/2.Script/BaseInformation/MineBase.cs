@@ -309,42 +309,42 @@ public class MineBase
 
 	public void SetRevenueGold()
 	{
-		int num = 0;
+		int monsterCount = 0;
 		if (this.MonsterIndex[0] != -1)
 		{
-			num++;
+			monsterCount++;
 		}
 		if (this.MonsterIndex[1] != -1)
 		{
-			num++;
+			monsterCount++;
 		}
 		if (this.MonsterIndex[2] != -1)
 		{
-			num++;
+			monsterCount++;
 		}
-		ulong num2 = Formula.GetMineGold(this.CURRENT_GOLD_LV, this.CURRENT_SOUL_LV);
+		ulong revenueGold = Formula.GetMineGold(this.CURRENT_GOLD_LV, this.CURRENT_SOUL_LV);
 		if (Relic.GET_GOLD_PLAYER + Skill.GET_GOLD_PLAYER < 2500)
 		{
-			num2 += (ulong)((float)num2 * ((Monster.GET_GOLD_MINE_PLAYER + Relic.GET_GOLD_PLAYER + Skill.GET_GOLD_PLAYER) / 100f));
+			revenueGold += (ulong)((float)revenueGold * ((Monster.GET_GOLD_MINE_PLAYER + Relic.GET_GOLD_PLAYER + Skill.GET_GOLD_PLAYER) / 100f));
 		}
 		else
 		{
-			num2 += (ulong)((float)num2 * ((Monster.GET_GOLD_MINE_PLAYER + 2500f) / 100f));
+			revenueGold += (ulong)((float)revenueGold * ((Monster.GET_GOLD_MINE_PLAYER + 2500f) / 100f));
 		}
-		this.REVENUE_GOLD = (ulong)num * num2;
+		this.REVENUE_GOLD = (ulong)monsterCount * revenueGold;
 	}
 
 	private void UpdateRemainTIme()
 	{
-		int num = 0;
+		int gradeSum = 0;
 		for (int i = 0; i < this.MonsterIndex.Length; i++)
 		{
 			if (this.MonsterIndex[i] != -1)
 			{
-				num += StatesCurrent.MONSTER_LIST[StatesCurrent.GetMonsterListIndex(this.MonsterIndex[i])].GetMonsterGrade();
+				gradeSum += StatesCurrent.MONSTER_LIST[StatesCurrent.GetMonsterListIndex(this.MonsterIndex[i])].GetMonsterGrade();
 			}
 		}
-		this.REMAIN_TIME_GRADE = Formula.GetMineCoolTime(num);
+		this.REMAIN_TIME_GRADE = Formula.GetMineCoolTime(gradeSum);
 	}
 
 	private void UpdateCurrentStat()
@@ -354,99 +354,99 @@ public class MineBase
 
 	private void UpdateGoldLevelState()
 	{
-		bool flag = true;
-		ulong num = 0UL;
-		ulong num2 = (ulong)this.CURRENT_GOLD_LV;
-		ulong num3 = 0UL;
-		this.StrLevelUp.LEVEL_UP_GOLD_COST_1 = Formula.GetNeedGoldForMineGoalLv(num2, num2 + 1UL);
-		this.StrLevelUp.LEVEL_UP_GOLD_COST_10 = Formula.GetNeedGoldForMineGoalLv(num2, num2 + 10UL);
-		this.StrLevelUp.LEVEL_UP_GOLD_COST_100 = Formula.GetNeedGoldForMineGoalLv(num2, num2 + 100UL);
-		this.StrLevelUp.LEVEL_UP_GOLD_COST_1000 = Formula.GetNeedGoldForMineGoalLv(num2, num2 + 1000UL);
+		bool canLevelUp = true;
+		ulong step = 0UL;
+		ulong level = (ulong)this.CURRENT_GOLD_LV;
+		ulong cost = 0UL;
+		this.StrLevelUp.LEVEL_UP_GOLD_COST_1 = Formula.GetNeedGoldForMineGoalLv(level, level + 1UL);
+		this.StrLevelUp.LEVEL_UP_GOLD_COST_10 = Formula.GetNeedGoldForMineGoalLv(level, level + 10UL);
+		this.StrLevelUp.LEVEL_UP_GOLD_COST_100 = Formula.GetNeedGoldForMineGoalLv(level, level + 100UL);
+		this.StrLevelUp.LEVEL_UP_GOLD_COST_1000 = Formula.GetNeedGoldForMineGoalLv(level, level + 1000UL);
 		this.StrLevelUp.LEVEL_UP_GOLD_COST_MAX = 0UL;
 		this.StrLevelUp.LEVEL_UP_GOLD_MAX_LV = -1;
-		ulong num4 = 0UL;
+		ulong levelUpCount = 0UL;
 		for (int i = 0; i < 4; i++)
 		{
 			if (i == 0)
 			{
-				num = 1000UL;
+				step = 1000UL;
 			}
 			else if (i == 1)
 			{
-				num = 100UL;
+				step = 100UL;
 			}
 			else if (i == 2)
 			{
-				num = 10UL;
+				step = 10UL;
 			}
 			else if (i == 3)
 			{
-				num = 1UL;
+				step = 1UL;
 			}
-			flag = true;
-			while (flag)
+			canLevelUp = true;
+			while (canLevelUp)
 			{
-				num3 = Formula.GetNeedGoldForMineGoalLv(num2, num2 + num);
-				if (this.StrLevelUp.LEVEL_UP_GOLD_COST_MAX + num3 > (ulong)StatesResources.GOLD || num2 + num >= 10000UL)
+				cost = Formula.GetNeedGoldForMineGoalLv(level, level + step);
+				if (this.StrLevelUp.LEVEL_UP_GOLD_COST_MAX + cost > (ulong)StatesResources.GOLD || level + step >= 10000UL)
 				{
-					flag = false;
+					canLevelUp = false;
 					break;
 				}
-				num2 += num;
-				this.StrLevelUp.LEVEL_UP_GOLD_COST_MAX += num3;
-				num4 += num;
+				level += step;
+				this.StrLevelUp.LEVEL_UP_GOLD_COST_MAX += cost;
+				levelUpCount += step;
 			}
 		}
-		this.StrLevelUp.LEVEL_UP_GOLD_MAX_LV = (int)num4;
+		this.StrLevelUp.LEVEL_UP_GOLD_MAX_LV = (int)levelUpCount;
 		this.StrLevelUp.NEED_UPDATE_GOLD_STATE = false;
 	}
 
 	private void UpdateSoulLevelState()
 	{
-		bool flag = true;
-		ulong num = 0UL;
-		ulong num2 = (ulong)this.CURRENT_SOUL_LV;
-		ulong num3 = 0UL;
-		this.StrLevelUp.LEVEL_UP_SOUL_COST_1 = Formula.GetNeedSoulForMineGoalLv(num2, num2 + 1UL);
-		this.StrLevelUp.LEVEL_UP_SOUL_COST_10 = Formula.GetNeedSoulForMineGoalLv(num2, num2 + 10UL);
-		this.StrLevelUp.LEVEL_UP_SOUL_COST_100 = Formula.GetNeedSoulForMineGoalLv(num2, num2 + 100UL);
-		this.StrLevelUp.LEVEL_UP_SOUL_COST_1000 = Formula.GetNeedSoulForMineGoalLv(num2, num2 + 1000UL);
+		bool canLevelUp = true;
+		ulong step = 0UL;
+		ulong level = (ulong)this.CURRENT_SOUL_LV;
+		ulong cost = 0UL;
+		this.StrLevelUp.LEVEL_UP_SOUL_COST_1 = Formula.GetNeedSoulForMineGoalLv(level, level + 1UL);
+		this.StrLevelUp.LEVEL_UP_SOUL_COST_10 = Formula.GetNeedSoulForMineGoalLv(level, level + 10UL);
+		this.StrLevelUp.LEVEL_UP_SOUL_COST_100 = Formula.GetNeedSoulForMineGoalLv(level, level + 100UL);
+		this.StrLevelUp.LEVEL_UP_SOUL_COST_1000 = Formula.GetNeedSoulForMineGoalLv(level, level + 1000UL);
 		this.StrLevelUp.LEVEL_UP_SOUL_COST_MAX = 0UL;
 		this.StrLevelUp.LEVEL_UP_SOUL_MAX_LV = -1;
-		ulong num4 = 0UL;
+		ulong levelUpCount = 0UL;
 		for (int i = 0; i < 4; i++)
 		{
 			if (i == 0)
 			{
-				num = 1000UL;
+				step = 1000UL;
 			}
 			else if (i == 1)
 			{
-				num = 100UL;
+				step = 100UL;
 			}
 			else if (i == 2)
 			{
-				num = 10UL;
+				step = 10UL;
 			}
 			else if (i == 3)
 			{
-				num = 1UL;
+				step = 1UL;
 			}
-			flag = true;
-			while (flag)
+			canLevelUp = true;
+			while (canLevelUp)
 			{
-				num3 = Formula.GetNeedSoulForMineGoalLv(num2, num2 + num);
-				if (this.StrLevelUp.LEVEL_UP_SOUL_COST_MAX + num3 > (ulong)StatesResources.SOUL || num2 + num >= 10000UL)
+				cost = Formula.GetNeedSoulForMineGoalLv(level, level + step);
+				if (this.StrLevelUp.LEVEL_UP_SOUL_COST_MAX + cost > (ulong)StatesResources.SOUL || level + step >= 10000UL)
 				{
-					flag = false;
+					canLevelUp = false;
 					break;
 				}
-				num2 += num;
-				this.StrLevelUp.LEVEL_UP_SOUL_COST_MAX += num3;
-				num4 += num;
+				level += step;
+				this.StrLevelUp.LEVEL_UP_SOUL_COST_MAX += cost;
+				levelUpCount += step;
 			}
 		}
-		this.StrLevelUp.LEVEL_UP_SOUL_MAX_LV = (int)num4;
+		this.StrLevelUp.LEVEL_UP_SOUL_MAX_LV = (int)levelUpCount;
 		this.StrLevelUp.NEED_UPDATE_SOUL_STATE = false;
 	}
 
