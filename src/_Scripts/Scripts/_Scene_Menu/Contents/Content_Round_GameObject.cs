@@ -73,16 +73,16 @@ public class Content_Round_GameObject : MonoBehaviour
 
     public void PVP_BattleStart(int index)
     {
-        bool flag = true;
+        bool isReady = true;
         for (int i = 0; i < StatesCurrent.ROUND_LIST.Length; i++)
         {
             if (StatesCurrent.ROUND_LIST[i].ServerIndex == -1)
             {
-                flag = false;
+                isReady = false;
                 break;
             }
         }
-        if (flag)
+        if (isReady)
         {
             EndContent.CURRENT_ROUND_USER_INDEX = index;
             if (EndContent.ROUND_TICKET > 0)
@@ -119,8 +119,8 @@ public class Content_Round_GameObject : MonoBehaviour
         {
             battleList[i].gameObject.SetActive(false);
         }
-        float num = 10f;
-        float num2 = battleList[0].GetComponent<RectTransform>().sizeDelta.y + 10f;
+        float posY = 10f;
+        float offset = battleList[0].GetComponent<RectTransform>().sizeDelta.y + 10f;
 
         for (int i = 0; i < EndContent.ROUND_USER_LIST.Count; i++)
         {
@@ -128,8 +128,8 @@ public class Content_Round_GameObject : MonoBehaviour
             {
                 battleList[i].gameObject.SetActive(true);
                 battleList[i].UI_UpdateInit(i, EndContent.ROUND_USER_LIST);
-                battleList[i].transform.localPosition = new Vector3(battleList[i].transform.localPosition.x, -num, 0f);
-                num += num2;
+                battleList[i].transform.localPosition = new Vector3(battleList[i].transform.localPosition.x, -posY, 0f);
+                posY += offset;
             }
             else
             {
@@ -141,10 +141,10 @@ public class Content_Round_GameObject : MonoBehaviour
     public void PVP_BattleStartByRuby()
     {
         StatesCurrent.SetTutorialEnable(true);
-        ulong rUBY = StatesResources.RUBY;
-        int num = (int)rUBY;
-        num -= EndContent.CONTENT_INFO[2].GetRuby();
-        StartCoroutine(CoLoadPvpDetail(EndContent.CURRENT_ROUND_USER_INDEX, num.ToString(), "-1", delegate (int isdone)
+        ulong ruby = StatesResources.RUBY;
+        int rubyLeft = (int)ruby;
+        rubyLeft -= EndContent.CONTENT_INFO[2].GetRuby();
+        StartCoroutine(CoLoadPvpDetail(EndContent.CURRENT_ROUND_USER_INDEX, rubyLeft.ToString(), "-1", delegate (int isdone)
         {
             if (isdone == 1)
             {
@@ -270,10 +270,10 @@ public class Content_Round_GameObject : MonoBehaviour
 
     public void UI_UpdateLeagueWeekCoolTIme()
     {
-        int num = EndContent.LEAGUE_WEEK_PVP_REMAIN_TIME / 86400;
-        int num2 = (EndContent.LEAGUE_WEEK_PVP_REMAIN_TIME - num * 60 * 60 * 24) / 3600;
-        int num3 = (EndContent.LEAGUE_WEEK_PVP_REMAIN_TIME - num * 60 * 60 * 24 - num2 * 3600) / 60;
-        int num4 = EndContent.LEAGUE_WEEK_PVP_REMAIN_TIME % 60;
-        LeagueWeekRemainTime.text = num.ToString("D2") + "D " + num2.ToString("D2") + "H " + num3.ToString("D2") + "M";
+        int days = EndContent.LEAGUE_WEEK_PVP_REMAIN_TIME / 86400;
+        int hours = (EndContent.LEAGUE_WEEK_PVP_REMAIN_TIME - days * 60 * 60 * 24) / 3600;
+        int minutes = (EndContent.LEAGUE_WEEK_PVP_REMAIN_TIME - days * 60 * 60 * 24 - hours * 3600) / 60;
+        int seconds = EndContent.LEAGUE_WEEK_PVP_REMAIN_TIME % 60;
+        LeagueWeekRemainTime.text = days.ToString("D2") + "D " + hours.ToString("D2") + "H " + minutes.ToString("D2") + "M";
     }
 }

@@ -72,10 +72,10 @@ public class Content_Stage_GameObject : MonoBehaviour
 
     public void UI_UpdateLeagueWeekCoolTIme()
     {
-        int num = EndContent.LEAGUE_WEEK_STAGE_REMAIN_TIME / 86400;
-        int num2 = (EndContent.LEAGUE_WEEK_STAGE_REMAIN_TIME - num * 60 * 60 * 24) / 3600;
-        int num3 = (EndContent.LEAGUE_WEEK_STAGE_REMAIN_TIME - num * 60 * 60 * 24 - num2 * 3600) / 60;
-        int num4 = EndContent.LEAGUE_WEEK_STAGE_REMAIN_TIME % 60;
-        LeagueWeekRemainTime.text = num.ToString("D2") + "D " + num2.ToString("D2") + "H " + num3.ToString("D2") + "M";
+        int days = EndContent.LEAGUE_WEEK_STAGE_REMAIN_TIME / 86400;
+        int hours = (EndContent.LEAGUE_WEEK_STAGE_REMAIN_TIME - days * 60 * 60 * 24) / 3600;
+        int minutes = (EndContent.LEAGUE_WEEK_STAGE_REMAIN_TIME - days * 60 * 60 * 24 - hours * 3600) / 60;
+        int seconds = EndContent.LEAGUE_WEEK_STAGE_REMAIN_TIME % 60;
+        LeagueWeekRemainTime.text = days.ToString("D2") + "D " + hours.ToString("D2") + "H " + minutes.ToString("D2") + "M";
     }
 }

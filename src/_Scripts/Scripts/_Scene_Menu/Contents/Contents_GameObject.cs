@@ -184,12 +184,12 @@ public class Contents_GameObject : MonoBehaviour
 
     private void UpdateBattlePower()
     {
-        ulong num = 0uL;
+        ulong battleScore = 0uL;
         for (int i = 0; i < StatesCurrent.MONSTER_LIST.Count; i++)
         {
-            num += StatesCurrent.MONSTER_LIST[i].GetEndBattleScoreByCalculate();
+            battleScore += StatesCurrent.MONSTER_LIST[i].GetEndBattleScoreByCalculate();
         }
-        StatesCurrent.BATTLE_POWER = (GPInt)Formula.GetShowAttackPower(num);
+        StatesCurrent.BATTLE_POWER = (GPInt)Formula.GetShowAttackPower(battleScore);
     }
 
     public int GetSubTabIndex()
@@ -438,27 +438,27 @@ public class Contents_GameObject : MonoBehaviour
     {
         if (CURRENT_SUB_TAP == 0)
         {
-            int num = EndContent.LEAGUE_WEEK_PVP_REMAIN_TIME / 86400;
-            int num2 = (EndContent.LEAGUE_WEEK_PVP_REMAIN_TIME - num * 60 * 60 * 24) / 3600;
-            int num3 = (EndContent.LEAGUE_WEEK_PVP_REMAIN_TIME - num * 60 * 60 * 24 - num2 * 3600) / 60;
-            int num4 = EndContent.LEAGUE_WEEK_PVP_REMAIN_TIME % 60;
+            int days = EndContent.LEAGUE_WEEK_PVP_REMAIN_TIME / 86400;
+            int hours = (EndContent.LEAGUE_WEEK_PVP_REMAIN_TIME - days * 60 * 60 * 24) / 3600;
+            int minutes = (EndContent.LEAGUE_WEEK_PVP_REMAIN_TIME - days * 60 * 60 * 24 - hours * 3600) / 60;
+            int seconds = EndContent.LEAGUE_WEEK_PVP_REMAIN_TIME % 60;
 
-            PvpLeagueWeekRemainTime.text = LanguageData.ENDCONTENTS_TEXT[1] + " : " + num.ToString("D2") + "D " + num2.ToString("D2") + "H " + num3.ToString("D2") + "M " + num4.ToString("D2") + "S";
-            RoundLeagueWeekRemainTime.text = LanguageData.ENDCONTENTS_TEXT[1] + " : " + num.ToString("D2") + "D " + num2.ToString("D2") + "H " + num3.ToString("D2") + "M " + num4.ToString("D2") + "S";
+            PvpLeagueWeekRemainTime.text = LanguageData.ENDCONTENTS_TEXT[1] + " : " + days.ToString("D2") + "D " + hours.ToString("D2") + "H " + minutes.ToString("D2") + "M " + seconds.ToString("D2") + "S";
+            RoundLeagueWeekRemainTime.text = LanguageData.ENDCONTENTS_TEXT[1] + " : " + days.ToString("D2") + "D " + hours.ToString("D2") + "H " + minutes.ToString("D2") + "M " + seconds.ToString("D2") + "S";
 
-            num = EndContent.LEAGUE_WEEK_CURSED_REMAIN_TIME / 86400;
-            num2 = (EndContent.LEAGUE_WEEK_CURSED_REMAIN_TIME - num * 60 * 60 * 24) / 3600;
-            num3 = (EndContent.LEAGUE_WEEK_CURSED_REMAIN_TIME - num * 60 * 60 * 24 - num2 * 3600) / 60;
-            num4 = EndContent.LEAGUE_WEEK_CURSED_REMAIN_TIME % 60;
+            days = EndContent.LEAGUE_WEEK_CURSED_REMAIN_TIME / 86400;
+            hours = (EndContent.LEAGUE_WEEK_CURSED_REMAIN_TIME - days * 60 * 60 * 24) / 3600;
+            minutes = (EndContent.LEAGUE_WEEK_CURSED_REMAIN_TIME - days * 60 * 60 * 24 - hours * 3600) / 60;
+            seconds = EndContent.LEAGUE_WEEK_CURSED_REMAIN_TIME % 60;
 
-            CursedLeagueWeekRemainTime.text = LanguageData.ENDCONTENTS_TEXT[1] + " : " + num.ToString("D2") + "D " + num2.ToString("D2") + "H " + num3.ToString("D2") + "M " + num4.ToString("D2") + "S";
+            CursedLeagueWeekRemainTime.text = LanguageData.ENDCONTENTS_TEXT[1] + " : " + days.ToString("D2") + "D " + hours.ToString("D2") + "H " + minutes.ToString("D2") + "M " + seconds.ToString("D2") + "S";
 
-            num = EndContent.LEAGUE_WEEK_STAGE_REMAIN_TIME / 86400;
-            num2 = (EndContent.LEAGUE_WEEK_STAGE_REMAIN_TIME - num * 60 * 60 * 24) / 3600;
-            num3 = (EndContent.LEAGUE_WEEK_STAGE_REMAIN_TIME - num * 60 * 60 * 24 - num2 * 3600) / 60;
-            num4 = EndContent.LEAGUE_WEEK_STAGE_REMAIN_TIME % 60;
+            days = EndContent.LEAGUE_WEEK_STAGE_REMAIN_TIME / 86400;
+            hours = (EndContent.LEAGUE_WEEK_STAGE_REMAIN_TIME - days * 60 * 60 * 24) / 3600;
+            minutes = (EndContent.LEAGUE_WEEK_STAGE_REMAIN_TIME - days * 60 * 60 * 24 - hours * 3600) / 60;
+            seconds = EndContent.LEAGUE_WEEK_STAGE_REMAIN_TIME % 60;
 
-            StageLeagueWeekRemainTime.text = LanguageData.ENDCONTENTS_TEXT[1] + " : " + num.ToString("D2") + "D " + num2.ToString("D2") + "H " + num3.ToString("D2") + "M " + num4.ToString("D2") + "S";
+            StageLeagueWeekRemainTime.text = LanguageData.ENDCONTENTS_TEXT[1] + " : " + days.ToString("D2") + "D " + hours.ToString("D2") + "H " + minutes.ToString("D2") + "M " + seconds.ToString("D2") + "S";
         }
         if (CURRENT_SUB_TAP == 1)
         {
@@ -482,12 +482,12 @@ public class Contents_GameObject : MonoBehaviour
     {
         if (CURRENT_SUB_TAP == 0)
         {
-            int num = EndContent.LEAGUE_WEEK_CURSED_REMAIN_TIME / 86400;
-            int num2 = (EndContent.LEAGUE_WEEK_CURSED_REMAIN_TIME - num * 60 * 60 * 24) / 3600;
-            int num3 = (EndContent.LEAGUE_WEEK_CURSED_REMAIN_TIME - num * 60 * 60 * 24 - num2 * 3600) / 60;
-            int num4 = EndContent.LEAGUE_WEEK_CURSED_REMAIN_TIME % 60;
+            int days = EndContent.LEAGUE_WEEK_CURSED_REMAIN_TIME / 86400;
+            int hours = (EndContent.LEAGUE_WEEK_CURSED_REMAIN_TIME - days * 60 * 60 * 24) / 3600;
+            int minutes = (EndContent.LEAGUE_WEEK_CURSED_REMAIN_TIME - days * 60 * 60 * 24 - hours * 3600) / 60;
+            int seconds = EndContent.LEAGUE_WEEK_CURSED_REMAIN_TIME % 60;
 
-            CursedLeagueWeekRemainTime.text = LanguageData.ENDCONTENTS_TEXT[1] + " : " + num.ToString("D2") + "D " + num2.ToString("D2") + "H " + num3.ToString("D2") + "M " + num4.ToString("D2") + "S";
+            CursedLeagueWeekRemainTime.text = LanguageData.ENDCONTENTS_TEXT[1] + " : " + days.ToString("D2") + "D " + hours.ToString("D2") + "H " + minutes.ToString("D2") + "M " + seconds.ToString("D2") + "S";
         }
     }
 
@@ -495,12 +495,12 @@ public class Contents_GameObject : MonoBehaviour
     {
         if (CURRENT_SUB_TAP == 0)
         {
-            int num = EndContent.LEAGUE_WEEK_STAGE_REMAIN_TIME / 86400;
-            int num2 = (EndContent.LEAGUE_WEEK_STAGE_REMAIN_TIME - num * 60 * 60 * 24) / 3600;
-            int num3 = (EndContent.LEAGUE_WEEK_STAGE_REMAIN_TIME - num * 60 * 60 * 24 - num2 * 3600) / 60;
-            int num4 = EndContent.LEAGUE_WEEK_STAGE_REMAIN_TIME % 60;
+            int days = EndContent.LEAGUE_WEEK_STAGE_REMAIN_TIME / 86400;
+            int hours = (EndContent.LEAGUE_WEEK_STAGE_REMAIN_TIME - days * 60 * 60 * 24) / 3600;
+            int minutes = (EndContent.LEAGUE_WEEK_STAGE_REMAIN_TIME - days * 60 * 60 * 24 - hours * 3600) / 60;
+            int seconds = EndContent.LEAGUE_WEEK_STAGE_REMAIN_TIME % 60;
 
-            StageLeagueWeekRemainTime.text = LanguageData.ENDCONTENTS_TEXT[1] + " : " + num.ToString("D2") + "D " + num2.ToString("D2") + "H " + num3.ToString("D2") + "M " + num4.ToString("D2") + "S";
+            StageLeagueWeekRemainTime.text = LanguageData.ENDCONTENTS_TEXT[1] + " : " + days.ToString("D2") + "D " + hours.ToString("D2") + "H " + minutes.ToString("D2") + "M " + seconds.ToString("D2") + "S";
         }
     }
 
