@@ -72,13 +72,13 @@ public class MimicReward : MonoBehaviour
             }
             else
             {
-                ulong ndeletedAtDropGoldCount = Formula.GetDropGoldByMimic((int)StatesCurrent.MAIN_STAGE);
+                ulong nDropGoldCount = Formula.GetDropGoldByMimic((int)StatesCurrent.MAIN_STAGE);
 
-                Instantiate(PrefGold, new Vector2(transform.position.x, transform.position.y - 0.5f), Quaternion.identity).GetComponent<AbsorbGoldRuby>().SetInit(0, ndeletedAtDropGoldCount, 80);
+                Instantiate(PrefGold, new Vector2(transform.position.x, transform.position.y - 0.5f), Quaternion.identity).GetComponent<AbsorbGoldRuby>().SetInit(0, nDropGoldCount, 80);
                 EffectNum = Instantiate(PrefGoldEffect, new Vector2(transform.position.x, transform.position.y + 1.0f), Quaternion.identity);
                 EffectNum.transform.SetParent(Manager_Menu.Instance.UI_GameObject.transform);
                 EffectNum.transform.localScale = new Vector3(1, 1, 1);
-                EffectNum.GetComponent<MimicRewardAni>().SetInit(CommonUtil.GetDigitToAlphabetic(ndeletedAtDropGoldCount, false));
+                EffectNum.GetComponent<MimicRewardAni>().SetInit(CommonUtil.GetDigitToAlphabetic(nDropGoldCount, false));
                 Destroy(transform.parent.gameObject);
             }
         }
@@ -98,12 +98,12 @@ public class MimicReward : MonoBehaviour
             }
             else
             {
-                ulong ndeletedAtDropRubyCount = Formula.GetDropRubyByMimic();
+                ulong nDropRubyCount = Formula.GetDropRubyByMimic();
 
-                Instantiate(PrefRuby, new Vector2(transform.position.x, transform.position.y - 0.5f), Quaternion.identity).GetComponent<AbsorbGoldRuby>().SetInit(1, ndeletedAtDropRubyCount, 80);
+                Instantiate(PrefRuby, new Vector2(transform.position.x, transform.position.y - 0.5f), Quaternion.identity).GetComponent<AbsorbGoldRuby>().SetInit(1, nDropRubyCount, 80);
                 EffectNum = Instantiate(PrefRubyEffect, new Vector2(transform.position.x, transform.position.y + 1.0f), Quaternion.identity);
                 EffectNum.transform.SetParent(Manager_Menu.Instance.UI_GameObject.transform);
-                EffectNum.GetComponent<MimicRewardAni>().SetInit(CommonUtil.GetDigitToAlphabetic(ndeletedAtDropRubyCount, false));
+                EffectNum.GetComponent<MimicRewardAni>().SetInit(CommonUtil.GetDigitToAlphabetic(nDropRubyCount, false));
                 EffectNum.transform.localScale = new Vector3(1, 1, 1);
                 Destroy(transform.parent.gameObject);
             }
