@@ -214,29 +214,29 @@ public class Content_Round_GameObject : MonoBehaviour
         Manager_Menu.Instance.Loading.SetActive(value: true);
         bool loadingAPI = true;
         int retValue = 2;
-        string str = "N";
+        string isDummy = "N";
         EndContent.PVP_MEMBER_PREV_EXIST_STATE[index] = true;
         if (EndContent.ROUND_USER_LIST[index].IS_DUMMY)
         {
-            str = "Y";
+            isDummy = "Y";
         }
-        string text = string.Empty;
+        string prevValue = string.Empty;
         for (int i = 0; i < 3; i++)
         {
             if (EndContent.PVP_MEMBER_PREV_EXIST_STATE[i])
             {
-                text += "Y";
+                prevValue += "Y";
             }
             else
             {
-                text += "N";
+                prevValue += "N";
             }
             if (i != 2)
             {
-                text += ":";
+                prevValue += ":";
             }
         }
-        Singleton<ServerManager>.Instance.Start_Co_API_LOAD_ROUND_DETAIL_DATA(index, EndContent.ROUND_USER_LIST[index].PLAYER_GAMECODE, str, save_ruby, save_ticket, text, delegate (int isDone)
+        Singleton<ServerManager>.Instance.Start_Co_API_LOAD_ROUND_DETAIL_DATA(index, EndContent.ROUND_USER_LIST[index].PLAYER_GAMECODE, isDummy, save_ruby, save_ticket, prevValue, delegate (int isDone)
         {
             loadingAPI = false;
             retValue = isDone;
