@@ -53,12 +53,12 @@ public class RelicBuyDemonObj : MonoBehaviour
             }
             else
             {
-                int num = UnityEngine.Random.Range(0, 100);
-                if (num < 50)
+                int roll = UnityEngine.Random.Range(0, 100);
+                if (roll < 50)
                 {
                     _state = "walk1";
                 }
-                else if (num >= 50 && num < 100)
+                else if (roll >= 50 && roll < 100)
                 {
                     _state = "idle1";
                 }
@@ -77,7 +77,6 @@ public class RelicBuyDemonObj : MonoBehaviour
         {
             _ParentRelicBuySPObj.transform.localScale = new Vector3(0.7f, 0.7f, 1f);
             step = speed * Time.deltaTime;
-            Vector3 vector = Camera.main.WorldToScreenPoint(transform.position);
             if (_state.Equals("walk1"))
             {
                 move_control_counter += 1;
