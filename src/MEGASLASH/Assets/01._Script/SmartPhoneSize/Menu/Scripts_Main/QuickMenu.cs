@@ -272,10 +272,9 @@ public class QuickMenu : MonoBehaviour
         ulong diff = 0;
         int inc = 0;
         ulong allneedGold;
-        int goalLv;
-        ulong neededSoul;
-        int alllv;
-        List<ListOrder> ONo = new List<ListOrder>();
+        int goldLv;
+        int soulLv;
+        List<ListOrder> relicOrders = new List<ListOrder>();
 
         switch (StatesMain.MAIN_TAP_INDEX)
         {
@@ -323,13 +322,13 @@ public class QuickMenu : MonoBehaviour
                                 spent = 0;
                                 for (int k = 0; k < StatesCurrent.MONSTER_LIST.Count; k++)
                                 {
-                                    alllv = (int)StatesCurrent.MONSTER_LIST[k].CURRENT_SOUL_LV;
-                                    if ((ulong)alllv + diff >= 100000)
+                                    soulLv = (int)StatesCurrent.MONSTER_LIST[k].CURRENT_SOUL_LV;
+                                    if ((ulong)soulLv + diff >= 100000)
                                     {
                                         calc = false;
                                         break;
                                     }
-                                    oneSpent = Formula.GetNeedSoulForGoalLv((ulong)alllv, (ulong)alllv + diff);
+                                    oneSpent = Formula.GetNeedSoulForGoalLv((ulong)soulLv, (ulong)soulLv + diff);
                                     spent += oneSpent;
                                     neededindiSoul[k] = oneSpent;
 
@@ -393,13 +392,13 @@ public class QuickMenu : MonoBehaviour
                                 spent = 0;
                                 for (int k = 0; k < StatesCurrent.MONSTER_LIST.Count; k++)
                                 {
-                                    goalLv = (int)StatesCurrent.MONSTER_LIST[k].CURRENT_GOLD_LV;
-                                    if ((ulong)goalLv + diff >= 100000)
+                                    goldLv = (int)StatesCurrent.MONSTER_LIST[k].CURRENT_GOLD_LV;
+                                    if ((ulong)goldLv + diff >= 100000)
                                     {
                                         calc = false;
                                         break;
                                     }
-                                    oneSpent = Formula.GetNeedGoldForGoalLv((ulong)goalLv, (ulong)goalLv + diff);
+                                    oneSpent = Formula.GetNeedGoldForGoalLv((ulong)goldLv, (ulong)goldLv + diff);
                                     spent += oneSpent;
 
                                     if (allneedGold + spent > (ulong)StatesResources.GOLD)
@@ -898,56 +897,56 @@ public class QuickMenu : MonoBehaviour
                     case 2: //Sort by Attribute
                         SoundManager.Instance.FxSlotChange();
                         
-                        List<RelicBase> NoList = new List<RelicBase>() {  };
-                        ONo.Clear();
+                        List<RelicBase> relicsBefore = new List<RelicBase>() {  };
+                        relicOrders.Clear();
                         {
                             for (int i = 0; i < StatesCurrent.RELIC_LIST.Count; i++)
                             {
-                                ListOrder LOrder = new ListOrder();
-                                LOrder.order = 0;
+                                ListOrder relicOrder = new ListOrder();
+                                relicOrder.order = 0;
                                 if (StatesCurrent.RELIC_LIST[i].RELICS_ATK > 0)
                                 {
-                                    LOrder.order = (int)SortOrder.RELICS_ATK;
+                                    relicOrder.order = (int)SortOrder.RELICS_ATK;
                                 }
                                 else if(StatesCurrent.RELIC_LIST[i].RELICS_HP > 0)
                                 {
-                                    LOrder.order = (int)SortOrder.RELICS_HP;
+                                    relicOrder.order = (int)SortOrder.RELICS_HP;
                                 }
                                 else if(StatesCurrent.RELIC_LIST[i].RELICS_MAGIC > 0)
                                 {
-                                    LOrder.order = (int)SortOrder.RELICS_MAGIC;
+                                    relicOrder.order = (int)SortOrder.RELICS_MAGIC;
                                 }
                                 else if(StatesCurrent.RELIC_LIST[i].RELICS_GOLD > 0)
                                 {
-                                    LOrder.order = (int)SortOrder.RELICS_GOLD;
+                                    relicOrder.order = (int)SortOrder.RELICS_GOLD;
                                 }
                                 else if(StatesCurrent.RELIC_LIST[i].RELICS_SOUL > 0)
                                 {
-                                    LOrder.order = (int)SortOrder.RELICS_SOUL;
+                                    relicOrder.order = (int)SortOrder.RELICS_SOUL;
                                 }
                                 else if(StatesCurrent.RELIC_LIST[i].RELICS_CRITICAL_RATE > 0)
                                 {
-                                    LOrder.order = (int)SortOrder.RELICS_CRITICAL_RATE;
+                                    relicOrder.order = (int)SortOrder.RELICS_CRITICAL_RATE;
                                 }
                                 else if(StatesCurrent.RELIC_LIST[i].RELICS_CRITICAL_DAMAGE > 0)
                                 {
-                                    LOrder.order = (int)SortOrder.RELICS_CRITICAL_DAMAGE;
+                                    relicOrder.order = (int)SortOrder.RELICS_CRITICAL_DAMAGE;
                                 }
                                 else if(StatesCurrent.RELIC_LIST[i].RELICS_REDUCE_DAMAGE > 0)
                                 {
-                                    LOrder.order = (int)SortOrder.RELICS_REDUCE_DAMAGE;
+                                    relicOrder.order = (int)SortOrder.RELICS_REDUCE_DAMAGE;
                                 }
                                 else if(StatesCurrent.RELIC_LIST[i].RELICS_MANACHARGE > 0)
                                 {
-                                    LOrder.order = (int)SortOrder.RELICS_MANACHARGE;
+                                    relicOrder.order = (int)SortOrder.RELICS_MANACHARGE;
                                 }
-                                LOrder.grade = StatesCurrent.RELIC_LIST[i].TIER;
-                                LOrder.index = i;                                                                
-                                ONo.Add(LOrder);
+                                relicOrder.grade = StatesCurrent.RELIC_LIST[i].TIER;
+                                relicOrder.index = i;                                                                
+                                relicOrders.Add(relicOrder);
                                 
                             }
                         }
-                        ONo.Sort((A, B) =>
+                        relicOrders.Sort((A, B) =>
                         {
                             if(A.order < B.order)
                             {
@@ -975,11 +974,11 @@ public class QuickMenu : MonoBehaviour
                         });
                         for (int i = 0; i < StatesCurrent.RELIC_LIST.Count; i++)
                         {
-                            NoList.Add(StatesCurrent.RELIC_LIST[i]);
+                            relicsBefore.Add(StatesCurrent.RELIC_LIST[i]);
                         }
                         for (int i = 0; i < StatesCurrent.RELIC_LIST.Count; i++)
                         {
-                            StatesCurrent.RELIC_LIST[i] = NoList[ONo[i].index];
+                            StatesCurrent.RELIC_LIST[i] = relicsBefore[relicOrders[i].index];
                         }
                         Manager_Menu.Instance.RefreshOptiRelics();
                         break;
