@@ -18,8 +18,8 @@ public partial class LocalManager : Singleton<LocalManager>
             return;
 
         string[] splitArray;
-        int nSecnedNumberCache = 0;
-        int nThirdNumberCache = 0;
+        int nOrderIndexCache = 0;
+        int nServerIndexCache = 0;
         int nFoundIndex = -1;
         bool isReset = false;
         List<MonsterUser> monster_order_cache = new List<MonsterUser>();
@@ -41,26 +41,26 @@ public partial class LocalManager : Singleton<LocalManager>
                     break;
                 }
 
-                if (false == int.TryParse(splitArray[0], out nSecnedNumberCache))
+                if (false == int.TryParse(splitArray[0], out nOrderIndexCache))
                 {
                     isReset = true;
                     break;
                 }
 
-                if (nSecnedNumberCache != i)
+                if (nOrderIndexCache != i)
                 {
                     isReset = true;
                     break;
                 }
 
-                if (false == int.TryParse(splitArray[1], out nThirdNumberCache))
+                if (false == int.TryParse(splitArray[1], out nServerIndexCache))
                 {
                     isReset = true;
                     break;
                 }
                 for (int j = 0; j < monster_order_cache.Count; ++j)
                 {
-                    if (monster_order_cache[j].GetServerIndex() == nThirdNumberCache)
+                    if (monster_order_cache[j].GetServerIndex() == nServerIndexCache)
                     {
                         nFoundIndex = j;
                         StatesCurrent.MONSTER_LIST.Add(monster_order_cache[j]);

@@ -577,9 +577,9 @@ public partial class ServerManager : Singleton<ServerManager>
                     int.TryParse(league_info[4], out EndContent.LEAGUE_COUNT_CURSED);
 
                     //전일 저주 타임어택 신호
-                    ulong cursed_date = 0;
-                    ulong.TryParse(league_info[7], out cursed_date);
-                    StatesCurrent.TOP_CURSED_KILL_COUNT = cursed_date;
+                    ulong cursed_kill_count = 0;
+                    ulong.TryParse(league_info[7], out cursed_kill_count);
+                    StatesCurrent.TOP_CURSED_KILL_COUNT = cursed_kill_count;
 
                     int.TryParse(league_info[8], out EndContent.CURSED_TICKET);
 
