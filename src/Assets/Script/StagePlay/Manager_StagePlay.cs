@@ -2820,9 +2820,9 @@ public class Manager_StagePlay : Singleton<Manager_StagePlay> {
     public List<int> FindTargetListByRandom(bool isPlayer, Transform trans, int count, bool allowDuplicates)
     {
         List<int> Target = new List<int>();
-        List<int> AliveTargetCount = new List<int>();
+        List<int> AliveTargetIndexes = new List<int>();
         Target.Clear();
-        AliveTargetCount.Clear();
+        AliveTargetIndexes.Clear();
 
         int tempIndex = 0;
         if (isPlayer)
@@ -2833,7 +2833,7 @@ public class Manager_StagePlay : Singleton<Manager_StagePlay> {
                 {
                     if (!EnemyMonsters[i].GetComponent<CharacterBase>().GetDeadState())
                     {
-                        AliveTargetCount.Add(i);
+                        AliveTargetIndexes.Add(i);
                     }
                 }
             }
@@ -2846,17 +2846,17 @@ public class Manager_StagePlay : Singleton<Manager_StagePlay> {
                 {
                     if (!PlayerMonsters[i].GetComponent<CharacterBase>().GetDeadState())
                     {
-                        AliveTargetCount.Add(i);
+                        AliveTargetIndexes.Add(i);
                     }
                 }
             }
         }
-        if(AliveTargetCount.Count > 0) {
+        if(AliveTargetIndexes.Count > 0) {
             for (int i = 0; i < count; i++) {
-                tempIndex = Random.Range(0, AliveTargetCount.Count);
-                Target.Add(AliveTargetCount[tempIndex]);
-                AliveTargetCount.RemoveAt(tempIndex);
-                if(AliveTargetCount.Count < 1) {
+                tempIndex = Random.Range(0, AliveTargetIndexes.Count);
+                Target.Add(AliveTargetIndexes[tempIndex]);
+                AliveTargetIndexes.RemoveAt(tempIndex);
+                if(AliveTargetIndexes.Count < 1) {
                     break;
                 }
             }
@@ -2972,10 +2972,10 @@ public class Manager_StagePlay : Singleton<Manager_StagePlay> {
     public List<int> FindTargetListByRandomRange(bool isPlayer, Transform trans, int count)
     {
         List<int> Target = new List<int>();
-        List<int> AliveTargetCount = new List<int>();
+        List<int> AliveTargetIndexes = new List<int>();
 
         Target.Clear();
-        AliveTargetCount.Clear();
+        AliveTargetIndexes.Clear();
 
         int tempIndex = 0;
         if (isPlayer)
@@ -2986,7 +2986,7 @@ public class Manager_StagePlay : Singleton<Manager_StagePlay> {
                 {
                     if (!EnemyMonsters[i].GetComponent<CharacterBase>().GetDeadState() && Monster.DIC_HERO[EnemyMonsters[i].GetComponent<CharacterBase>().monster.GetMonsterDicIndex()].BASE_ATK_RANGE > 0f)
                     {
-                        AliveTargetCount.Add(i);
+                        AliveTargetIndexes.Add(i);
                     }
                 }
             }
@@ -2999,18 +2999,18 @@ public class Manager_StagePlay : Singleton<Manager_StagePlay> {
                 {
                     if (!PlayerMonsters[i].GetComponent<CharacterBase>().GetDeadState() && Monster.DIC_HERO[PlayerMonsters[i].GetComponent<CharacterBase>().monster.GetMonsterDicIndex()].BASE_ATK_RANGE > 0f)
                     {
-                        AliveTargetCount.Add(i);
+                        AliveTargetIndexes.Add(i);
                     }
                 }
             }
         }
         for (int i = 0; i < count; i++)
         {
-            if (Target.Count < count && AliveTargetCount.Count > 0)
+            if (Target.Count < count && AliveTargetIndexes.Count > 0)
             {
-                tempIndex = Random.Range(0, AliveTargetCount.Count);
-                Target.Add(AliveTargetCount[tempIndex]);
-                AliveTargetCount.RemoveAt(tempIndex);
+                tempIndex = Random.Range(0, AliveTargetIndexes.Count);
+                Target.Add(AliveTargetIndexes[tempIndex]);
+                AliveTargetIndexes.RemoveAt(tempIndex);
             }else
             {
                 break;
@@ -3027,7 +3027,7 @@ public class Manager_StagePlay : Singleton<Manager_StagePlay> {
                     {
                         if (!EnemyMonsters[i].GetComponent<CharacterBase>().GetDeadState() && Monster.DIC_HERO[EnemyMonsters[i].GetComponent<CharacterBase>().monster.GetMonsterDicIndex()].BASE_ATK_RANGE == 0f)
                         {
-                            AliveTargetCount.Add(i);
+                            AliveTargetIndexes.Add(i);
                         }
                     }
                 }
@@ -3040,18 +3040,18 @@ public class Manager_StagePlay : Singleton<Manager_StagePlay> {
                     {
                         if (!PlayerMonsters[i].GetComponent<CharacterBase>().GetDeadState() && Monster.DIC_HERO[PlayerMonsters[i].GetComponent<CharacterBase>().monster.GetMonsterDicIndex()].BASE_ATK_RANGE == 0f)
                         {
-                            AliveTargetCount.Add(i);
+                            AliveTargetIndexes.Add(i);
                         }
                     }
                 }
             }
             for (int i = 0; i < count; i++)
             {
-                if (Target.Count < count && AliveTargetCount.Count > 0)
+                if (Target.Count < count && AliveTargetIndexes.Count > 0)
                 {
-                    tempIndex = Random.Range(0, AliveTargetCount.Count);
-                    Target.Add(AliveTargetCount[tempIndex]);
-                    AliveTargetCount.RemoveAt(tempIndex);
+                    tempIndex = Random.Range(0, AliveTargetIndexes.Count);
+                    Target.Add(AliveTargetIndexes[tempIndex]);
+                    AliveTargetIndexes.RemoveAt(tempIndex);
                 }
                 else
                 {

@@ -902,18 +902,18 @@ public partial class Manager_Click : Singleton<Manager_Click>
     /// <summary>
     /// 스킬 업그레이드, IN THE SERVER DATA MANAGEMENT
     /// </summary>
-    private IEnumerator CoSkillUpgrade(int skillDicIndex, int addLevel, string currentRuby, Action<bool> OnComplete) {
+    private IEnumerator CoSkillUpgrade(int skillDicIndex, int nextLevel, string currentRuby, Action<bool> OnComplete) {
         Manager_Menu.Instance.Loading.SetActive(true);
         bool loadingAPI = true;
         bool retValue = false;
 
-        if (addLevel == 1) {
+        if (nextLevel == 1) {
             Singleton<ServerManager>.Instance.Start_Co_API_MAGIC_LIST_VS_SKILL_OPEN(skillDicIndex.ToString(), skillDicIndex.ToString(), currentRuby, delegate (bool done) {
                 loadingAPI = false;
                 retValue = done;
             });
         } else {
-            Singleton<ServerManager>.Instance.Start_Co_API_MAGIC_LIST_VS_SKILL_UPGRADE(skillDicIndex.ToString(), skillDicIndex.ToString(), addLevel.ToString(), currentRuby, delegate (bool done) {
+            Singleton<ServerManager>.Instance.Start_Co_API_MAGIC_LIST_VS_SKILL_UPGRADE(skillDicIndex.ToString(), skillDicIndex.ToString(), nextLevel.ToString(), currentRuby, delegate (bool done) {
                 loadingAPI = false;
                 retValue = done;
             });
