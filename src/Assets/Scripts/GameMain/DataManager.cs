@@ -5,7 +5,6 @@ using GPresto.Protector.Variables;
 
 public class DataManager : Singleton<DataManager>
 {
-    private static Action<bool> ala;
 
     public void LoadServerStartTime(string data)
     {

@@ -4,7 +4,6 @@ using System;
 
 public class PopupInduceLogIn : MonoBehaviour
 {
-    static Action<bool> aps;
 
     public void GoogleLogin()
     {

@@ -40,7 +40,6 @@ public class Game1_Dice : MonoBehaviour
 	private int TEMP_REWARD_TYPE = 0;
 
 	private ServerMessage MessageForMonsAndRelics = new ServerMessage();
-	private static System.Action<bool> akh = null;
 
     private void Start()
     {
