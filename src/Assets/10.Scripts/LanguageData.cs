@@ -2124,7 +2124,7 @@ public static partial class LanguageData
         if (in_string.Contains("index_level"))
         {
             skill_level = 1.0f;
-            in_string = in_string = in_string.Replace("index_level", skill_level.ToString());
+            in_string = in_string.Replace("index_level", skill_level.ToString());
         }
 
 

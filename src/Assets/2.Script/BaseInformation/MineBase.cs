@@ -59,7 +59,6 @@ public class MineBase
 		MineBase mineBase = new MineBase();
 		mineBase.IS_LAST = false;
 		mineBase.Index = index;
-		mineBase.Index = index;
 		mineBase.CURRENT_GOLD_LV = goldLv;
 		mineBase.CURRENT_SOUL_LV = soulLv;
 		mineBase.MonsterIndex[0] = mon0;

@@ -3355,7 +3355,7 @@ public class Manager_StagePlay : Singleton<Manager_StagePlay> {
                             if (go)
                             {
                                 go.transform.position = new Vector3(PlayerMonsters[i].transform.position.x, PlayerMonsters[i].transform.position.y + 0.6f, PlayerMonsters[i].transform.position.z);
-                                go.GetComponent<SpriteRenderer>().GetComponent<SpriteRenderer>().sortingOrder = PlayerMonsters[i].GetComponent<CharacterBase>()._Spine.GetComponent<MeshRenderer>().sortingOrder + 1;
+                                go.GetComponent<SpriteRenderer>().sortingOrder = PlayerMonsters[i].GetComponent<CharacterBase>()._Spine.GetComponent<MeshRenderer>().sortingOrder + 1;
                             }
                         }
                         PlayerMonsters[i].GetComponent<CharacterBase>().HealedHpRateByCurrent(healrate);

@@ -3779,7 +3779,7 @@ public class CharacterBase : MonoBehaviour
         }
 
         ShieldDamage(ref damage);
-        digitPos = digitPos = new Vector3(HpBaseBar.transform.position.x + 0.15f, HpBaseBar.transform.position.y, HpBaseBar.transform.position.z);
+        digitPos = new Vector3(HpBaseBar.transform.position.x + 0.15f, HpBaseBar.transform.position.y, HpBaseBar.transform.position.z);
         if(IS_PLAYER)
         {
             Manager_StagePlay.Instance.ShowDamage(damage, digitPos, ENUM_DAMAGE.ENEMY);
@@ -3958,7 +3958,7 @@ public class CharacterBase : MonoBehaviour
 
         ulong tempDamage;
         int conditionType = shootObj.ConditionType;
-        digitPos = digitPos = new Vector3(HpBaseBar.transform.position.x + 0.15f, HpBaseBar.transform.position.y, HpBaseBar.transform.position.z);
+        digitPos = new Vector3(HpBaseBar.transform.position.x + 0.15f, HpBaseBar.transform.position.y, HpBaseBar.transform.position.z);
 
         // 명중률 처리
         int tempAccuracy = shootObj.Accuracy;

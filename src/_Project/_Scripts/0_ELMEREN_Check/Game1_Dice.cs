@@ -553,7 +553,6 @@ public class Game1_Dice : MonoBehaviour
 		if(e.Data.Name.Contains("end"))
 		{
 			Actor.GetComponent<Game1DiceActor>().StartMoveActor();
-			TxBoardMsg.text = LanguageData.NORMALGAME_TEXT[167];
 			TxBoardMsg.text = LanguageData.NORMALGAME_TEXT[167].Replace("[number_dice]", GameVariables.CURRENT_DICE_NUM.ToString());
 		}
 	}
