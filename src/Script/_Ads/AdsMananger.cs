@@ -209,7 +209,7 @@ public class AdsMananger : SingletonShop<AdsMananger> {
             case REWARD_TYPE_MIMIC_RUBY:
 
 				Singleton<AppsflyerManager>.Instance.S_VideoTreasureEvent("1");
-				StatesResources.IncomeRuby((ulong)REWARD_MIMIC_VALUE_RUBY * 2);
+				StatesResources.IncomeRuby(REWARD_MIMIC_VALUE_RUBY * 2);
 
 				Singleton<ServerManager>.Instance.Start_Co_API_ITEM_GET_CASE_PROCESS("mimic", "-1", "-1", "-1", "-1", "-1", "-1", StatesResources.RUBY.ToString(), "-1", "-1", string.Empty, string.Empty, "-1", "-1", "-1", (result) =>
 				{
@@ -221,7 +221,7 @@ public class AdsMananger : SingletonShop<AdsMananger> {
 			case REWARD_TYPE_MIMIC_GOLD:
 
 				Singleton<AppsflyerManager>.Instance.S_VideoTreasureEvent("1");
-				StatesResources.IncomeGold((ulong)REWARD_MIMIC_VALUE_GOLD * 2);
+				StatesResources.IncomeGold(REWARD_MIMIC_VALUE_GOLD * 2);
 
 				Singleton<ServerManager>.Instance.Start_Co_API_ITEM_GET_CASE_PROCESS("mimic", "-1", "-1", "-1", "-1", "-1", StatesResources.GOLD.ToString(), "-1", "-1", "-1", string.Empty, string.Empty, "-1", "-1", "-1", (result) =>
 				{
@@ -253,7 +253,7 @@ public class AdsMananger : SingletonShop<AdsMananger> {
 			case REWARD_TYPE_MIMIC_DICE_TICKET:
 
 				Singleton<AppsflyerManager>.Instance.S_VideoTreasureEvent("1");
-				StatesResources.IncomeDiceTicket((ulong)REWARD_MIMIC_VALUE_DICE_TICKET * 2);
+				StatesResources.IncomeDiceTicket(REWARD_MIMIC_VALUE_DICE_TICKET * 2);
 
 				Singleton<ServerManager>.Instance.Start_Co_API_ITEM_GET_CASE_PROCESS("mimic", "-1", "-1", "-1", "-1", "-1", "-1", "-1", "-1", "-1", string.Empty, string.Empty, "-1", StatesResources.DICE_TICKET.ToString(), "-1", (result) =>
 				{

@@ -164,7 +164,7 @@ public static partial class Skill
 		
 		if (StatesCurrent.SKILL_LIST[(int)SKILL.COOLINGWATER].GetOpenState() == true)
 		{
-			temp = DIC_SKILL[(int)SKILL.TSUNAMI].COOLTIME * (int)60f;
+			temp = DIC_SKILL[(int)SKILL.TSUNAMI].COOLTIME * 60;
 			StatesCurrent.SKILL_LIST[(int)SKILL.TSUNAMI].BASE_COOL_TIME = temp - (int)((temp) * (DIC_SKILL[(int)SKILL.COOLINGWATER].LEVEL[StatesCurrent.SKILL_LIST[(int)SKILL.COOLINGWATER].GetLevel() - 1] / 100f));
 
 
@@ -194,7 +194,7 @@ public static partial class Skill
 
 		if (StatesCurrent.SKILL_LIST[(int)SKILL.MEDITATION].GetOpenState() == true)
 		{
-			temp = DIC_SKILL[(int)SKILL.YGGDRASIL].COOLTIME * (int)60f;
+			temp = DIC_SKILL[(int)SKILL.YGGDRASIL].COOLTIME * 60;
 			StatesCurrent.SKILL_LIST[(int)SKILL.YGGDRASIL].BASE_COOL_TIME = temp - (int)((temp) * (DIC_SKILL[(int)SKILL.MEDITATION].LEVEL[StatesCurrent.SKILL_LIST[(int)SKILL.MEDITATION].GetLevel() - 1] / 100f));
 			if (StatesCurrent.SKILL_LIST[(int)SKILL.YGGDRASIL].REMAIN_COOL_TIME > StatesCurrent.SKILL_LIST[(int)SKILL.YGGDRASIL].BASE_COOL_TIME)
 			{
@@ -219,7 +219,7 @@ public static partial class Skill
 		
 		if (StatesCurrent.SKILL_LIST[(int)SKILL.ALCHEMY].GetOpenState() == true)
 		{
-			temp = DIC_SKILL[(int)SKILL.CURSEOFSTEEL].COOLTIME * (int)60f;
+			temp = DIC_SKILL[(int)SKILL.CURSEOFSTEEL].COOLTIME * 60;
 			StatesCurrent.SKILL_LIST[(int)SKILL.CURSEOFSTEEL].BASE_COOL_TIME = temp - (int)((temp) * (DIC_SKILL[(int)SKILL.ALCHEMY].LEVEL[StatesCurrent.SKILL_LIST[(int)SKILL.ALCHEMY].GetLevel() - 1] / 100f));
 			if (StatesCurrent.SKILL_LIST[(int)SKILL.CURSEOFSTEEL].REMAIN_COOL_TIME > StatesCurrent.SKILL_LIST[(int)SKILL.CURSEOFSTEEL].BASE_COOL_TIME)
 			{
@@ -229,7 +229,7 @@ public static partial class Skill
 		
 		if (StatesCurrent.SKILL_LIST[(int)SKILL.SPIRITOFEARTH].GetOpenState() == true)
 		{
-			temp = DIC_SKILL[(int)SKILL.EARTHQUAKE].COOLTIME * (int)60f;
+			temp = DIC_SKILL[(int)SKILL.EARTHQUAKE].COOLTIME * 60;
 			StatesCurrent.SKILL_LIST[(int)SKILL.EARTHQUAKE].BASE_COOL_TIME = temp - (int)((temp) * (DIC_SKILL[(int)SKILL.SPIRITOFEARTH].LEVEL[StatesCurrent.SKILL_LIST[(int)SKILL.SPIRITOFEARTH].GetLevel() - 1] / 100f));
 			if (StatesCurrent.SKILL_LIST[(int)SKILL.EARTHQUAKE].REMAIN_COOL_TIME > StatesCurrent.SKILL_LIST[(int)SKILL.EARTHQUAKE].BASE_COOL_TIME)
 			{
@@ -283,7 +283,7 @@ public static partial class Skill
 					break;
 					
 				case (int)SKILL.COOLINGWATER:
-					temp = DIC_SKILL[(int)SKILL.TSUNAMI].COOLTIME * (int)60f;
+					temp = DIC_SKILL[(int)SKILL.TSUNAMI].COOLTIME * 60;
 					StatesCurrent.SKILL_LIST[(int)SKILL.TSUNAMI].BASE_COOL_TIME = temp - (int)((temp) * (DIC_SKILL[(int)SKILL.COOLINGWATER].LEVEL[StatesCurrent.SKILL_LIST[(int)SKILL.COOLINGWATER].GetLevel() - 1] / 100f));
 					if (StatesCurrent.SKILL_LIST[(int)SKILL.TSUNAMI].REMAIN_COOL_TIME > StatesCurrent.SKILL_LIST[(int)SKILL.TSUNAMI].BASE_COOL_TIME)
 					{
@@ -304,7 +304,7 @@ public static partial class Skill
 					break;
 					
 				case (int)SKILL.MEDITATION:
-					temp = DIC_SKILL[(int)SKILL.YGGDRASIL].COOLTIME * (int)60f;
+					temp = DIC_SKILL[(int)SKILL.YGGDRASIL].COOLTIME * 60;
 					StatesCurrent.SKILL_LIST[(int)SKILL.YGGDRASIL].BASE_COOL_TIME = temp - (int)((temp) * (DIC_SKILL[(int)SKILL.MEDITATION].LEVEL[StatesCurrent.SKILL_LIST[(int)SKILL.MEDITATION].GetLevel() - 1] / 100f));
 					if (StatesCurrent.SKILL_LIST[(int)SKILL.YGGDRASIL].REMAIN_COOL_TIME > StatesCurrent.SKILL_LIST[(int)SKILL.YGGDRASIL].BASE_COOL_TIME)
 					{
@@ -325,7 +325,7 @@ public static partial class Skill
 					break;
 					
 				case (int)SKILL.ALCHEMY:
-					temp = DIC_SKILL[(int)SKILL.CURSEOFSTEEL].COOLTIME * (int)60f;
+					temp = DIC_SKILL[(int)SKILL.CURSEOFSTEEL].COOLTIME * 60;
 					StatesCurrent.SKILL_LIST[(int)SKILL.CURSEOFSTEEL].BASE_COOL_TIME = temp - (int)((temp) * (DIC_SKILL[(int)SKILL.ALCHEMY].LEVEL[StatesCurrent.SKILL_LIST[(int)SKILL.ALCHEMY].GetLevel() - 1] / 100f));
 					if (StatesCurrent.SKILL_LIST[(int)SKILL.CURSEOFSTEEL].REMAIN_COOL_TIME > StatesCurrent.SKILL_LIST[(int)SKILL.CURSEOFSTEEL].BASE_COOL_TIME)
 					{
@@ -334,7 +334,7 @@ public static partial class Skill
 					break;
 					
 				case (int)SKILL.SPIRITOFEARTH:
-					temp = DIC_SKILL[(int)SKILL.EARTHQUAKE].COOLTIME * (int)60f;
+					temp = DIC_SKILL[(int)SKILL.EARTHQUAKE].COOLTIME * 60;
 					StatesCurrent.SKILL_LIST[(int)SKILL.EARTHQUAKE].BASE_COOL_TIME = temp - (int)((temp) * (DIC_SKILL[(int)SKILL.SPIRITOFEARTH].LEVEL[StatesCurrent.SKILL_LIST[(int)SKILL.SPIRITOFEARTH].GetLevel() - 1] / 100f));
 					if (StatesCurrent.SKILL_LIST[(int)SKILL.EARTHQUAKE].REMAIN_COOL_TIME > StatesCurrent.SKILL_LIST[(int)SKILL.EARTHQUAKE].BASE_COOL_TIME)
 					{
@@ -432,7 +432,7 @@ public static partial class Skill
 		
 			if (userList[index].SKILL_LIST[(int)SKILL.COOLINGWATER].GetOpenState() == true)
 			{
-				temp = DIC_SKILL[(int)SKILL.TSUNAMI].COOLTIME * (int)60f;
+				temp = DIC_SKILL[(int)SKILL.TSUNAMI].COOLTIME * 60;
 				userList[index].SKILL_LIST[(int)SKILL.TSUNAMI].BASE_COOL_TIME = temp - (int)((temp) * (DIC_SKILL[(int)SKILL.COOLINGWATER].LEVEL[userList[index].SKILL_LIST[(int)SKILL.COOLINGWATER].GetLevel() - 1] / 100f));
 				if (userList[index].SKILL_LIST[(int)SKILL.TSUNAMI].REMAIN_COOL_TIME > userList[index].SKILL_LIST[(int)SKILL.TSUNAMI].BASE_COOL_TIME)
 				{
@@ -457,7 +457,7 @@ public static partial class Skill
 
 			if (userList[index].SKILL_LIST[(int)SKILL.MEDITATION].GetOpenState() == true)
 			{
-				temp = DIC_SKILL[(int)SKILL.YGGDRASIL].COOLTIME * (int)60f;
+				temp = DIC_SKILL[(int)SKILL.YGGDRASIL].COOLTIME * 60;
 				userList[index].SKILL_LIST[(int)SKILL.YGGDRASIL].BASE_COOL_TIME = temp - (int)((temp) * (DIC_SKILL[(int)SKILL.MEDITATION].LEVEL[userList[index].SKILL_LIST[(int)SKILL.MEDITATION].GetLevel() - 1] / 100f));
 				if (userList[index].SKILL_LIST[(int)SKILL.YGGDRASIL].REMAIN_COOL_TIME > userList[index].SKILL_LIST[(int)SKILL.YGGDRASIL].BASE_COOL_TIME)
 				{
@@ -482,7 +482,7 @@ public static partial class Skill
 		
 			if (userList[index].SKILL_LIST[(int)SKILL.ALCHEMY].GetOpenState() == true)
 			{
-				temp = DIC_SKILL[(int)SKILL.CURSEOFSTEEL].COOLTIME * (int)60f;
+				temp = DIC_SKILL[(int)SKILL.CURSEOFSTEEL].COOLTIME * 60;
 				userList[index].SKILL_LIST[(int)SKILL.CURSEOFSTEEL].BASE_COOL_TIME = temp - (int)((temp) * (DIC_SKILL[(int)SKILL.ALCHEMY].LEVEL[userList[index].SKILL_LIST[(int)SKILL.ALCHEMY].GetLevel() - 1] / 100f));
 				if (userList[index].SKILL_LIST[(int)SKILL.CURSEOFSTEEL].REMAIN_COOL_TIME > userList[index].SKILL_LIST[(int)SKILL.CURSEOFSTEEL].BASE_COOL_TIME)
 				{
@@ -492,7 +492,7 @@ public static partial class Skill
 		
 			if (userList[index].SKILL_LIST[(int)SKILL.SPIRITOFEARTH].GetOpenState() == true)
 			{
-				temp = DIC_SKILL[(int)SKILL.EARTHQUAKE].COOLTIME * (int)60f;
+				temp = DIC_SKILL[(int)SKILL.EARTHQUAKE].COOLTIME * 60;
 				userList[index].SKILL_LIST[(int)SKILL.EARTHQUAKE].BASE_COOL_TIME = temp - (int)((temp) * (DIC_SKILL[(int)SKILL.SPIRITOFEARTH].LEVEL[userList[index].SKILL_LIST[(int)SKILL.SPIRITOFEARTH].GetLevel() - 1] / 100f));
 				if (userList[index].SKILL_LIST[(int)SKILL.EARTHQUAKE].REMAIN_COOL_TIME > userList[index].SKILL_LIST[(int)SKILL.EARTHQUAKE].BASE_COOL_TIME)
 				{

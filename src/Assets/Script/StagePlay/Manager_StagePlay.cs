@@ -762,15 +762,15 @@ public class Manager_StagePlay : Singleton<Manager_StagePlay> {
         float SpeRate = Stage.STAGE_INFO[CurrentStagenInfoIndex].BALANCE_BASE_RATE * BossRate * Stage.STAGE_INFO[CurrentStagenInfoIndex].BALANCE_MAGIC_RATE;
         for (int i = 1; i < 4; i++)
         {
-            if (i == (int)1)
+            if (i == 1)
             {
                 hero_pool_count = Stage.STAGE_INFO[CurrentStagenInfoIndex].ENEMY_COUNT_WAVE1;
             }
-            if (i == (int)2)
+            if (i == 2)
             {
                 hero_pool_count = Stage.STAGE_INFO[CurrentStagenInfoIndex].ENEMY_COUNT_WAVE2;
             }
-            if (i == (int)3)
+            if (i == 3)
             {
                 hero_pool_count = Stage.STAGE_INFO[CurrentStagenInfoIndex].ENEMY_COUNT_WAVE3;
             }
@@ -823,19 +823,19 @@ public class Manager_StagePlay : Singleton<Manager_StagePlay> {
 
         for (int i = 1; i < 5; i++)
         {
-            if (i == (int)1)
+            if (i == 1)
             {
                 hero_pool_count = Dungeon.DUNGEON_INFO[CurrentStagenInfoIndex].ENEMY_COUNT_W1;
             }
-            if (i == (int)2)
+            if (i == 2)
             {
                 hero_pool_count = Dungeon.DUNGEON_INFO[CurrentStagenInfoIndex].ENEMY_COUNT_W2;
             }
-            if (i == (int)3)
+            if (i == 3)
             {
                 hero_pool_count = Dungeon.DUNGEON_INFO[CurrentStagenInfoIndex].ENEMY_COUNT_W3;
             }
-            if (i == (int)4)
+            if (i == 4)
             {
                 hero_pool_count = Dungeon.DUNGEON_INFO[CurrentStagenInfoIndex].ENEMY_COUNT_W4;
             }
@@ -974,19 +974,19 @@ public class Manager_StagePlay : Singleton<Manager_StagePlay> {
 
         for (int i = 1; i < 5; i++)
         {
-            if (i == (int)1)
+            if (i == 1)
             {
                 hero_pool_count = EndContent.DANTE_INFO[CurrentStagenInfoIndex].ENEMY_COUNT_W1;
             }
-            if (i == (int)2)
+            if (i == 2)
             {
                 hero_pool_count = EndContent.DANTE_INFO[CurrentStagenInfoIndex].ENEMY_COUNT_W2;
             }
-            if (i == (int)3)
+            if (i == 3)
             {
                 hero_pool_count = EndContent.DANTE_INFO[CurrentStagenInfoIndex].ENEMY_COUNT_W3;
             }
-            if (i == (int)4)
+            if (i == 4)
             {
                 hero_pool_count = EndContent.DANTE_INFO[CurrentStagenInfoIndex].ENEMY_COUNT_W4;
             }

@@ -540,7 +540,7 @@ public class MineDetailList : MonoBehaviour, StatesResources.IGoldUpdate, States
     IEnumerator CoOpenExtend(Transform target, System.Action<bool> onComplete)
     {
         target.localScale = new Vector3(0f, 0f, 1f);
-        ((Component)target).gameObject.SetActive(true);
+        target.gameObject.SetActive(true);
 
         while (true)
         {
@@ -609,7 +609,7 @@ public class MineDetailList : MonoBehaviour, StatesResources.IGoldUpdate, States
             yield return null;
         }
 
-        ((Component)target).gameObject.SetActive(false);
+        target.gameObject.SetActive(false);
         target.localScale = new Vector3(1f, 1f, 1f);
 
         onComplete(true);

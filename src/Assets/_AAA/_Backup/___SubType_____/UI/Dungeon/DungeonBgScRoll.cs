@@ -21,8 +21,6 @@ public class DungeonBgScRoll : MonoBehaviour
 
         new_pos2 = Camera.main.WorldToScreenPoint(GetComponent<RectTransform>().position);
 
-        new_pos2 = new Vector3(new_pos2.x, new_pos2.y, new_pos2.z);
-
         Debug.Log("_Parent_Obj 위치 " + _Parent_Obj.GetComponent<RectTransform>().position);
         Debug.Log("그림의 위치 " + GetComponent<RectTransform>().position);
 
