@@ -1518,29 +1518,29 @@ public class DataManager : Singleton<DataManager>
     public void LoadMonsterSummon(string data)
     {
         string[] values = data.Split(':');
-        int buffrecord;
-        int remainCount;
+        int monsterDicIndex;
+        int grade;
         int seq = 0;
 
         StatesCurrent.SUMMON_MONSTER_LIST.Clear();
         for (int i = 0; i < values.Length; i++, i++)
         {
-            buffrecord = int.Parse(values[i]);
-            if (buffrecord == -1)
+            monsterDicIndex = int.Parse(values[i]);
+            if (monsterDicIndex == -1)
             {
                 StatesCurrent.SUMMON_MONSTER_LIST.Add(
                     Monster.DIC_HERO[Monster.GetSummonIndex()].CreateToSummon(seq, Monster.GetSummonTier(), 0));
                 seq++;
             }
-            else if (buffrecord == -2)
+            else if (monsterDicIndex == -2)
             {
                 continue;
             }
             else
             {
-                remainCount = int.Parse(values[i + 1]);
+                grade = int.Parse(values[i + 1]);
                 StatesCurrent.SUMMON_MONSTER_LIST.Add(
-                    Monster.DIC_HERO[buffrecord].CreateToSummon(seq, remainCount, 0));
+                    Monster.DIC_HERO[monsterDicIndex].CreateToSummon(seq, grade, 0));
                 seq++;
             }
         }

@@ -230,9 +230,9 @@ public class TrainingBase {
 
 	public int GetCompletRuby()
 	{
-		int calHour = REMAIN_TIME_BASE / 60;
+		int remainMinute = REMAIN_TIME_BASE / 60;
         
-        return Formula.GetRubyTrainingImmediComplete(calHour);
+        return Formula.GetRubyTrainingImmediComplete(remainMinute);
 	}
 
 	void UpdateRemainTIme()
@@ -249,9 +249,9 @@ public class TrainingBase {
         }
              
 
-		var monsterIndex = currentMonsterList[StatesCurrent.GetMonsterListIndex(TrainningMonsterIndex)].GetMonsterGrade();
+		var monsterGrade = currentMonsterList[StatesCurrent.GetMonsterListIndex(TrainningMonsterIndex)].GetMonsterGrade();
 		
-		REMAIN_TIME_BASE = Training._TRAINING_TIME_MIN[monsterIndex - 1] * 60;
+		REMAIN_TIME_BASE = Training._TRAINING_TIME_MIN[monsterGrade - 1] * 60;
 		TRAINNING_TIME = REMAIN_TIME_BASE;
 		
 		CURRENT_TIME_FOR_DETAIL = REMAIN_TIME_BASE;
