@@ -100,8 +100,6 @@ public class Content_KindPVP_GameObject : MonoBehaviour
     // 유저 정보 갱신
     public void UI_UpdateUserInfo()
     {
-        int tempExp = StatesCurrent.GetMonsterListIndex(StatesCurrent.GetLeaderMonsterIndex());
-
         // 전투력
         BattleScore.text = LanguageData.ENDCONTENTS_TEXT[LanguageData.ENDCONTENTS_TEXT_INDEX_BATTLE_POWER] + " : " + StatesCurrent.BATTLE_POWER.ToString();
 

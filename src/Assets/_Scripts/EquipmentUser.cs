@@ -31,12 +31,12 @@ public class EquipmentUser
 
     }
 
-    public static EquipmentUser CreateToLoad(int type, int serverIndex, int monster_list_index, int level, int upgrade_try_count)
+    public static EquipmentUser CreateToLoad(int type, int serverIndex, int monster_server_index, int level, int upgrade_try_count)
     {
         return new EquipmentUser()
         {
             SERVER_INDEX = serverIndex,
-            MONSTER_SERVER_INDEX = monster_list_index,
+            MONSTER_SERVER_INDEX = monster_server_index,
 
             LEVEL = level,
             UPGRADE_TRY_COUNT = upgrade_try_count,

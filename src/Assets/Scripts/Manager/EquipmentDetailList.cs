@@ -109,7 +109,7 @@ public class EquipmentDetailList : MonoBehaviour
 		{
 			return;
 		}
-		bool flag = false;
+		bool isUpgradePairSelected = false;
 		if (Equipment.CURRENT_STATE == 1)
 		{
 			if (this.Index[0] != Equipment.GetEquipmentListIndex())
@@ -203,7 +203,7 @@ public class EquipmentDetailList : MonoBehaviour
 			}
 			else if (StatesCurrent.EQUIPMENT_LIST_USER[this.Index[0]].GetMonsterServerIndex() == -1 && StatesCurrent.EQUIPMENT_LIST_USER[this.Index[1]].GetMonsterServerIndex() == -1)
 			{
-				flag = true;
+				isUpgradePairSelected = true;
 				Equipment.SELECT_EQUIPMENT_LIST_INDEX_LEFT = this.Index[0];
 				Equipment.SELECT_EQUIPMENT_LIST_INDEX_RIGHT = this.Index[1];
 				Equipment.SELECT_SERVER_INDEX_FOR_UPGRADE.Clear();
@@ -227,7 +227,7 @@ public class EquipmentDetailList : MonoBehaviour
 			}
 		}
 		Manager_Menu.Instance.UpdateEquipmentStates();
-		if (flag)
+		if (isUpgradePairSelected)
 		{
 			Manager_Menu.Instance.ResetOptiSmithUpgrade();
 		}
