@@ -190,7 +190,7 @@ public class BulletBaseCatsith : MonoBehaviour
 			{
 				CharBase.AttackObj.SetTempDamageNormalSubRate(0.5f);
 			}
-			bool state = coll.gameObject.transform.parent.GetComponent<CharacterBase>().Attacked(CharBase.AttackObj);
+			bool bIsKill = coll.gameObject.transform.parent.GetComponent<CharacterBase>().Attacked(CharBase.AttackObj);
 			if (PenetrateCount < 1)
 			{
 				CharBase.AttackObj.ResetTempDamageNormal();
@@ -198,35 +198,35 @@ public class BulletBaseCatsith : MonoBehaviour
 			ResetCollider();
 			if (PenetrateCount < 1)
 			{
-				CharBase.ResetTarget(state);
+				CharBase.ResetTarget(bIsKill);
 				CharBase.AttackObj.ResetOneTimeState();
 				Finish();
 				return;
 			}
-			List<int> list = Singleton<Manager_StagePlay>.Instance.FindTargetListByClose(CharBase, base.transform, 2);
-			if (list == null || list.Count == 0)
+			List<int> targetList = Singleton<Manager_StagePlay>.Instance.FindTargetListByClose(CharBase, base.transform, 2);
+			if (targetList == null || targetList.Count == 0)
 			{
-				CharBase.ResetTarget(state);
+				CharBase.ResetTarget(bIsKill);
 				CharBase.AttackObj.ResetOneTimeState();
 				Finish();
 				return;
 			}
-			if (TargetIndex == list[0])
+			if (TargetIndex == targetList[0])
 			{
-				if (list.Count > 1)
+				if (targetList.Count > 1)
 				{
-					TargetIndex = list[1];
+					TargetIndex = targetList[1];
 				}
 				else
 				{
-					CharBase.ResetTarget(state);
+					CharBase.ResetTarget(bIsKill);
 					CharBase.AttackObj.ResetOneTimeState();
 					Finish();
 				}
 			}
 			else
 			{
-				TargetIndex = list[0];
+				TargetIndex = targetList[0];
 			}
 			if (CharBase.IS_PLAYER)
 			{
@@ -236,7 +236,7 @@ public class BulletBaseCatsith : MonoBehaviour
 				}
 				else
 				{
-					CharBase.ResetTarget(state);
+					CharBase.ResetTarget(bIsKill);
 					CharBase.AttackObj.ResetOneTimeState();
 					Finish();
 				}
@@ -247,7 +247,7 @@ public class BulletBaseCatsith : MonoBehaviour
 			}
 			else
 			{
-				CharBase.ResetTarget(state);
+				CharBase.ResetTarget(bIsKill);
 				CharBase.AttackObj.ResetOneTimeState();
 				Finish();
 			}
