@@ -2073,7 +2073,7 @@ public class Manager_StagePlay : Singleton<Manager_StagePlay> {
                 Skill.TELEPORT_COUNT = 0;
                 if ((((int)StatesCurrent.MAIN_STAGE + warpOffsetStage) % 50) != 0)
                 {
-                    if (StatesBuff.ENABLE_WARP && (((int)StatesCurrent.MAIN_STAGE + 2) % 50) != 0 && Random.Range(0, 100) < 40)
+                    if (StatesBuff.ENABLE_WARP && (((int)StatesCurrent.MAIN_STAGE + 2) % 50) != 0 && Random.Range(0, 100) < StatesBuff.WARP_PROB)
                     {
                         warpOffsetStage = 3;
                         Skill.TELEPORT_COUNT = 2;
@@ -2192,11 +2192,11 @@ public class Manager_StagePlay : Singleton<Manager_StagePlay> {
                                 int mailCode = 0;
                                 if (reward_type == 5)
                                 {
-                                    mailCode = 353;
+                                    mailCode = Mailbox.DANTE_MONSTER;
                                 }
                                 else
                                 {
-                                    mailCode = 352;
+                                    mailCode = Mailbox.DANTE_RELICS;
                                 }
                                 Singleton<ServerManager>.Instance.Start_Co_API_MSG_SEND(mailCode.ToString(), MessageForMonsAndRelics, string.Empty,
                                     new System.Action<bool>((bool done) =>

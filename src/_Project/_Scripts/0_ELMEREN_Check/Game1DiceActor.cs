@@ -146,7 +146,7 @@ public class Game1DiceActor : MonoBehaviour
 			retVal = false;
 			break;
 
-		case 22:
+		case CONST_CENTER_INDEX:
 			IS_SPECIAL_REWARD = true;
 			targetAnimation = treasure;
 			SetAnimation();

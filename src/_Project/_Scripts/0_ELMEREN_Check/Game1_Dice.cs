@@ -120,11 +120,11 @@ public class Game1_Dice : MonoBehaviour
 
 				if (GameVariables.REWARD_ITEM == 5)
 				{
-					itemCase = 351;
+					itemCase = Mailbox.DICE_MONSTER;
 				}
 				else
 				{
-					itemCase = 350;
+					itemCase = Mailbox.DICE_RELICS;
 				}
 
 				Singleton<ServerManager>.Instance.Start_Co_API_MSG_SEND(itemCase.ToString(), MessageForMonsAndRelics, string.Empty, (bool done) =>
@@ -412,7 +412,7 @@ public class Game1_Dice : MonoBehaviour
 				break;
 
 			case 22:
-				Dice_Reward(1);
+				Dice_Reward(GameDice.REWARD_SPECIAL);
 				break;
 
 			case 10:
@@ -424,7 +424,7 @@ public class Game1_Dice : MonoBehaviour
 				break;
 
 			default:
-				Dice_Reward(0);
+				Dice_Reward(GameDice.REWARD_NORMAL);
 				break;
 		}
 	}
