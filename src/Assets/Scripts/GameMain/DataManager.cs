@@ -2253,9 +2253,9 @@ public class DataManager : Singleton<DataManager>
             EndContent.SetPvpTicket(EndContent.PVP_TICKET + fillCount);
         }
 
-        if (EndContent.PVP_TICKET >= 5)
+        if (EndContent.PVP_TICKET >= EndContent.PVP_TICKET_MAX)
         {
-            EndContent.SetPvpTicket(5);
+            EndContent.SetPvpTicket(EndContent.PVP_TICKET_MAX);
             EndContent.FILL_PVP_TICKET_REMAIN_TIME = 0;
         }
         else
@@ -2289,9 +2289,9 @@ public class DataManager : Singleton<DataManager>
             EndContent.SetRoundTicket(EndContent.ROUND_TICKET + fillCount);
         }
 
-        if (EndContent.ROUND_TICKET >= 5)
+        if (EndContent.ROUND_TICKET >= EndContent.ROUND_TICKET_MAX)
         {
-            EndContent.SetRoundTicket(5);
+            EndContent.SetRoundTicket(EndContent.ROUND_TICKET_MAX);
             EndContent.FILL_ROUND_TICKET_REMAIN_TIME = 0;
         }
         else
@@ -2325,9 +2325,9 @@ public class DataManager : Singleton<DataManager>
             EndContent.CURSED_TICKET += fillCount;
         }
 
-        if (EndContent.CURSED_TICKET >= 3)
+        if (EndContent.CURSED_TICKET >= EndContent.CURSED_TICKET_MAX)
         {
-            EndContent.CURSED_TICKET = 3;
+            EndContent.CURSED_TICKET = EndContent.CURSED_TICKET_MAX;
             EndContent.FILL_CURSED_TICKET_REMAIN_TIME = 0;
         }
         else
@@ -2361,9 +2361,9 @@ public class DataManager : Singleton<DataManager>
             EndContent.DANTE_TICKET += fillCount;
         }
 
-        if (EndContent.DANTE_TICKET >= 10)
+        if (EndContent.DANTE_TICKET >= EndContent.DANTE_TICKET_MAX)
         {
-            EndContent.DANTE_TICKET = 10;
+            EndContent.DANTE_TICKET = EndContent.DANTE_TICKET_MAX;
             EndContent.FILL_DANTE_TICKET_REMAIN_TIME = 0;
         }
         else

@@ -294,7 +294,7 @@ public class TimerManager : Singleton<TimerManager>
         else
         {
             //5개가 넘지 않을 경우 채워준다 
-            if (EndContent.PVP_TICKET < 5)
+            if (EndContent.PVP_TICKET < EndContent.PVP_TICKET_MAX)
             {
                 EndContent.SetPvpTicket(EndContent.PVP_TICKET + 1); //1개 충전 
                 EndContent.FILL_PVP_TICKET_REMAIN_TIME = 3600;
@@ -323,7 +323,7 @@ public class TimerManager : Singleton<TimerManager>
         else
         {
             //3개가 넘지 않을 경우 채워준다 
-            if (EndContent.CURSED_TICKET < 3)
+            if (EndContent.CURSED_TICKET < EndContent.CURSED_TICKET_MAX)
             {
                 EndContent.CURSED_TICKET++; //1개 충전
                 EndContent.FILL_CURSED_TICKET_REMAIN_TIME = 3600;
@@ -352,7 +352,7 @@ public class TimerManager : Singleton<TimerManager>
         else
         {
             //5개가 넘지 않을 경우 채워준다 
-            if (EndContent.ROUND_TICKET < 5)
+            if (EndContent.ROUND_TICKET < EndContent.ROUND_TICKET_MAX)
             {
                 EndContent.SetRoundTicket(EndContent.ROUND_TICKET + 1); //1개 충전
                 EndContent.FILL_ROUND_TICKET_REMAIN_TIME = 3600;
@@ -381,7 +381,7 @@ public class TimerManager : Singleton<TimerManager>
         else
         {
             //10개가 넘지 않을 경우 채워준다 
-            if (EndContent.DANTE_TICKET < 10)
+            if (EndContent.DANTE_TICKET < EndContent.DANTE_TICKET_MAX)
             {
                 EndContent.SetDanteTicket(EndContent.DANTE_TICKET + 1); //1개 충전 
 

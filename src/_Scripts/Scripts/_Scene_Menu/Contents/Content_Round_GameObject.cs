@@ -173,7 +173,7 @@ public class Content_Round_GameObject : MonoBehaviour
             if (isdone == 1)
             {
                 EndContent.SetRoundTicket(tempSaveTicket);
-                if (EndContent.ROUND_TICKET == 4)
+                if (EndContent.ROUND_TICKET == EndContent.ROUND_TICKET_MAX - 1)
                 {
                     EndContent.FILL_ROUND_TICKET_REMAIN_TIME = 3600;
                 }
@@ -255,7 +255,7 @@ public class Content_Round_GameObject : MonoBehaviour
 
     public void UI_UpdatePvpTicketCount()
     {
-        TryCount.text = EndContent.ROUND_TICKET.ToString() + " / " + 5;
+        TryCount.text = EndContent.ROUND_TICKET.ToString() + " / " + EndContent.ROUND_TICKET_MAX;
     }
 
     public void UI_UpdatePvpTicketCoolTIme()
