@@ -415,7 +415,7 @@ public class Town_DevilAltar_GameObject : MonoBehaviour {
                 SlotInsert[i].SetActive(false);
                 SlotMonster[i].SetActive(true);
 
-                if (UseMonsterList[i].ServerIndex > 999)
+                if (UseMonsterList[i].ServerIndex > Monster.GARAGE_OFFSET)
                 {
                     UseMonIcons[i].UI_UpdateMonsterIconByGarage(UseMonsterList[i].GetListIndex());
                 }
@@ -560,7 +560,7 @@ public class Town_DevilAltar_GameObject : MonoBehaviour {
                                                                                 {
                                                                                     if (UseMonsterList[i].ServerIndex != -1)
                                                                                     {
-                                                                                        if (UseMonsterList[i].ServerIndex > 999)
+                                                                                        if (UseMonsterList[i].ServerIndex > Monster.GARAGE_OFFSET)
                                                                                         {
                                                                                             StatesCurrent.RemoveGarage(UseMonsterList[i].ServerIndex, 0);
                                                                                         }

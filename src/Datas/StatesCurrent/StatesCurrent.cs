@@ -511,7 +511,7 @@ public static partial class StatesCurrent
     public static void TrainingComplete(int monsterListIndex, int monsterServerIndex, int trainingSlotIndex)
     {
         List<MonsterUser> target = null;
-        if(monsterServerIndex > 999)
+        if(monsterServerIndex > Monster.GARAGE_OFFSET)
         {
             target = GARAGE_LIST;
         }
@@ -667,7 +667,7 @@ public static partial class StatesCurrent
             if (needSave)
             {
                 Singleton<DummyServerDataForDebug>.Instance.SaveMonsterSlot();
-                Singleton<ServerManager>.Instance.Start_Co_API_MONSTER_SLOT_PLUS((GetMaxMonsterList() - 1).ToString(), (999 + GetMaxGarageList()).ToString(), StatesResources.RUBY.ToString());
+                Singleton<ServerManager>.Instance.Start_Co_API_MONSTER_SLOT_PLUS((GetMaxMonsterList() - 1).ToString(), (Monster.GARAGE_OFFSET + GetMaxGarageList()).ToString(), StatesResources.RUBY.ToString());
             }
         }
         return isComplete;
@@ -1159,7 +1159,7 @@ public static partial class StatesCurrent
         {
             return -1;
         }
-        if (serverIndex > 999)
+        if (serverIndex > Monster.GARAGE_OFFSET)
         {
             for (int i = 0; i < GARAGE_LIST.Count; i++)
             {

@@ -362,7 +362,7 @@ public class DataManager : Singleton<DataManager>
                         case 1:
                             if (!data_split[1].Equals("-1") && !data_split[1].Equals(string.Empty))
                             {
-                                if (int.Parse(data_split[0]) > 999)
+                                if (int.Parse(data_split[0]) > Monster.GARAGE_OFFSET)
                                 {
                                     break;
                                 }
@@ -540,7 +540,7 @@ public class DataManager : Singleton<DataManager>
                         case 2:
                             if (!data_split[1].Equals("-1") && !data_split[1].Equals(string.Empty))
                             {
-                                if (int.Parse(data_split[0]) > 999)
+                                if (int.Parse(data_split[0]) > Monster.GARAGE_OFFSET)
                                 {
                                     break;
                                 }
@@ -2761,7 +2761,7 @@ public class DataManager : Singleton<DataManager>
                                 }
                             }
 
-                            if (int.Parse(isplit[0]) > 999)
+                            if (int.Parse(isplit[0]) > Monster.GARAGE_OFFSET)
                             {
                                 StatesCurrent.GARAGE_LIST.Add(Monster.DIC_HERO[int.Parse(isplit[1])].CreateToLoad(
                                                                 int.Parse(isplit[0]),

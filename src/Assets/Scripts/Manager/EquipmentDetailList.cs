@@ -130,7 +130,7 @@ public class EquipmentDetailList : MonoBehaviour
 			Equipment.SetEquipmentIndex(this.Index[0]);
 			SoundManager.Instance.FxEquipEquipment();
 			List<MonsterUser> CURRENT_LIST;
-			if (Equipment.SELECT_MONSTER_SERVER_INDEX > 999)
+			if (Equipment.SELECT_MONSTER_SERVER_INDEX > Monster.GARAGE_OFFSET)
 			{
 				CURRENT_LIST = StatesCurrent.GARAGE_LIST;
 			}
@@ -240,7 +240,7 @@ public class EquipmentDetailList : MonoBehaviour
 		{
 			List<MonsterUser> CURRENT_LIST;
 			int listIndex = StatesCurrent.GetMonsterListIndex(Equipment.SELECT_MONSTER_SERVER_INDEX);
-			if (Equipment.SELECT_MONSTER_SERVER_INDEX > 999)
+			if (Equipment.SELECT_MONSTER_SERVER_INDEX > Monster.GARAGE_OFFSET)
 			{
 				CURRENT_LIST = StatesCurrent.GARAGE_LIST;
 			}

@@ -268,11 +268,11 @@ public class Manager_Shop : SingletonShop<Manager_Shop>
 				for(int i = 0; i < monsterSlot; i++) {
 					if(i == monsterSlot-1) {
 						slotPlusMonsterString +=(StatesCurrent.GetMaxMonsterList()+i);
-						wSlotPlusMonsterString +=(999+(StatesCurrent.GetMaxGarageList()+1)+i);
+						wSlotPlusMonsterString +=(Monster.GARAGE_OFFSET+(StatesCurrent.GetMaxGarageList()+1)+i);
 					}
 					else {
 						slotPlusMonsterString +=(StatesCurrent.GetMaxMonsterList()+i)+"-";
-						wSlotPlusMonsterString +=(999+(StatesCurrent.GetMaxGarageList()+1)+i)+"-";
+						wSlotPlusMonsterString +=(Monster.GARAGE_OFFSET+(StatesCurrent.GetMaxGarageList()+1)+i)+"-";
 					}
 				}
 				for (int i = 0; i < relicsCount; i++) {

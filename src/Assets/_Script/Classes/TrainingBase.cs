@@ -106,7 +106,7 @@ public class TrainingBase {
 
         System.Collections.Generic.List<MonsterUser> currentMonsterList;
         
-        if (TrainningMonsterIndex > 999)
+        if (TrainningMonsterIndex > Monster.GARAGE_OFFSET)
         {
             currentMonsterList =  StatesCurrent.GARAGE_LIST;
         }
@@ -239,7 +239,7 @@ public class TrainingBase {
 	{  
         System.Collections.Generic.List<MonsterUser> currentMonsterList;
         
-        if (TrainningMonsterIndex > 999)
+        if (TrainningMonsterIndex > Monster.GARAGE_OFFSET)
         {
             currentMonsterList =  StatesCurrent.GARAGE_LIST;
         }

@@ -47,7 +47,7 @@ public class MonsterSimple {
             //몬스터가 현제 리스트에 있을때
             if (index != -1) {
                 //garages
-                if (ServerIndex > 999) {                    
+                if (ServerIndex > Monster.GARAGE_OFFSET) {                    
                     ListType = 1;
                     CURRENT_LIST = StatesCurrent.GARAGE_LIST;
                 }
@@ -72,7 +72,7 @@ public class MonsterSimple {
     }
     public List<MonsterUser> GetCurrentList() {
         int index = StatesCurrent.GetMonsterListIndex(ServerIndex);
-        if (ServerIndex > 999) {
+        if (ServerIndex > Monster.GARAGE_OFFSET) {
             ListType = 1;
             CURRENT_LIST = StatesCurrent.GARAGE_LIST;
         } else {
@@ -83,7 +83,7 @@ public class MonsterSimple {
     }
     public int GetListType() {
         int index = StatesCurrent.GetMonsterListIndex(ServerIndex);
-        if (ServerIndex > 999) {
+        if (ServerIndex > Monster.GARAGE_OFFSET) {
             ListType = 1;
             CURRENT_LIST = StatesCurrent.GARAGE_LIST;
         } else {
@@ -95,7 +95,7 @@ public class MonsterSimple {
     public int GetSoulLv() {
         int retVal = 0;
         int index = StatesCurrent.GetMonsterListIndex(ServerIndex);
-        if (ServerIndex > 999) {
+        if (ServerIndex > Monster.GARAGE_OFFSET) {
             ListType = 1;
             CURRENT_LIST = StatesCurrent.GARAGE_LIST;
         } else {
@@ -110,7 +110,7 @@ public class MonsterSimple {
     public ulong GetSpentSoul() {
         ulong retVal = 0;
         int index = StatesCurrent.GetMonsterListIndex(ServerIndex);
-        if (ServerIndex > 999) {
+        if (ServerIndex > Monster.GARAGE_OFFSET) {
             ListType = 1;
             CURRENT_LIST = StatesCurrent.GARAGE_LIST;
         } else {
@@ -125,7 +125,7 @@ public class MonsterSimple {
     public ulong GetBattlePoint() {
         ulong retVal = 0;
         int index = StatesCurrent.GetMonsterListIndex(ServerIndex);
-        if (ServerIndex > 999) {
+        if (ServerIndex > Monster.GARAGE_OFFSET) {
             ListType = 1;
             CURRENT_LIST = StatesCurrent.GARAGE_LIST;
         } else {

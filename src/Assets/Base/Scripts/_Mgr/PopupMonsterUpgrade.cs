@@ -89,7 +89,7 @@ public class PopupMonsterUpgrade : MonoBehaviour
 
         MonsterServerIndex = monsterServerIndex;
 
-        if (MonsterServerIndex > 999)
+        if (MonsterServerIndex > Monster.GARAGE_OFFSET)
         {
             CURRENT_LIST = StatesCurrent.GARAGE_LIST;
         }
@@ -156,7 +156,7 @@ public class PopupMonsterUpgrade : MonoBehaviour
                 continue;
             }
 
-            if (UseMonsterServerIndex[i] > 999)
+            if (UseMonsterServerIndex[i] > Monster.GARAGE_OFFSET)
             {
                 CollectSoul += StatesCurrent.GARAGE_LIST[UseMonsterListIndex[i]].GetSpentSoul();
 
@@ -221,7 +221,7 @@ public class PopupMonsterUpgrade : MonoBehaviour
     /// </summary>
     void UI_UpdateMainMonsterIcon()
     {
-        if (MonsterServerIndex > 999)
+        if (MonsterServerIndex > Monster.GARAGE_OFFSET)
         {
             BeforeMonIcon.UI_UpdateMonsterIconByGarage(MonsterListIndex);
             AfterMonIcon.UI_UpdateMonsterIconByGarage(MonsterListIndex);
@@ -251,7 +251,7 @@ public class PopupMonsterUpgrade : MonoBehaviour
                 SlotInsert[i].SetActive(false);
                 SlotMonster[i].SetActive(true);
 
-                if (UseMonsterServerIndex[i] > 999)
+                if (UseMonsterServerIndex[i] > Monster.GARAGE_OFFSET)
                 {
                     UseMonIcons[i].UI_UpdateMonsterIconByGarage(UseMonsterListIndex[i]);
                 }
@@ -574,7 +574,7 @@ public class PopupMonsterUpgrade : MonoBehaviour
 
                     for (int i = 0; i < UseMonsterServerIndex.Length; i++)
                     {
-                        if (UseMonsterServerIndex[i] > 999)
+                        if (UseMonsterServerIndex[i] > Monster.GARAGE_OFFSET)
                         {
                             if (IS_TRAINING_ADS)
                             {

@@ -1151,7 +1151,7 @@ public partial class Manager_Popup : Singleton<Manager_Popup> {
                 PopTypeA.GetComponent<PopupState>().SetExplain(LanguageData.NORMALGAME_TEXT[200]);
                 {
                     List<MonsterUser> CHANGE_MONSTER_LIST;
-                    if (Monster.GetSellServerIndex() > 999) CHANGE_MONSTER_LIST = StatesCurrent.GARAGE_LIST;
+                    if (Monster.GetSellServerIndex() > Monster.GARAGE_OFFSET) CHANGE_MONSTER_LIST = StatesCurrent.GARAGE_LIST;
                     else CHANGE_MONSTER_LIST = StatesCurrent.MONSTER_LIST;
                     PopTypeA.GetComponent<PopupState>().SetPrice(Formula.GetReturnSoulForSell(CHANGE_MONSTER_LIST[Monster.GetSellListIndex()].GetMonsterGrade(), CHANGE_MONSTER_LIST[Monster.GetSellListIndex()].GetSpentSoul()), 2);
                 }

@@ -384,7 +384,7 @@ public partial class Manager_Click : Singleton<Manager_Click>
                 bool IsEquipping = false;
                 bool IsAppliedRound = false;
                 List<MonsterUser> tmpMonsterList;
-                if (Monster.GetSellServerIndex() > 999) {
+                if (Monster.GetSellServerIndex() > Monster.GARAGE_OFFSET) {
                     tmpMonsterList = StatesCurrent.GARAGE_LIST;
                 } else {
                     tmpMonsterList = StatesCurrent.MONSTER_LIST;
@@ -423,7 +423,7 @@ public partial class Manager_Click : Singleton<Manager_Click>
                     StartCoroutine(CoMonsterSell(sellServerIndex.ToString(), saveIncreaseSoulVal.ToString(), Singleton<Manager_Popup>.Instance.PopTypeA.GetComponent<PopupState>().GetPrice().ToString(), delegate (bool OnComplete) {
                         if (OnComplete) {
 
-                            if (Monster.GetSellServerIndex() > 999) {
+                            if (Monster.GetSellServerIndex() > Monster.GARAGE_OFFSET) {
                                 StatesCurrent.RemoveGarage(sellServerIndex, Singleton<Manager_Popup>.Instance.PopTypeA.GetComponent<PopupState>().GetPrice());
                             } else {
                                 StatesCurrent.RemoveMonster(sellServerIndex, Singleton<Manager_Popup>.Instance.PopTypeA.GetComponent<PopupState>().GetPrice());

@@ -62,7 +62,7 @@ public class DungeonDetailList : MonoBehaviour
         int listIndex = StatesCurrent.GetMonsterListIndex(serverIndex);
         if (serverIndex == -1 || listIndex == -1)
             return null;
-        List<MonsterUser> list = serverIndex > 999 ? StatesCurrent.GARAGE_LIST : StatesCurrent.MONSTER_LIST;
+        List<MonsterUser> list = serverIndex > Monster.GARAGE_OFFSET ? StatesCurrent.GARAGE_LIST : StatesCurrent.MONSTER_LIST;
         return list[listIndex];
     }
 
