@@ -184,17 +184,17 @@ public class CommonInfo_GameObject : MonoBehaviour
         {
             case Manager_Menu.MAIN_TAP_INDEX_TOWN:
                 AddSlot.SetActive(true);
-                if (StatesCurrent.GetMaxMonsterList() >= 150)
+                if (StatesCurrent.GetMaxMonsterList() >= Monster.MAX_SLOT)
                     AddSlot.SetActive(false);
                 break;
             case Manager_Menu.MAIN_TAP_INDEX_MINE:
                 AddSlot.SetActive(true);
-                if (StatesCurrent.MAX_MINE_LIST_COUNT >= 50)
+                if (StatesCurrent.MAX_MINE_LIST_COUNT >= Mine.MAX_SLOT)
                     AddSlot.SetActive(false);
                 break;
             case Manager_Menu.MAIN_TAP_INDEX_RELICS:
                 AddSlot.SetActive(true);
-                if (StatesCurrent.MAX_RELIC_LIST_COUNT >= 150)
+                if (StatesCurrent.MAX_RELIC_LIST_COUNT >= Relic.MAX_SLOT)
                     AddSlot.SetActive(false);
                 break;
             case Manager_Menu.MAIN_TAP_INDEX_TOWN_INSIDE:
@@ -202,7 +202,7 @@ public class CommonInfo_GameObject : MonoBehaviour
                 if (CURRENT_SUB_TAP == Manager_Menu.TOWN_SUB_TAP_INDEX_TRAININGCAMP)
                     AddSlot.SetActive(true);
 
-                if (StatesCurrent.MAX_TRAINING_LIST_COUNT >= 30)
+                if (StatesCurrent.MAX_TRAINING_LIST_COUNT >= Training.MAX_SLOT)
                     AddSlot.SetActive(false);
                 break;
             case Manager_Menu.MAIN_TAP_INDEX_CONTENTS:

@@ -191,7 +191,7 @@ public class MonsterDetailList : MonoBehaviour, StatesResources.IGoldUpdate {
 	}
 	
 	public void UI_AddSlotUpdate() {
-		if(StatesCurrent.GetMaxMonsterList() < 150) {
+		if(StatesCurrent.GetMaxMonsterList() < Monster.MAX_SLOT) {
 			AddSlotValue.text = Monster._SLOT_ADD_COST[StatesCurrent.GetMaxMonsterList()].ToString();
 			AddSlotExplain.text = LanguageData.NORMALGAME_TEXT[72];
 			SetFont();

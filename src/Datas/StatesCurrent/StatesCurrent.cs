@@ -543,7 +543,7 @@ public static partial class StatesCurrent
         {
             errorState = 2;
         }
-        if(monsterCount > 150)
+        if(monsterCount > Monster.MAX_SLOT)
         {
             errorState = 1;
         }
@@ -658,7 +658,7 @@ public static partial class StatesCurrent
     public static bool AddSlotMonster(ulong spentRuby, bool needSave = true) //using when total monster is 6 but add a 7
     {
         bool isComplete = false;
-        if (GetMaxMonsterList() < 150)
+        if (GetMaxMonsterList() < Monster.MAX_SLOT)
         {
             MAX_MONSTER_LIST_COUNT++;
             StatesResources.SpentRuby(spentRuby);
@@ -844,7 +844,7 @@ public static partial class StatesCurrent
         {
             errorState = 2;
         }
-        if (relicCount > 150)
+        if (relicCount > Relic.MAX_SLOT)
         {
             errorState = 1;
         }
@@ -975,7 +975,7 @@ public static partial class StatesCurrent
     public static bool AddSlotRelic(ulong spentRuby, bool needSave = true)
     {
         bool isComplete = false;
-        if (MAX_RELIC_LIST_COUNT < 150)
+        if (MAX_RELIC_LIST_COUNT < Relic.MAX_SLOT)
         {
             StatesResources.SpentRuby(spentRuby);
             MAX_RELIC_LIST_COUNT++;
@@ -992,7 +992,7 @@ public static partial class StatesCurrent
     public static bool AddSlotMine(ulong spentRuby)
     {
         bool isComplete = false;
-        if (MAX_MINE_LIST_COUNT < 50)
+        if (MAX_MINE_LIST_COUNT < Mine.MAX_SLOT)
         {
             StatesResources.SpentRuby(spentRuby);
             MINE_LIST.Add(MineBase.Create(false, MAX_MINE_LIST_COUNT));
@@ -1012,7 +1012,7 @@ public static partial class StatesCurrent
     public static bool AddSlotTrainning(ulong spentRuby)
     {
         bool isComplete = false;
-        if (MAX_TRAINING_LIST_COUNT < 30)
+        if (MAX_TRAINING_LIST_COUNT < Training.MAX_SLOT)
         {
             StatesResources.SpentRuby(spentRuby);
             TRAINING_LIST.Add(TrainingBase.Create(false, MAX_TRAINING_LIST_COUNT));
@@ -1316,7 +1316,7 @@ public static partial class StatesCurrent
     {
         bool checkComplete = false;
 
-        if (MONSTER_LIST.Count + retIndex.Length <= 150)
+        if (MONSTER_LIST.Count + retIndex.Length <= Monster.MAX_SLOT)
         {
             checkComplete = true;
             List<int> tempMonsterList = new List<int>();
@@ -1420,7 +1420,7 @@ public static partial class StatesCurrent
     {
         bool checkComplete = false;
 
-        if (RELIC_LIST.Count + retIndex.Length <= 150)
+        if (RELIC_LIST.Count + retIndex.Length <= Relic.MAX_SLOT)
         {
             checkComplete = true;
             List<int> tempRelicList = new List<int>();

@@ -519,10 +519,10 @@ public class Manager_Shop : SingletonShop<Manager_Shop>
 		case 1:
 			break;
 		case 2:
-			if(Shop.DIC_PACKAGE[itemDicIndex].GetMonsterslotCount()+StatesCurrent.GetMaxMonsterList() > 150) {
+			if(Shop.DIC_PACKAGE[itemDicIndex].GetMonsterslotCount()+StatesCurrent.GetMaxMonsterList() > Monster.MAX_SLOT) {
 				Singleton<Manager_Popup>.Instance.PopupOpen(106);
 			}
-			else if(Shop.DIC_PACKAGE[itemDicIndex].GetRelicsslotCount()+StatesCurrent.MAX_RELIC_LIST_COUNT > 150) {
+			else if(Shop.DIC_PACKAGE[itemDicIndex].GetRelicsslotCount()+StatesCurrent.MAX_RELIC_LIST_COUNT > Relic.MAX_SLOT) {
 				Singleton<Manager_Popup>.Instance.PopupOpen(108);
 			}
 			else if (Shop.DIC_PACKAGE[itemDicIndex].GetMonsterCount()+StatesCurrent.MONSTER_LIST.Count > StatesCurrent.GetMaxMonsterList()+Shop.DIC_PACKAGE[itemDicIndex].GetMonsterslotCount()) {

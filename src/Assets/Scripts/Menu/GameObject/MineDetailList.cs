@@ -335,7 +335,7 @@ public class MineDetailList : MonoBehaviour, StatesResources.IGoldUpdate, States
     {
         int mineSlot = StatesCurrent.GetMaxMineList();
 
-        if (mineSlot < 50)
+        if (mineSlot < Mine.MAX_SLOT)
         {
             AddSlotValue.text = Mine._SLOT_ADD_COST[mineSlot].ToString();
             AddSlotExplain.text = LanguageData.NORMALGAME_TEXT[72];

@@ -81,7 +81,7 @@ public class RelicsDetailList : MonoBehaviour
 
 	public void UI_AddSlotUpdate()
 	{
-		if (StatesCurrent.GetMaxRelicList() < 150)
+		if (StatesCurrent.GetMaxRelicList() < Relic.MAX_SLOT)
 		{
 			AddSlotRuby.text = Relic._SLOT_ADD_COST[StatesCurrent.GetMaxRelicList()].ToString();
 			AddSlotExplain.text = LanguageData.NORMALGAME_TEXT[72];

@@ -22,7 +22,7 @@ namespace MineList {
 		{
 			for (int i = 0; i < StatesCurrent.MINE_LIST.Count; i++)
 				data.Add(i);
-			if (StatesCurrent.GetMaxMineList() < 50)
+			if (StatesCurrent.GetMaxMineList() < Mine.MAX_SLOT)
 				data.Add(ADD_SLOT);
 		}
 	}

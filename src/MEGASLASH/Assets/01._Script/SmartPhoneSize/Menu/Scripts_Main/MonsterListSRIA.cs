@@ -26,7 +26,7 @@ namespace BaseMonsterList {
 				data.Add(i);
 			for (int i = StatesCurrent.MONSTER_LIST.Count; i < StatesCurrent.GetMaxMonsterList(); i++)
 				data.Add(ADD_ITEM);
-			if (StatesCurrent.GetMaxMonsterList() < 150)
+			if (StatesCurrent.GetMaxMonsterList() < Monster.MAX_SLOT)
 				data.Add(ADD_SLOT);
 		}
 	}

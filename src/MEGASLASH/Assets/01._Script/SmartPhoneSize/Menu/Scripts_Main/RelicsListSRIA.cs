@@ -26,7 +26,7 @@ namespace RelicsList {
 				data.Add(i);
 			for (int i = StatesCurrent.RELIC_LIST.Count; i < StatesCurrent.GetMaxRelicList(); i++)
 				data.Add(ADD_ITEM);
-			if (StatesCurrent.GetMaxRelicList() < 150)
+			if (StatesCurrent.GetMaxRelicList() < Relic.MAX_SLOT)
 				data.Add(ADD_SLOT);
 		}
 	}
