@@ -156,7 +156,7 @@ public class Town_DevilAltar_GameObject : MonoBehaviour {
                 }
                 else
                 {
-                    Singleton<ServerManager>.Instance.ShowErrorPopup(200);
+                    Singleton<ServerManager>.Instance.ShowErrorPopup(ServerManager.eErroType.FAIL_SERVER_ETC);
                 }
             }));
         }
@@ -242,7 +242,7 @@ public class Town_DevilAltar_GameObject : MonoBehaviour {
                 }
                 else
                 {
-                    Singleton<ServerManager>.Instance.ShowErrorPopup(200);
+                    Singleton<ServerManager>.Instance.ShowErrorPopup(ServerManager.eErroType.FAIL_SERVER_ETC);
                 }
             }));
         }

@@ -148,14 +148,14 @@ public partial class ServerManager : Singleton<ServerManager>
                 // ## 실패 ##
                 else
                 {
-                    ShowErrorPopup(200);
+                    ShowErrorPopup(eErroType.FAIL_SERVER_ETC);
 
                     isDone(false);
                 }
             }
             else
             {
-                ShowErrorPopup(200);
+                ShowErrorPopup(eErroType.FAIL_SERVER_ETC);
 
                 isDone(false);
             }
@@ -187,14 +187,14 @@ public partial class ServerManager : Singleton<ServerManager>
                 // ## 실패 ##
                 else
                 {
-                    ShowErrorPopup(200);
+                    ShowErrorPopup(eErroType.FAIL_SERVER_ETC);
 
                     isDone(false);
                 }
             }
             else
             {
-                ShowErrorPopup(200);
+                ShowErrorPopup(eErroType.FAIL_SERVER_ETC);
 
                 isDone(false);
             }
@@ -377,14 +377,14 @@ public partial class ServerManager : Singleton<ServerManager>
                 // ## 실패 ##
                 else
                 {
-                    ShowErrorPopup(200);
+                    ShowErrorPopup(eErroType.FAIL_SERVER_ETC);
 
                     isDone(false);
                 }
             }
             else
             {
-                ShowErrorPopup(200);
+                ShowErrorPopup(eErroType.FAIL_SERVER_ETC);
 
                 isDone(false);
             }
@@ -416,14 +416,14 @@ public partial class ServerManager : Singleton<ServerManager>
                 // ## 실패 ##
                 else
                 {
-                    ShowErrorPopup(200);
+                    ShowErrorPopup(eErroType.FAIL_SERVER_ETC);
 
                     isDone(false);
                 }
             }
             else
             {
-                ShowErrorPopup(200);
+                ShowErrorPopup(eErroType.FAIL_SERVER_ETC);
 
                 isDone(false);
             }

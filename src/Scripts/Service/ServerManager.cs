@@ -773,7 +773,7 @@ public partial class ServerManager : Singleton<ServerManager>
                 }
                 else
                 {
-                    ShowErrorPopup(200);
+                    ShowErrorPopup(eErroType.FAIL_SERVER_ETC);
                     ret(false);
                 }
             }

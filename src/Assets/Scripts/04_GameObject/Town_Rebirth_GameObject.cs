@@ -56,7 +56,7 @@ public class Town_Rebirth_GameObject : MonoBehaviour {
                 gainSoul.ToString(), "-1", "-1", futureRuby.ToString(), futureSoul.ToString(), "-1",
                 delegate (bool done) {
                     if (done) Rebirth(3f, 0);
-                    else Singleton<ServerManager>.Instance.ShowErrorPopup(200);
+                    else Singleton<ServerManager>.Instance.ShowErrorPopup(ServerManager.eErroType.FAIL_SERVER_ETC);
                 }));
             Manager_Menu.Instance.tutorialManager.ClickTutorialSkip();
         } else {
@@ -77,7 +77,7 @@ public class Town_Rebirth_GameObject : MonoBehaviour {
             gainSoul.ToString(), "-1", "-1", "-1", futureSoul.ToString(), "-1",
             delegate (bool done) {
                 if (done) Rebirth(1f, 0);
-                else Singleton<ServerManager>.Instance.ShowErrorPopup(200);
+                else Singleton<ServerManager>.Instance.ShowErrorPopup(ServerManager.eErroType.FAIL_SERVER_ETC);
             }));
     }
 
@@ -89,7 +89,7 @@ public class Town_Rebirth_GameObject : MonoBehaviour {
             gainSoul.ToString(), "-1", "-1", "-1", futureSoul.ToString(), "-1",
             delegate (bool done) {
                 if (done) Rebirth(1.5f, 0);
-                else Singleton<ServerManager>.Instance.ShowErrorPopup(200);
+                else Singleton<ServerManager>.Instance.ShowErrorPopup(ServerManager.eErroType.FAIL_SERVER_ETC);
             }));
     }
 
@@ -102,7 +102,7 @@ public class Town_Rebirth_GameObject : MonoBehaviour {
                 gainSoul.ToString(), "-1", "-1", futureRuby.ToString(), futureSoul.ToString(), "-1",
                 delegate (bool done) {
                     if (done) Rebirth(3f, 800);
-                    else Singleton<ServerManager>.Instance.ShowErrorPopup(200);
+                    else Singleton<ServerManager>.Instance.ShowErrorPopup(ServerManager.eErroType.FAIL_SERVER_ETC);
                 }));
         } else {
             Singleton<Manager_Popup>.Instance.PopupOpen(101);//NotEnoughRuby

@@ -83,7 +83,7 @@ public class TrainingSlotList : MonoBehaviour
         {
             if (!done)
             {
-                Singleton<ServerManager>.Instance.ShowErrorPopup(200);
+                Singleton<ServerManager>.Instance.ShowErrorPopup(ServerManager.eErroType.FAIL_SERVER_ETC);
                 return;
             }
 

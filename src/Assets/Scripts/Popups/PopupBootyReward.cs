@@ -97,7 +97,7 @@ public class PopupBootyReward : MonoBehaviour
             else
             {
                 Singleton<Manager_Popup>.Instance.PopupClose(Singleton<Manager_Popup>.Instance.PopBootyReward, true);
-                Singleton<ServerManager>.Instance.ShowErrorPopup(200);
+                Singleton<ServerManager>.Instance.ShowErrorPopup(ServerManager.eErroType.FAIL_SERVER_ETC);
             }
         }));
     }

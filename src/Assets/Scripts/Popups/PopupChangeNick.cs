@@ -85,7 +85,7 @@ public class PopupChangeNick : MonoBehaviour
             else
             {
                 Singleton<Manager_Popup>.Instance.PopupClose(gameObject);
-                Singleton<ServerManager>.Instance.ShowErrorPopup(200);
+                Singleton<ServerManager>.Instance.ShowErrorPopup(ServerManager.eErroType.FAIL_SERVER_ETC);
             }
         }));
     }

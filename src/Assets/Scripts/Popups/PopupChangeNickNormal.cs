@@ -83,7 +83,7 @@ public class PopupChangeNickNormal : MonoBehaviour
                 else
                 {
                     Singleton<Manager_Popup>.Instance.PopupClose(gameObject);
-                    Singleton<ServerManager>.Instance.ShowErrorPopup(200);
+                    Singleton<ServerManager>.Instance.ShowErrorPopup(ServerManager.eErroType.FAIL_SERVER_ETC);
                 }
             }));
         }

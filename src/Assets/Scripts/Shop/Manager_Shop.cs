@@ -21,10 +21,10 @@ public class Manager_Shop : SingletonShop<Manager_Shop>
 						RequestRubyTab(itemDicIndex,dataArray[1]);
 					}
 					else {
-						Singleton<ServerManager>.Instance.ShowErrorPopup(200);
+						Singleton<ServerManager>.Instance.ShowErrorPopup(ServerManager.eErroType.FAIL_SERVER_ETC);
 					}
 				}else{
-					Singleton<ServerManager>.Instance.ShowErrorPopup(200);
+					Singleton<ServerManager>.Instance.ShowErrorPopup(ServerManager.eErroType.FAIL_SERVER_ETC);
 				}
 			}));
 			break;
@@ -37,10 +37,10 @@ public class Manager_Shop : SingletonShop<Manager_Shop>
 						RequestPackageTab(itemDicIndex,dataArray[1]);
 					}
 					else {
-						Singleton<ServerManager>.Instance.ShowErrorPopup(200);
+						Singleton<ServerManager>.Instance.ShowErrorPopup(ServerManager.eErroType.FAIL_SERVER_ETC);
 					}
 				}else{
-					Singleton<ServerManager>.Instance.ShowErrorPopup(200);
+					Singleton<ServerManager>.Instance.ShowErrorPopup(ServerManager.eErroType.FAIL_SERVER_ETC);
 				}
 			}));
 			break;
@@ -53,10 +53,10 @@ public class Manager_Shop : SingletonShop<Manager_Shop>
 						RequestPeriodTab(itemDicIndex,dataArray[1]);
 					}
 					else {
-						Singleton<ServerManager>.Instance.ShowErrorPopup(200);
+						Singleton<ServerManager>.Instance.ShowErrorPopup(ServerManager.eErroType.FAIL_SERVER_ETC);
 					}
 				}else{
-					Singleton<ServerManager>.Instance.ShowErrorPopup(200);
+					Singleton<ServerManager>.Instance.ShowErrorPopup(ServerManager.eErroType.FAIL_SERVER_ETC);
 				}
 			}));
 			break;
@@ -162,7 +162,7 @@ public class Manager_Shop : SingletonShop<Manager_Shop>
 						ResultItemTab(itemDicIndex);
 					}
 					else {
-						Singleton<ServerManager>.Instance.ShowErrorPopup(200);
+						Singleton<ServerManager>.Instance.ShowErrorPopup(ServerManager.eErroType.FAIL_SERVER_ETC);
 					}
 				}));
 			break;
@@ -182,7 +182,7 @@ public class Manager_Shop : SingletonShop<Manager_Shop>
 						ResultRubyTab(itemDicIndex);
 					}
 					else {
-						Singleton<ServerManager>.Instance.ShowErrorPopup(200);
+						Singleton<ServerManager>.Instance.ShowErrorPopup(ServerManager.eErroType.FAIL_SERVER_ETC);
 					}
 				}));
 				break;
@@ -201,7 +201,7 @@ public class Manager_Shop : SingletonShop<Manager_Shop>
 						ResultRubyTab(itemDicIndex);
 					}
 					else {
-						Singleton<ServerManager>.Instance.ShowErrorPopup(200);
+						Singleton<ServerManager>.Instance.ShowErrorPopup(ServerManager.eErroType.FAIL_SERVER_ETC);
 					}
 				}));
 				break;
@@ -308,7 +308,7 @@ public class Manager_Shop : SingletonShop<Manager_Shop>
 						ResultPackageTab(itemDicIndex,monsterIndexList,relicsIndex);
 					}
 					else {
-						Singleton<ServerManager>.Instance.ShowErrorPopup(200);
+						Singleton<ServerManager>.Instance.ShowErrorPopup(ServerManager.eErroType.FAIL_SERVER_ETC);
 					}
 				}));
 				break;
@@ -408,7 +408,7 @@ public class Manager_Shop : SingletonShop<Manager_Shop>
 						ResultPeriodTab(itemDicIndex);
 					}
 					else {
-						Singleton<ServerManager>.Instance.ShowErrorPopup(200);
+						Singleton<ServerManager>.Instance.ShowErrorPopup(ServerManager.eErroType.FAIL_SERVER_ETC);
 					}
 				}));
 			break;

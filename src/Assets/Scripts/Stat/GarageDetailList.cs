@@ -216,7 +216,7 @@ public class GarageDetailList : MonoBehaviour
             }
             else
             {
-                Singleton<ServerManager>.Instance.ShowErrorPopup(200);
+                Singleton<ServerManager>.Instance.ShowErrorPopup(ServerManager.eErroType.FAIL_SERVER_ETC);
             }
         }));
     }

@@ -181,7 +181,7 @@ public class PopupSmithyUpgrade : MonoBehaviour
                     }
                     else
                     {
-                        Singleton<ServerManager>.Instance.ShowErrorPopup(200);
+                        Singleton<ServerManager>.Instance.ShowErrorPopup(ServerManager.eErroType.FAIL_SERVER_ETC);
                         isSuccess = false; maxCount = 0; IsServerCallBack = true; // 서버 실패: 강화 중단
                     }
                 }));

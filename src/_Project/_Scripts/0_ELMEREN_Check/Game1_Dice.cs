@@ -91,7 +91,7 @@ public class Game1_Dice : MonoBehaviour
 				IS_PLAYING_GAMING = false;
 				UI_SetLockButton();
 				UI_UpdateDiceTicket((int)StatesResources.GetDiceTicket());
-				Singleton<ServerManager>.Instance.ShowErrorPopup(200);
+				Singleton<ServerManager>.Instance.ShowErrorPopup(ServerManager.eErroType.FAIL_SERVER_ETC);
 				return;
 			}
 
@@ -184,7 +184,7 @@ public class Game1_Dice : MonoBehaviour
 			}
             else
             {
-				Singleton<ServerManager>.Instance.ShowErrorPopup(200);
+				Singleton<ServerManager>.Instance.ShowErrorPopup(ServerManager.eErroType.FAIL_SERVER_ETC);
             }
 
 			UI_UpdateDiceTicketCoolTime();

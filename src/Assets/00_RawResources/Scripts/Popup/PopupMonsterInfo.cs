@@ -306,7 +306,7 @@ public class PopupMonsterInfo : MonoBehaviour
                 // 팝업 닫기
                 Singleton<Manager_Popup>.Instance.PopupClose(1001);
             }
-            else Singleton<ServerManager>.Instance.ShowErrorPopup(200);
+            else Singleton<ServerManager>.Instance.ShowErrorPopup(ServerManager.eErroType.FAIL_SERVER_ETC);
         }));
     }
 

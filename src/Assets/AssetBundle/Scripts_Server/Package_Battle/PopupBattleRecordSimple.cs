@@ -23,7 +23,7 @@ public class PopupBattleRecordSimple : MonoBehaviour {
                 if (complete) {
                     UI_UpdateRecordList();
                 } else {
-                    Singleton<ServerManager>.Instance.ShowErrorPopup(200);
+                    Singleton<ServerManager>.Instance.ShowErrorPopup(ServerManager.eErroType.FAIL_SERVER_ETC);
                 }
             }
         );

@@ -18,7 +18,7 @@ public class PopupHonor : MonoBehaviour {
                 if (complete) {
                     UI_UpdateHonorList();
                 } else {
-                    Singleton<ServerManager>.Instance.ShowErrorPopup(200);
+                    Singleton<ServerManager>.Instance.ShowErrorPopup(ServerManager.eErroType.FAIL_SERVER_ETC);
                 }
             }
         );

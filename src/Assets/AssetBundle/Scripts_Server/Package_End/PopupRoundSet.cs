@@ -63,7 +63,7 @@ public class PopupRoundSet : MonoBehaviour {
                     }
                     else
                     {
-                        Singleton<ServerManager>.Instance.ShowErrorPopup(200);
+                        Singleton<ServerManager>.Instance.ShowErrorPopup(ServerManager.eErroType.FAIL_SERVER_ETC);
                     }
                     Singleton<Manager_Popup>.Instance.PopupClose(Singleton<Manager_Popup>.Instance.PopRoundSet);
                 }

@@ -57,7 +57,7 @@ public class PopupRanking : MonoBehaviour {
                 }
                 else
                 {
-                    Singleton<ServerManager>.Instance.ShowErrorPopup(200);
+                    Singleton<ServerManager>.Instance.ShowErrorPopup(ServerManager.eErroType.FAIL_SERVER_ETC);
                 }
             }
         );
@@ -182,7 +182,7 @@ public class PopupRanking : MonoBehaviour {
                }
                else
                {
-                   Singleton<ServerManager>.Instance.ShowErrorPopup(200);
+                   Singleton<ServerManager>.Instance.ShowErrorPopup(ServerManager.eErroType.FAIL_SERVER_ETC);
                }
            }
         );

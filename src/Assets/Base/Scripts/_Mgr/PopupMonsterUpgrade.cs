@@ -409,7 +409,7 @@ public class PopupMonsterUpgrade : MonoBehaviour
                 }
                 else
                 {
-                    Singleton<ServerManager>.Instance.ShowErrorPopup(200);
+                    Singleton<ServerManager>.Instance.ShowErrorPopup(ServerManager.eErroType.FAIL_SERVER_ETC);
                 }
             }));
         }
@@ -512,7 +512,7 @@ public class PopupMonsterUpgrade : MonoBehaviour
                 }
                 else
                 {
-                    Singleton<ServerManager>.Instance.ShowErrorPopup(200);
+                    Singleton<ServerManager>.Instance.ShowErrorPopup(ServerManager.eErroType.FAIL_SERVER_ETC);
                 }
             }));
         }

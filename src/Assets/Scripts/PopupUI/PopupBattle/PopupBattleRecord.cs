@@ -17,7 +17,7 @@ public class PopupBattleRecord : MonoBehaviour
             if (complete)
                 UI_UpdateRecordList();
             else
-                Singleton<ServerManager>.Instance.ShowErrorPopup(200);
+                Singleton<ServerManager>.Instance.ShowErrorPopup(ServerManager.eErroType.FAIL_SERVER_ETC);
         });
     }
 

@@ -76,7 +76,7 @@ public class PopupMailBox : MonoBehaviour
                 else
                 {
                     Singleton<Manager_Popup>.Instance.PopupClose(Singleton<Manager_Popup>.Instance.PopMailReward, true);
-                    Singleton<ServerManager>.Instance.ShowErrorPopup(200);
+                    Singleton<ServerManager>.Instance.ShowErrorPopup(ServerManager.eErroType.FAIL_SERVER_ETC);
                 }
             }));
         }
@@ -114,7 +114,7 @@ public class PopupMailBox : MonoBehaviour
             }
             else
             {
-                Singleton<ServerManager>.Instance.ShowErrorPopup(200);
+                Singleton<ServerManager>.Instance.ShowErrorPopup(ServerManager.eErroType.FAIL_SERVER_ETC);
             }
         });
     }
@@ -131,7 +131,7 @@ public class PopupMailBox : MonoBehaviour
             }
             else
             {
-                Singleton<ServerManager>.Instance.ShowErrorPopup(200);
+                Singleton<ServerManager>.Instance.ShowErrorPopup(ServerManager.eErroType.FAIL_SERVER_ETC);
             }
         });
 

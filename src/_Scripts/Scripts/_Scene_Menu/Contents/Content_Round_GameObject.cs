@@ -158,7 +158,7 @@ public class Content_Round_GameObject : MonoBehaviour
             }
             else
             {
-                Singleton<ServerManager>.Instance.ShowErrorPopup(200);
+                Singleton<ServerManager>.Instance.ShowErrorPopup(ServerManager.eErroType.FAIL_SERVER_ETC);
             }
         }));
     }
@@ -186,7 +186,7 @@ public class Content_Round_GameObject : MonoBehaviour
             }
             else
             {
-                Singleton<ServerManager>.Instance.ShowErrorPopup(200);
+                Singleton<ServerManager>.Instance.ShowErrorPopup(ServerManager.eErroType.FAIL_SERVER_ETC);
             }
         }));
     }

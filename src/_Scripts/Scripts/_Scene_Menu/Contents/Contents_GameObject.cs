@@ -383,7 +383,7 @@ public class Contents_GameObject : MonoBehaviour
                         Singleton<Manager_Popup>.Instance.PopupOpen(120);
                         break;
                     case 2:
-                        Singleton<ServerManager>.Instance.ShowErrorPopup(200);
+                        Singleton<ServerManager>.Instance.ShowErrorPopup(ServerManager.eErroType.FAIL_SERVER_ETC);
                         break;
                     case 4:
                         Singleton<Manager_Popup>.Instance.PopupOpen(121);

@@ -134,7 +134,7 @@ public partial class Manager_Click : Singleton<Manager_Click>
                     
                 } else {
                     Singleton<Manager_Popup>.Instance.PopupClose(Singleton<Manager_Popup>.Instance.PopSkillUpgrade, true);
-                    Singleton<ServerManager>.Instance.ShowErrorPopup(200);
+                    Singleton<ServerManager>.Instance.ShowErrorPopup(ServerManager.eErroType.FAIL_SERVER_ETC);
                 }
             }));
         } else {
@@ -342,7 +342,7 @@ public partial class Manager_Click : Singleton<Manager_Click>
 
                         } else {
                             Singleton<Manager_Popup>.Instance.PopupClose(Singleton<Manager_Popup>.Instance.PopTypeA, true);
-                            Singleton<ServerManager>.Instance.ShowErrorPopup(200);
+                            Singleton<ServerManager>.Instance.ShowErrorPopup(ServerManager.eErroType.FAIL_SERVER_ETC);
                         }
                     }));
                 } else {
@@ -376,7 +376,7 @@ public partial class Manager_Click : Singleton<Manager_Click>
                         Manager_Menu.Instance.UpdateMiddleState();
                         Manager_Menu.Instance.UpdateEquipmentStates();
                     } else {
-                        Singleton<ServerManager>.Instance.ShowErrorPopup(200);
+                        Singleton<ServerManager>.Instance.ShowErrorPopup(ServerManager.eErroType.FAIL_SERVER_ETC);
                     }
                 }));
                 break;
@@ -441,7 +441,7 @@ public partial class Manager_Click : Singleton<Manager_Click>
                             Singleton<Manager_Popup>.Instance.PopupClose(Singleton<Manager_Popup>.Instance.PopTypeA, true);
                             Singleton<Manager_Popup>.Instance.PopupClose(1001);
                         } else {
-                            Singleton<ServerManager>.Instance.ShowErrorPopup(200);
+                            Singleton<ServerManager>.Instance.ShowErrorPopup(ServerManager.eErroType.FAIL_SERVER_ETC);
                         }
                     }));
                 }
@@ -659,7 +659,7 @@ public partial class Manager_Click : Singleton<Manager_Click>
                             break;
                         case 2://서버 통신 실패시
                             Singleton<Manager_Popup>.Instance.PopupClose(Singleton<Manager_Popup>.Instance.PopTypeB, true);
-                            Singleton<ServerManager>.Instance.ShowErrorPopup(200);
+                            Singleton<ServerManager>.Instance.ShowErrorPopup(ServerManager.eErroType.FAIL_SERVER_ETC);
                             break;
                         case 3://스테이지 이동권 갯수 부족
                             Singleton<Manager_Popup>.Instance.PopupClose(Singleton<Manager_Popup>.Instance.PopTypeB, true);

@@ -286,7 +286,7 @@ public class QuestDetailList : MonoBehaviour
 					}
 					else
 					{
-						Singleton<ServerManager>.Instance.ShowErrorPopup(200);
+						Singleton<ServerManager>.Instance.ShowErrorPopup(ServerManager.eErroType.FAIL_SERVER_ETC);
 					}
 				}));
 
@@ -303,7 +303,7 @@ public class QuestDetailList : MonoBehaviour
 					}
 					else
 					{
-						Singleton<ServerManager>.Instance.ShowErrorPopup(200);
+						Singleton<ServerManager>.Instance.ShowErrorPopup(ServerManager.eErroType.FAIL_SERVER_ETC);
 					}
 				}));
 				break;

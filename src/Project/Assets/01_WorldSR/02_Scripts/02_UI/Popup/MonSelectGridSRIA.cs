@@ -143,7 +143,7 @@ namespace MonsterSelectGrids {
 			{
 				if (!done)
 				{
-					Singleton<ServerManager>.Instance.ShowErrorPopup(200);
+					Singleton<ServerManager>.Instance.ShowErrorPopup(ServerManager.eErroType.FAIL_SERVER_ETC);
 					return;
 				}
 

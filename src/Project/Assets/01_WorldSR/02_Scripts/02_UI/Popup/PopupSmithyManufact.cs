@@ -287,7 +287,7 @@ public class PopupSmithyManufact : MonoBehaviour
                     }));
                 }
                 else
-                    Singleton<ServerManager>.Instance.ShowErrorPopup(200);
+                    Singleton<ServerManager>.Instance.ShowErrorPopup(ServerManager.eErroType.FAIL_SERVER_ETC);
             }));
         }
         else
@@ -316,7 +316,7 @@ public class PopupSmithyManufact : MonoBehaviour
                     UI_ButtonMake();
                 }
                 else
-                    Singleton<ServerManager>.Instance.ShowErrorPopup(200);
+                    Singleton<ServerManager>.Instance.ShowErrorPopup(ServerManager.eErroType.FAIL_SERVER_ETC);
             }));
         }
     }
