@@ -33,19 +33,19 @@ public class PvpTitle : MonoBehaviour
         {
             case 2:
                 userList = EndContent.PVP_USER_LIST;
-                UserBattlePoint.text = LanguageData.ENDCONTENTS_TEXT[13] + " : " + StatesCurrent.BATTLE_POWER.ToString();
+                UserBattlePoint.text = LanguageData.ENDCONTENTS_TEXT[LanguageData.ENDCONTENTS_TEXT_INDEX_BATTLE_POWER] + " : " + StatesCurrent.BATTLE_POWER.ToString();
                 break;
             case 5:
                 userList = EndContent.ROUND_USER_LIST;
-                UserBattlePoint.text = LanguageData.ENDCONTENTS_TEXT[13] + " : " + StatesCurrent.BATTLE_POWER_ROUND.ToString();
+                UserBattlePoint.text = LanguageData.ENDCONTENTS_TEXT[LanguageData.ENDCONTENTS_TEXT_INDEX_BATTLE_POWER] + " : " + StatesCurrent.BATTLE_POWER_ROUND.ToString();
                 break;
             default:
                 userList = EndContent.PVP_USER_LIST;
-                UserBattlePoint.text = LanguageData.ENDCONTENTS_TEXT[13] + " : " + StatesCurrent.BATTLE_POWER.ToString();
+                UserBattlePoint.text = LanguageData.ENDCONTENTS_TEXT[LanguageData.ENDCONTENTS_TEXT_INDEX_BATTLE_POWER] + " : " + StatesCurrent.BATTLE_POWER.ToString();
                 break;
         }
         EnemyNickName.text = userList[enemyIndex].GetNickName();
-        EnemyBattlePoint.text = LanguageData.ENDCONTENTS_TEXT[13] + " : " + userList[enemyIndex].BATTLE_POWER.ToString();
+        EnemyBattlePoint.text = LanguageData.ENDCONTENTS_TEXT[LanguageData.ENDCONTENTS_TEXT_INDEX_BATTLE_POWER] + " : " + userList[enemyIndex].BATTLE_POWER.ToString();
 
         if (userList[enemyIndex].COUNTRY == -1)
             EnemyCountry.sprite = SpriteManager.Instance.CountryFlag[0];

@@ -12,7 +12,7 @@ public class BattleDetailList : MonoBehaviour
     public void UI_UpdateInit(int index, List<BattleUser> userList)
     {
         UserNickName.text = userList[index].GetNickName();
-        UserBattlePoint.text = LanguageData.ENDCONTENTS_TEXT[13] + " : " + userList[index].BATTLE_POWER.ToString();
+        UserBattlePoint.text = LanguageData.ENDCONTENTS_TEXT[LanguageData.ENDCONTENTS_TEXT_INDEX_BATTLE_POWER] + " : " + userList[index].BATTLE_POWER.ToString();
         UserRank.text = LanguageData.ENDCONTENTS_TEXT[LanguageData.ENDCONTENTS_TEXT_INDEX_RANK] + " : " + userList[index].GetRankingNum().ToString();
 
         if (userList[index].COUNTRY == -1)

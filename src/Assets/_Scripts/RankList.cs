@@ -68,10 +68,10 @@ public class RankList : MonoBehaviour
                 {
                     // 승
                     LeagueW.text = currentRankList[i].GetLeagueScoreW().ToString() +
-                        LanguageData.ENDCONTENTS_TEXT[92];
+                        LanguageData.ENDCONTENTS_TEXT[LanguageData.ENDCONTENTS_TEXT_INDEX_WIN];
                     // 패
                     LeagueL.text = currentRankList[i].GetLeagueScoreL().ToString() +
-                        LanguageData.ENDCONTENTS_TEXT[93];
+                        LanguageData.ENDCONTENTS_TEXT[LanguageData.ENDCONTENTS_TEXT_INDEX_LOSE];
 
                     // -1이면 국가 정보 없음.
                     if(currentRankList[i].GetFlag() != -1)

@@ -99,23 +99,23 @@ public class PopupMyInfo : MonoBehaviour
     {
         if (StatesCurrent.PVP_TOP_RANK == 0)
         {
-            PVPValue.text = LanguageData.ENDCONTENTS_TEXT[12] + " -";
+            PVPValue.text = LanguageData.ENDCONTENTS_TEXT[LanguageData.ENDCONTENTS_TEXT_INDEX_RANK] + " -";
         }
         else
         {
-            PVPValue.text = LanguageData.ENDCONTENTS_TEXT[12] + " " + StatesCurrent.PVP_TOP_RANK;
+            PVPValue.text = LanguageData.ENDCONTENTS_TEXT[LanguageData.ENDCONTENTS_TEXT_INDEX_RANK] + " " + StatesCurrent.PVP_TOP_RANK;
         }
-        PVPValue.text += " (" + StatesCurrent.PVP_ACCUMULATE_WIN_COUNT + LanguageData.ENDCONTENTS_TEXT[92] + " / " + StatesCurrent.PVP_ACCUMULATE_LOSE_COUNT + LanguageData.ENDCONTENTS_TEXT[93] + ")";
+        PVPValue.text += " (" + StatesCurrent.PVP_ACCUMULATE_WIN_COUNT + LanguageData.ENDCONTENTS_TEXT[LanguageData.ENDCONTENTS_TEXT_INDEX_WIN] + " / " + StatesCurrent.PVP_ACCUMULATE_LOSE_COUNT + LanguageData.ENDCONTENTS_TEXT[LanguageData.ENDCONTENTS_TEXT_INDEX_LOSE] + ")";
 
         if (StatesCurrent.ROUND_TOP_RANK == 0)
         {
-            RoundValue.text = LanguageData.ENDCONTENTS_TEXT[12] + " -";
+            RoundValue.text = LanguageData.ENDCONTENTS_TEXT[LanguageData.ENDCONTENTS_TEXT_INDEX_RANK] + " -";
         }
         else
         {
-            RoundValue.text = LanguageData.ENDCONTENTS_TEXT[12] + " " + StatesCurrent.ROUND_TOP_RANK;
+            RoundValue.text = LanguageData.ENDCONTENTS_TEXT[LanguageData.ENDCONTENTS_TEXT_INDEX_RANK] + " " + StatesCurrent.ROUND_TOP_RANK;
         }
-        RoundValue.text += " (" + StatesCurrent.ROUND_ACCUMULATE_WIN_COUNT + LanguageData.ENDCONTENTS_TEXT[92] + " / " + StatesCurrent.ROUND_ACCUMULATE_LOSE_COUNT + LanguageData.ENDCONTENTS_TEXT[93] + ")";
+        RoundValue.text += " (" + StatesCurrent.ROUND_ACCUMULATE_WIN_COUNT + LanguageData.ENDCONTENTS_TEXT[LanguageData.ENDCONTENTS_TEXT_INDEX_WIN] + " / " + StatesCurrent.ROUND_ACCUMULATE_LOSE_COUNT + LanguageData.ENDCONTENTS_TEXT[LanguageData.ENDCONTENTS_TEXT_INDEX_LOSE] + ")";
 
         if (StatesCurrent.BEST_TOP_STAGE_CLIMBING > StatesCurrent.TOP_STAGE_CLIMBING)
         {
@@ -128,11 +128,11 @@ public class PopupMyInfo : MonoBehaviour
 
         if (StatesCurrent.BEST_TOP_CURSED_KILL_COUNT > StatesCurrent.TOP_CURSED_KILL_COUNT)
         {
-            CursedValue.text = StatesCurrent.BEST_TOP_CURSED_KILL_COUNT + " " + LanguageData.ENDCONTENTS_TEXT[4];
+            CursedValue.text = StatesCurrent.BEST_TOP_CURSED_KILL_COUNT + " " + LanguageData.ENDCONTENTS_TEXT[LanguageData.ENDCONTENTS_TEXT_INDEX_ALL_DESTORY];
         }
         else
         {
-            CursedValue.text = StatesCurrent.TOP_CURSED_KILL_COUNT + " " + LanguageData.ENDCONTENTS_TEXT[4];
+            CursedValue.text = StatesCurrent.TOP_CURSED_KILL_COUNT + " " + LanguageData.ENDCONTENTS_TEXT[LanguageData.ENDCONTENTS_TEXT_INDEX_ALL_DESTORY];
         }
     }
 

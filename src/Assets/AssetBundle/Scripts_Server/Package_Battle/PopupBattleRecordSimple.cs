@@ -89,7 +89,7 @@ public class PopupBattleRecordSimple : MonoBehaviour {
             }
             case 3: {
                 DataTitleText.text = LanguageData.ENDCONTENTS_TEXT[(int)ENDCONTENTS_TEXT.ENDCONTENTS_TITLE];
-                DataTitleSubText.text = LanguageData.ENDCONTENTS_TEXT[4];
+                DataTitleSubText.text = LanguageData.ENDCONTENTS_TEXT[LanguageData.ENDCONTENTS_TEXT_INDEX_ALL_DESTORY];
                 Singleton<ServerManager>.Instance.Start_Co_API_GET_LIST_CURSED_BATTLE_RECORD_50((ret) => {
                     CURRENT_BATTLE_RECORD_LIST = StatesCurrent.BATTLE_RECORD_CURSE_LIST;
                     retValue = ret;

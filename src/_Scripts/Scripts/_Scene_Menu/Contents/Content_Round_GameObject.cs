@@ -104,11 +104,11 @@ public class Content_Round_GameObject : MonoBehaviour
     {
         int leaderMonsterIndex = StatesCurrent.GetMonsterListIndex(StatesCurrent.GetLeaderMonsterIndex());
         StatesCurrent.UpdateRoundBattlePoint();
-        BattleScore.text = LanguageData.ENDCONTENTS_TEXT[13] + " : " + StatesCurrent.BATTLE_POWER_ROUND.ToString();
+        BattleScore.text = LanguageData.ENDCONTENTS_TEXT[LanguageData.ENDCONTENTS_TEXT_INDEX_BATTLE_POWER] + " : " + StatesCurrent.BATTLE_POWER_ROUND.ToString();
         UI_UpdatePvpTicketCount();
         Singleton<ServerManager>.Instance.Start_Co_API_ATTACK_AVERAGE_ROUND(StatesCurrent.BATTLE_POWER_ROUND.ToString());
-        Rank.text = LanguageData.ENDCONTENTS_TEXT[12] + " : " + StatesCurrent.ROUND_RANK.ToString();
-        BattleCarrier.text = LanguageData.ENDCONTENTS_TEXT[16] + " : " + StatesCurrent.ROUND_WIN_COUNT.ToString() + LanguageData.ENDCONTENTS_TEXT[92] + " / " + StatesCurrent.ROUND_LOSE_COUNT.ToString() + LanguageData.ENDCONTENTS_TEXT[93];
+        Rank.text = LanguageData.ENDCONTENTS_TEXT[LanguageData.ENDCONTENTS_TEXT_INDEX_RANK] + " : " + StatesCurrent.ROUND_RANK.ToString();
+        BattleCarrier.text = LanguageData.ENDCONTENTS_TEXT[LanguageData.ENDCONTENTS_TEXT_INDEX_WIN_RATE] + " : " + StatesCurrent.ROUND_WIN_COUNT.ToString() + LanguageData.ENDCONTENTS_TEXT[LanguageData.ENDCONTENTS_TEXT_INDEX_WIN] + " / " + StatesCurrent.ROUND_LOSE_COUNT.ToString() + LanguageData.ENDCONTENTS_TEXT[LanguageData.ENDCONTENTS_TEXT_INDEX_LOSE];
         LeagueCount.text = LanguageData.ENDCONTENTS_TEXT[1] + " " + EndContent.LEAGUE_COUNT_ROUND.ToString();
         UI_UpdatePvpTicketCoolTIme();
     }

@@ -36,7 +36,7 @@ public class Content_Stage_GameObject : MonoBehaviour
     public void UI_UpdateUserInfo()
     {
         UI_UpdateMaxStage();
-        Rank.text = LanguageData.ENDCONTENTS_TEXT[12] + " : " + StatesCurrent.STAGE_CLIMBING_RANK.ToString();
+        Rank.text = LanguageData.ENDCONTENTS_TEXT[LanguageData.ENDCONTENTS_TEXT_INDEX_RANK] + " : " + StatesCurrent.STAGE_CLIMBING_RANK.ToString();
         LeagueCount.text = LanguageData.ENDCONTENTS_TEXT[1] + " " + EndContent.LEAGUE_COUNT_STAGE.ToString();
     }
 
