@@ -83,10 +83,15 @@ public class MineTests
         Assert.Equal(count + 1, f.Player.Mines.Count);
     }
 
-    // a monster that works nowhere: summoned from the monster shop if none is free
+    // monsters that work nowhere: summoned from the monster shop while fewer are free
     void FreeMonster(int count = 1)
     {
-        if (StatesCurrent.MONSTER_LIST.Count(m => m.GetBelongMineIndex() == -1) >= count) return;
+        for (int i = 0; i < count; i++)
+            if (StatesCurrent.MONSTER_LIST.Count(m => m.GetBelongMineIndex() == -1) < count) Summon();
+    }
+
+    void Summon()
+    {
         Ruby(100000);
         Tap("call Manager_Menu MainMenu_Buttom_Tap 0");
         Tap("call MiddleBottom_Monster UI_SetSubTap 1");
