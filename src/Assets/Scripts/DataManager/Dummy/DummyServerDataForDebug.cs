@@ -629,6 +629,18 @@ public class DummyServerDataForDebug : Singleton<DummyServerDataForDebug>
             {               
                 StatesCurrent.SKILL_LIST.Add(SkillUser.Create(i));
             }
+
+            if (PlayerPrefs.HasKey(DummyServerDataForDebug.SKILL_LIST))
+            {
+                string[] levelValues = PlayerPrefs.GetString(DummyServerDataForDebug.SKILL_LIST).Split('\n');
+                for (int i = 0; i < StatesCurrent.SKILL_LIST.Count; ++i)
+                {
+                    int level = int.Parse(levelValues[i]);
+                    StatesCurrent.SKILL_LIST[i] = SkillUser.CreateToLoad(i, level > 0, level);
+                }
+
+                Skill.UpdatePlayerStatAll();
+            }
         }
     }
     private void LoadDugeon()
