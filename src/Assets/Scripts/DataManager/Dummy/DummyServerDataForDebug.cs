@@ -268,7 +268,7 @@ public class DummyServerDataForDebug : Singleton<DummyServerDataForDebug>
             {
                 string[] signalCharacterValues = copysValues[i].Split('|');
                 StatesCurrent.MONSTER_LIST.Add(Monster.DIC_HERO[int.Parse(signalCharacterValues[0])].CreateToLoad(i, int.Parse(signalCharacterValues[1]), int.Parse(signalCharacterValues[2]), int.Parse(signalCharacterValues[3]), int.Parse(signalCharacterValues[4]), int.Parse(signalCharacterValues[5]), int.Parse(signalCharacterValues[6]), int.Parse(signalCharacterValues[7]), -1, -1, int.Parse(signalCharacterValues[8]), int.Parse(signalCharacterValues[9]), int.Parse(signalCharacterValues[10])));
-                Monster.DIC_HERO[int.Parse(signalCharacterValues[0])].SetCollectState(int.Parse(signalCharacterValues[1]), false);
+                Monster.DIC_HERO[int.Parse(signalCharacterValues[0])].SetCollectState(int.Parse(signalCharacterValues[2]), false);
             }
         }
     }
